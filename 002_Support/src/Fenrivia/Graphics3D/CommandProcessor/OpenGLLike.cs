@@ -1,0 +1,3 @@
+namespace Fenrivia.Graphics3D.CommandProcessor
+{
+}

@@ -1,0 +1,7 @@
+using System.Drawing.Imaging;
+
+namespace Graphics3D.OpenGL {
+	public partial class GlBindings {
+	}
+
+}

@@ -1,0 +1,7 @@
+namespace Support
+{
+	/// <summary>
+	/// Clears target.
+	/// </summary>
+	internal delegate void ClearTargetBuffer(int target);
+}

@@ -1,0 +1,7 @@
+namespace Support
+{
+	/// <summary>
+	/// Pointer to four doubles holding the plane equation.
+	/// </summary>
+	internal delegate void ClipPlanePointer(int plane, System.IntPtr equation);
+}

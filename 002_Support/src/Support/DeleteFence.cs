@@ -1,0 +1,7 @@
+namespace Support
+{
+	/// <summary>
+	/// Deletes one fence.
+	/// </summary>
+	internal delegate void DeleteFence(int fence);
+}

@@ -1,0 +1,7 @@
+namespace Support
+{
+	/// <summary>
+	/// Deletes one shader handle.
+	/// </summary>
+	internal delegate void DeleteShader(int shader);
+}

@@ -1,0 +1,7 @@
+namespace Support
+{
+	/// <summary>
+	/// Ends the active occlusion query.
+	/// </summary>
+	internal delegate void EndOcclusionQuery();
+}

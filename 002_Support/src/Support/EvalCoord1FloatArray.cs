@@ -1,0 +1,7 @@
+namespace Support
+{
+	/// <summary>
+	/// Reads u from the first element.
+	/// </summary>
+	internal delegate void EvalCoord1FloatArray(float[] u);
+}

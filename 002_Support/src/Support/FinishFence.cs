@@ -1,0 +1,7 @@
+namespace Support
+{
+	/// <summary>
+	/// Blocks until the fence completes.
+	/// </summary>
+	internal delegate void FinishFence(int fence);
+}

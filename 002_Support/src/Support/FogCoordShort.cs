@@ -1,0 +1,7 @@
+namespace Support
+{
+	/// <summary>
+	/// Short fog coordinate.
+	/// </summary>
+	internal delegate void FogCoordShort(short fog);
+}

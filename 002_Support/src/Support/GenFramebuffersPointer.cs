@@ -1,0 +1,7 @@
+namespace Support
+{
+	/// <summary>
+	/// Pointer form; writes n framebuffer names.
+	/// </summary>
+	internal delegate void GenFramebuffersPointer(int n, System.IntPtr framebuffers);
+}

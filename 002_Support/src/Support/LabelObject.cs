@@ -1,0 +1,7 @@
+namespace Support
+{
+	/// <summary>
+	/// Associates name with iobject.
+	/// </summary>
+	internal delegate void LabelObject(int iobject, int name);
+}

@@ -1,0 +1,13 @@
+namespace Support
+{
+    internal class LabeledAttributeCopy : LabeledAttribute
+    {
+        #region Constructor and Destructor
+
+        public LabeledAttributeCopy()
+        {
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,4 @@
+namespace Support {
+	internal class RandomSource {
+	}
+}

@@ -1,0 +1,7 @@
+namespace Support
+{
+	/// <summary>
+	/// Lets the implementation free shader compiler resources.
+	/// </summary>
+	internal delegate void ReleaseShaderCompiler();
+}

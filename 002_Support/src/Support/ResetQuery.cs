@@ -1,0 +1,7 @@
+namespace Support
+{
+	/// <summary>
+	/// Resets the query state.
+	/// </summary>
+	internal delegate void ResetQuery();
+}

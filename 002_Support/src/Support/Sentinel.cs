@@ -1,0 +1,9 @@
+namespace Support
+{
+    internal class Sentinel
+    {
+        public Sentinel()
+        {
+        }
+    }
+}

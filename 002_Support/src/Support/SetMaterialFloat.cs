@@ -1,0 +1,7 @@
+namespace Support
+{
+	/// <summary>
+	/// face selects front, back or both faces.
+	/// </summary>
+	internal delegate void SetMaterialFloat(int face, int pname, float fparam);
+}

@@ -1,0 +1,7 @@
+namespace Support
+{
+	/// <summary>
+	/// Array length must match pname, for example 4 for a color.
+	/// </summary>
+	internal delegate void SetMaterialFloatArray(int face, int pname, float[] rfparams);
+}

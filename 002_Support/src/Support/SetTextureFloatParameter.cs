@@ -1,0 +1,7 @@
+namespace Support
+{
+	/// <summary>
+	/// Scalar float texture parameter.
+	/// </summary>
+	internal delegate void SetTextureFloatParameter(int pname, float fparam);
+}

@@ -1,0 +1,28 @@
+using System.Drawing.Drawing2D;
+
+namespace Support
+{
+	/// <summary>
+	/// Line style data; outlined always starts false.
+	/// </summary>
+	internal class StyleSettings : ArcEntity
+	{
+		public float Thickness;
+
+		private bool outlined;
+
+		public FloatVector3 Pattern;
+
+		public float Gap;
+
+		#region Konstruktoren
+
+		public StyleSettings() : base()
+		{
+			this.outlined = false;
+		}
+
+		#endregion
+
+	}
+}

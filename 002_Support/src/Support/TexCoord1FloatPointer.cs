@@ -1,0 +1,7 @@
+namespace Support
+{
+	/// <summary>
+	/// Pointer to one float.
+	/// </summary>
+	internal delegate void TexCoord1FloatPointer(System.IntPtr coord);
+}

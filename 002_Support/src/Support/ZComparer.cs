@@ -1,0 +1,6 @@
+using System.Collections;
+
+namespace Support {
+    internal partial class ZComparer : System.Collections.IComparer {
+    }
+}

@@ -1,0 +1,434 @@
+using System;
+
+namespace Support
+{
+	internal partial class Plane
+	{
+		// the plane defined by the reference point (point in the plane)
+		// and an orthonormalized direction (normal to the plane)
+		private Point3D origin;
+		private Coordinate3 firstEdge;
+		private Coordinate3 secondEdge;
+		private Coordinate3 normal;
+
+
+		/// <summary>
+		/// Dot product of origin and the (unnormalized) normal, so the plane is n·p = offset; every
+		/// setter that changes origin or normal recomputes it to keep this true.
+		/// </summary>
+		private double offset;
+		// Empty constructor
+		public Plane()
+		{
+
+		}
+
+		//-----------------------------------------------------------------------
+		public Plane(Point3D point1, Point3D point2, Point3D point3)
+		{
+			origin = point1;
+			firstEdge = new Coordinate3(Point3D.jhs(point2, point1));
+			secondEdge = new Coordinate3(Point3D.jhs(point3, point1));
+
+			// Rejects edge pairs that qlt reports as degenerate; without this the cross product
+			// would give a zero normal and every later division by a normal component or length
+			// would fail.
+			if (firstEdge.qlt(secondEdge))
+			{
+				throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(33387));
+			}
+			// The normal is the cross product of the two edges and is not normalized, so its
+			// length scales with the edges and offset scales with it.
+			normal = Coordinate3.qme(firstEdge, secondEdge);
+			offset =
+			origin.X * normal.X +
+			origin.Y * normal.Y +
+			origin.Z * normal.Z;
+		}
+		//-----------------------------------------------------------------------
+		public Plane(Point3D point, Coordinate3 edge1, Coordinate3 edge2)
+		{
+			origin = point;
+			firstEdge = edge1;
+			secondEdge = edge2;
+			if (firstEdge.qlt(secondEdge))
+			{
+				throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(32477));
+			}
+
+			normal = Coordinate3.qme(firstEdge, secondEdge);
+			offset =
+				origin.X * normal.X +
+				origin.Y * normal.Y +
+				origin.Z * normal.Z;
+		}
+		//-----------------------------------------------------------------------
+		public Plane(Point3D point, Coordinate3 planeNormal)
+		{
+			origin = point;
+			normal = planeNormal;
+
+			if (normal.Length < Graphics3DManifestLoader.xgi(111409))
+			{
+				throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(32709));
+			}
+
+			offset =
+				origin.X * normal.X +
+				origin.Y * normal.Y +
+				origin.Z * normal.Z;
+			firstEdge = normal.qmj();
+			secondEdge = Coordinate3.qme(normal, firstEdge).qmd();
+		}
+		//-----------------------------------------------------------------------
+		public Plane(Coordinate3 planeNormal, double distance)
+		{
+			normal = planeNormal;
+			if (normal.Length < Graphics3DManifestLoader.xgi(111417))
+			{
+				throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(32709));
+			}
+
+			offset = distance;
+			firstEdge = normal.qmj();
+			// Unlike the point-and-normal constructor, the second edge here is not passed through
+			// qmd.
+			secondEdge = Coordinate3.qme(normal, firstEdge);
+
+			Point3D tmp = new Point3D();
+			tmp.X = Graphics3DManifestLoader.xgi(111425);
+			tmp.Y = Graphics3DManifestLoader.xgi(111433);
+			tmp.Z = Graphics3DManifestLoader.xgi(111441);
+			// Picks the first nonzero normal component to place a point on the plane; e.g. normal
+			// (0,2,0) with offset 6 gives Y = 3.
+			if (normal.X != Graphics3DManifestLoader.xgi(111449))
+			{
+				tmp.X = offset / normal.X;
+			}
+			else if (normal.Y != Graphics3DManifestLoader.xgi(111457))
+			{
+				tmp.Y = offset / normal.Y;
+			}
+			else if (normal.Z != Graphics3DManifestLoader.xgi(111465))
+			{
+				tmp.Z = offset / normal.Z;
+			}
+
+			// The origin is then shifted by a combination of the two edges, which keeps it in the
+			// plane because both edges are perpendicular to the normal.
+			origin = Point3D.jhs(tmp, new Point3D(Coordinate3.qlt(firstEdge, secondEdge)));
+		}
+		//-----------------------------------------------------------------------
+		public Plane(double slopeX, double slopeY, double intercept)
+		{
+			// Three points sampled from z = ax + by + c; the plane is then built from them exactly
+			// as in the three-point constructor.
+			Point3D t1 = new Point3D(Graphics3DManifestLoader.xgi(111473), Graphics3DManifestLoader.xgi(111481), 
+				slopeX * Graphics3DManifestLoader.xgi(111489) + slopeY * Graphics3DManifestLoader.xgi(111497) + intercept);
+			Point3D t2 = new Point3D(Graphics3DManifestLoader.xgi(111505), Graphics3DManifestLoader.xgi(111513), 
+				slopeX * Graphics3DManifestLoader.xgi(111521) + slopeY * Graphics3DManifestLoader.xgi(111529) + intercept);
+			Point3D t3 = new Point3D(Graphics3DManifestLoader.xgi(111537), Graphics3DManifestLoader.xgi(111545), 
+				slopeX * Graphics3DManifestLoader.xgi(111553) + slopeY * Graphics3DManifestLoader.xgi(111561) + intercept);
+			origin = t1;
+			firstEdge = new Coordinate3(Point3D.jhs(t2, t1));
+			secondEdge = new Coordinate3(Point3D.jhs(t3, t1));
+			if (firstEdge.qlt(secondEdge))
+			{
+				throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(32477));
+			}
+
+			normal = Coordinate3.qme(firstEdge, secondEdge);
+			offset =
+				origin.X * normal.X +
+				origin.Y * normal.Y +
+				origin.Z * normal.Z;
+		}
+
+		//-----------------------------------------------------------------------
+		internal Plane(Fenrivia.Graphics3D.Geometry.Triangle Triangle)
+		{	
+			origin = Triangle.Vertex1;
+			firstEdge = new Coordinate3(Point3D.jhs(Triangle.Vertex2, Triangle.Vertex1)); 
+			secondEdge = new Coordinate3(Point3D.jhs(Triangle.Vertex3, Triangle.Vertex1)); 
+
+			normal = Coordinate3.qme(firstEdge, secondEdge);
+			offset =  origin.X * normal.X + origin.Y * normal.Y + origin.Z * normal.Z;
+		}
+
+		//-----------------------------------------------------------------------
+		internal Plane(SurfaceEntity surface)
+		{
+			origin = surface.wsm;
+			normal = surface.wsl;
+			offset =
+				origin.X * normal.X +
+				origin.Y * normal.Y +
+				origin.Z * normal.Z;
+			firstEdge = normal.qmj();
+			secondEdge = Coordinate3.qme(normal, firstEdge).qmd();
+		}
+
+		/// <summary>
+		/// Edges are passed through qmd before the cross product, so the normal's length depends on
+		/// qmd rather than the raw entity vectors.
+		/// </summary>
+		internal Plane(SolidEntity solid)
+		{
+			origin = solid.xbv;
+			firstEdge = solid.xby.qmd();
+			secondEdge = solid.xbz.qmd();
+			normal = Coordinate3.qme(firstEdge, secondEdge);
+			offset =
+				origin.X * normal.X +
+				origin.Y * normal.Y +
+				origin.Z * normal.Z;
+		}
+
+		public override int GetHashCode()
+		{
+			// Hashes the origin with a derived form of the normal; two planes that are equal by
+			// qmw but use different origins may still hash differently.
+			return origin.GetHashCode() ^ normal.xth().GetHashCode();
+		}
+		public override bool Equals(object obj)
+		{
+			// The cast throws InvalidCastException for a non-Plane argument.
+			return this.qmw(this, (Plane) obj);
+		}
+
+		//-----------------------------------------------------------------------
+		// Reference point (in the plane)
+
+		public Point3D Origin
+		{
+			set
+			{
+				origin = value;
+				// Keeps the normal and edges and moves the plane so that it passes through the new
+				// origin.
+				offset = Coordinate3.qmd(origin.jhr(), normal);
+
+			}
+			get
+			{
+				return origin;
+
+			}
+		}
+		//-----------------------------------------------------------------------
+		// Spanning sides settings
+		public Coordinate3 FirstEdge
+		{
+			set
+			{
+				firstEdge = value;
+
+				// Length is checked after the field is assigned, so on failure the plane keeps the
+				// rejected edge while normal and offset still reflect the old edges.
+				if (firstEdge.Length < Graphics3DManifestLoader.xgi(110873))
+				{
+					throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(32354));
+				}
+
+				// The same degeneracy test as the constructors, applied to the new edge against
+				// the current second edge.
+				if (firstEdge.qlt(secondEdge))
+				{
+					throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(32477));
+				}
+
+				normal = Coordinate3.qme(firstEdge, secondEdge);
+				offset = Coordinate3.qmd(origin.jhr(), normal);
+
+
+			}
+			get
+			{
+				return firstEdge;
+			}
+		}
+		//-----------------------------------------------------------------------
+		// Spanning sides settings
+		public Coordinate3 SecondEdge
+		{
+			set
+			{
+				secondEdge = value;
+
+				if (secondEdge.Length < Graphics3DManifestLoader.xgi(110881))
+				{
+					throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(32584));
+				}
+
+				if (secondEdge.qlt(firstEdge))
+				{
+					throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(32477));
+				}
+
+				normal = Coordinate3.qme(firstEdge, secondEdge);
+				offset = Coordinate3.qmd(origin.jhr(), normal);
+
+
+			}
+			get
+			{
+				return secondEdge;
+			}
+		}
+		//-----------------------------------------------------------------------
+		// normal to the plane according to the actual anchor point settings
+		public Coordinate3 Normal
+		{
+			get { return normal; }
+			set
+			{
+				normal = value;
+				if (normal.Length < Graphics3DManifestLoader.xgi(110889))
+				{
+					throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(32709));
+				}
+
+				offset = Coordinate3.qmd(origin.jhr(), normal);
+				// Edges are rebuilt from the new normal, so any previously set edges are
+				// discarded.
+				firstEdge = normal.qmd().qmj();
+				secondEdge = Coordinate3.qme(normal, firstEdge).qmd();
+			}
+		}
+		//-----------------------------------------------------------------------
+		// The distance between the origin of coordinate system 
+		// and the plane. The distance is taken as a signed quantity
+		// with respect to the normal direction.
+		public double Offset
+		{
+			set
+			{
+				offset = value;
+				Point3D t = new Point3D(Graphics3DManifestLoader.xgi(110897), Graphics3DManifestLoader.xgi(110905), Graphics3DManifestLoader.xgi(110913));
+				// Divides by the largest normal component to reduce rounding; ties fall through to
+				// Y or Z, and a zero normal divides by zero.
+				if ((Math.Abs(normal.X) > Math.Abs(normal.Y)) &
+					(Math.Abs(normal.X) > Math.Abs(normal.Z)))
+				{
+					t.X = offset / normal.X;
+				}
+				else if (Math.Abs(normal.Y) > Math.Abs(normal.Z))
+				{
+					t.Y = offset / normal.Y;
+				}
+				else
+				{
+					t.Z = offset / normal.Z;
+				}
+				origin = Point3D.jhs(t, new Point3D(Coordinate3.qlt(firstEdge, secondEdge)));
+			}
+			get
+			{
+				return offset;
+			}
+		}
+		//-----------------------------------------------------------------------
+		// The positive (outside) direction of plane normal 
+		public Coordinate3 OrientedNormal
+		{
+			get
+			{
+				// Flips the normal when offset is negative so the returned direction points away
+				// from the coordinate origin.
+				if (offset < Graphics3DManifestLoader.xgi(110921))
+				{
+					return Coordinate3.qls(Graphics3DManifestLoader.xgi(110929), normal.qmd());
+				}
+				else
+				{
+					return normal.qmd();
+				}
+			}
+
+		}
+
+		//-----------------------------------------------------------------------
+		public double DistanceFromOrigin
+		{
+			get
+			{
+				if (offset < Graphics3DManifestLoader.xgi(110937))
+				{
+					// Makes the distance non-negative; dividing by normal length turns offset into
+					// a true distance since the normal is not unit length.
+					return (Graphics3DManifestLoader.xgi(110945) * offset / normal.Length);
+				}
+				else
+				{
+					return (offset / normal.Length);
+				}
+
+			}
+		}
+		//-----------------------------------------------------------------------
+		// The normalized normal as in the form of z = ax + by + c
+		public Coordinate3 ZAxisIntercept
+		{
+			get
+			{
+				// The z = ax + by + c form needs a nonzero Z component; vertical planes are
+				// rejected.
+				if (Math.Abs(normal.Z) < Graphics3DManifestLoader.xgi(110953))
+				{
+					throw new InvalidOperationException(Graphics3DManifestLoaderAlt.hyh(32820));
+				}
+				else
+				{
+					// From nx·x + ny·y + nz·z = d: z = (-nx/nz)x + (-ny/nz)y + d/nz.
+					return new Coordinate3(-normal.X / normal.Z,
+						-normal.Y / normal.Z,
+						offset / normal.Z);
+				}
+
+			}
+			set
+			{
+
+				// Rebuilds a normal whose Z component is fixed, so the z-form coefficients map
+				// back to the normal and offset.
+				normal = new Coordinate3(Graphics3DManifestLoader.xgi(110961) * value.X,
+					Graphics3DManifestLoader.xgi(110969) * value.Y,
+					Graphics3DManifestLoader.xgi(110977));
+				offset = value.Z;
+				firstEdge = normal.qmj();
+				secondEdge = Coordinate3.qme(normal, firstEdge);
+				// Assigned through the Origin property so offset is recomputed from the new origin
+				// and normal.
+				this.Origin = new Point3D(Graphics3DManifestLoader.xgi(110985),
+					Graphics3DManifestLoader.xgi(110993), offset);
+
+			}
+		}
+
+		//-----------------------------------------------------------------------
+		public override string ToString()
+		{
+			// ToString calls ZAxisIntercept, so it throws for planes whose normal has a near-zero
+			// Z.
+			Coordinate3 TempNormal = OrientedNormal;
+			Coordinate3 TempNormalAZ = ZAxisIntercept;
+
+			return (Graphics3DManifestLoaderAlt.hyh(33101) + this.GetHashCode().ToString() + Graphics3DManifestLoaderAlt.hyh(5946) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(5949) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + this.Origin.ToString() + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33125) + this.FirstEdge.ToString() + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33148) + this.SecondEdge.ToString() + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33171) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + this.Normal.X.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33208) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + this.Normal.Y.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33223) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + this.Normal.Z.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33238) + this.Offset.ToString(FormatStrings.nff) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33253) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + TempNormal.X.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33208) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + TempNormal.Y.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33223) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + TempNormal.Z.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33238) + this.DistanceFromOrigin.ToString(FormatStrings.nff) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33316) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33349) + TempNormalAZ.X.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33208) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33368) + TempNormalAZ.Y.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33223) + TempNormalAZ.Z.ToString(FormatStrings.nff));
+
+		}
+	}
+    //-----------------------------------------------------------------------
+    internal class Delegates
+    {
+        public delegate double BinaryOperation(double a, double b);
+    }
+    //---------------------------------------------------------------------------
+    internal class Connection
+    {
+        public int FromIndex;
+        public int ToIndex;
+
+        public FloatVector3 From;
+        public FloatVector3 To;
+    }
+}
