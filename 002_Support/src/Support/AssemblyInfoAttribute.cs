@@ -21,6 +21,22 @@ namespace Support
 				String resourceName = "VG9vbHdhcmUuR3JhcGhpY3MzRCU="; Byte[] bytes = System.Convert.FromBase64String(resourceName); resourceName = System.Text.Encoding.UTF8.GetString(bytes, 0, bytes.Length); System.IO.Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName); Data = StreamDecompressor.Decompress(0, stream);
 			}
 		}
+
+		// The table behind these accessors is the manifest resource, which does not ship with the
+		// source; with no table each accessor answers its type's default and an array is left as
+		// it is.
+		internal static Int32 hyd(Int32 offset) { return default(Int32); }
+		internal static void hyd(System.Array array, Int32 offset) { }
+		internal static Int32 GetInt32(Int32 offset) { return default(Int32); }
+		internal static Int32 Fetch(Int32 offset) { return default(Int32); }
+		internal static void Fetch(System.Array array, Int32 offset) { }
+		internal static void FillArray(System.Array array, Int32 offset) { }
+		internal static Double xgi(Int32 offset) { return default(Double); }
+		internal static Double GetDouble(Int32 offset) { return default(Double); }
+		internal static Single xgh(Int32 offset) { return default(Single); }
+		internal static Single GetSingle(Int32 offset) { return default(Single); }
+		internal static Single FetchSingle(Int32 offset) { return default(Single); }
+		internal static String GetString(Int32 offset) { return String.Empty; }
 	}
 }
 namespace Support
@@ -34,6 +50,11 @@ namespace Support
 				String resourceName = "VG9vbHdhcmUuR3JhcGhpY3MzRCQ="; Byte[] bytes = System.Convert.FromBase64String(resourceName); resourceName = System.Text.Encoding.UTF8.GetString(bytes, 0, bytes.Length); System.IO.Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName); Data = StreamDecompressor.Decompress(0, stream);
 			}
 		}
+
+		// The string table is the manifest resource too; without it every string is empty.
+		internal static String hyh(Int32 offset) { return String.Empty; }
+		internal static String GetString(Int32 offset) { return String.Empty; }
+		internal static String FetchString(Int32 offset) { return String.Empty; }
 	}
 }
 namespace Support
@@ -57,6 +78,15 @@ namespace Support
 			inputStream = new System.IO.MemoryStream(0);
 			outputStream = new System.IO.MemoryStream(0);
 			syncRoot = new System.Object();
+		}
+
+		/// <summary>
+		/// The resource that this reads is not part of the source, so there is nothing to
+		/// decompress: the table stays empty.
+		/// </summary>
+		internal static Byte[] Decompress(Int32 mode, System.IO.Stream stream)
+		{
+			return null;
 		}
 	}
 }

@@ -9,7 +9,7 @@ namespace Support
     /// itself. The compiler cannot catch such a mismatch, so it would show up at run time as
     /// corrupt arguments or a damaged stack.
     /// </summary>
-    internal class GlFunctionDelegates
+    internal partial class GlFunctionDelegates
     {
         #region Variables
 

@@ -18,7 +18,7 @@ namespace Fenrivia.Graphics3D.Entities
     /// <summary>
     /// Represents a simple point in 3D space.
     /// </summary>
-    public class Point : Entity
+    public class SimplePoint : Entity
     {
         internal const uint reservedFlags = 0U;
 
@@ -34,7 +34,7 @@ namespace Fenrivia.Graphics3D.Entities
         /// <summary>
         /// Creates an instance of Point
         /// </summary>
-        public Point()
+        public SimplePoint()
         {
             pointColor = Color.Black;
             pointDisplay = new DisplayPoints();
@@ -49,7 +49,7 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         /// <param name="v">An instance of <see cref="Vector3"/></param>
         /// <param name="col">An instance of <see cref="Color"/></param>
-        public Point(Vector3 v, Color col)
+        public SimplePoint(Vector3 v, Color col)
         {
             pointColor = col;
             pointDisplay = new DisplayPoints();
@@ -95,7 +95,7 @@ namespace Fenrivia.Graphics3D.Entities
             base.Copy(source);
 
             // Throws InvalidCastException if the source is not a Point.
-            Point p = (Point)source;
+            SimplePoint p = (SimplePoint)source;
             // Reads the source's Color and V properties. Because these are virtual, overrides in a
             // subclass decide what gets copied.
             pointColor = p.Color;

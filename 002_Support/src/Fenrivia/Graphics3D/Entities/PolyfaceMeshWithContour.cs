@@ -21,7 +21,7 @@ namespace Fenrivia.Graphics3D.Entities
 		public PolyfaceMeshWithContour()
 		{
 			// Until the first contour query, QueriedContourValue returns Graphics3D.NullValue.
-			LastContourValue = Graphics3D.NullValue;
+			LastContourValue = double.NaN;
 			displayPolygonsWithContour = new Professional.Display.DisplayPolygonsWithContour();
 			displayPolygonsWithContour.PolygonAttribute = faceAttribute;
 			valueArray = new DArray<double>();

@@ -4,7 +4,6 @@ using Fenrivia.Graphics3D.Entities;
 using Fenrivia.Graphics3D.Base;
 using Fenrivia.Graphics3D.Display;
 using Fenrivia.Graphics3D.CommandProcessor;
-using Fenrivia.Graphics3D.Math;
 using Fenrivia.Graphics3D.Controls;
 using Fenrivia.License;
 using Fenrivia.Graphics3D.Interfaces;

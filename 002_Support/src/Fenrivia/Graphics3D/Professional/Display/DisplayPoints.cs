@@ -52,7 +52,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			SetAlpha(style);
 			ColorsDirty=Support.Graphics3DManifestLoader.GetInt32(56945)!=0;
 		}
-        internal override uint DrawSelf(Professional.Display.Viewport view, byte transp, uint currCount, bool expandPick)
+        internal override uint DrawSelf(Viewport view, byte transp, uint currCount, bool expandPick)
         {
            // Reconciles the stored style with the requested transparency before the base class
            // draws.

@@ -43,7 +43,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
         radii = new DArray<float>();
         sphereAttribute = new TextAttribute();
         }
-		internal override void InitializeTree(Professional.Display.Viewport view)
+		internal override void InitializeTree(Viewport view)
 		{
             base.InitializeTree(view);
 			// A new tree discards any existing list so it is rebuilt with the current GL context.
@@ -59,7 +59,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			base.Clear();
             radii.Clear();
 		}
-        internal override uint DrawSelf(Professional.Display.Viewport view, byte transp, uint currCount, bool expandPick)
+        internal override uint DrawSelf(Viewport view, byte transp, uint currCount, bool expandPick)
         {
             // With no spheres, the pick counter is returned unchanged.
             if (GetObjectCount() == 0) return (currCount);
@@ -116,7 +116,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             view.Container.Cursor = ci;
             return (currCount);
         }
-        internal virtual uint RenderSphere(Professional.Display.Viewport view, Vector3 center, RGBA color, double radius, uint pickId, bool expandPick)
+        internal virtual uint RenderSphere(Viewport view, Vector3 center, RGBA color, double radius, uint pickId, bool expandPick)
         {
             // A pick counter above the threshold turns each sphere into its own packed pick color,
             // and the counter advances.
@@ -130,7 +130,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
         /// <summary>
         /// The whole visual shares one pick color; every sphere is drawn with it.
         /// </summary>
-        internal override uint DrawPickable(Professional.Display.Viewport view, uint pickId)
+        internal override uint DrawPickable(Viewport view, uint pickId)
         {
             if (pickId > (uint)Support.Graphics3DManifestLoader.GetInt32(57089)) GLRender.SetColorPacked(pickId);
             pickId += (uint)Support.Graphics3DManifestLoader.GetInt32(57093);
@@ -186,7 +186,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 		/// <param name="viewer">The source viewport</param>
 		/// <param name="win">The view position</param>
 		/// <param name="localPick">The sphere id</param>
-		public override Vector3 WindowToWorld(Display.Viewport viewer, Point win, int localPick)
+		public override Vector3 WindowToWorld(Viewport viewer, Point win, int localPick)
 		{
         //screen to world
         // find the hit point and ray direction

@@ -6,7 +6,6 @@ using Fenrivia.Graphics3D ;
 using Fenrivia.Graphics3D.Base ;
 using Fenrivia.Graphics3D.IO ;
 using Fenrivia.Graphics3D.Interfaces ;
-using Fenrivia.Graphics3D.Professional.Base ;
 using Fenrivia.Graphics3D.Professional.Geometry ;
 using Fenrivia.Graphics3D.Professional.Compound ;
 using Support ;
