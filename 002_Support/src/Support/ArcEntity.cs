@@ -5,7 +5,7 @@ namespace Support {
     /// </summary>
     internal class ArcEntity : CircleEntity {
         public float StartAngle;
-        public FloatVector3 StartPoint, EndPoint;
+        public Fenrivia.Graphics3D.Base.Vector3f StartPoint, EndPoint;
         public float EndAngle;
 
         public ArcEntity() : base() {

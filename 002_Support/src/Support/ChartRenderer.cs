@@ -20,7 +20,7 @@ namespace Support
 
 		public int Index;
 
-		private FloatVector3 offset;
+		private Fenrivia.Graphics3D.Base.Vector3f offset;
 
 		public byte Mode;
 
@@ -54,7 +54,7 @@ namespace Support
 
 		private ArrayList segments;
 
-		private FloatVector3[] corners;
+		private Fenrivia.Graphics3D.Base.Vector3f[] corners;
 
 		public bool Visible;
 
@@ -98,7 +98,7 @@ namespace Support
 
 		public Extents Hit;
 
-		private FloatVector3 pattern;
+		private Fenrivia.Graphics3D.Base.Vector3f pattern;
 
 		public float Left;
 		public float Top;
@@ -115,7 +115,7 @@ namespace Support
 		/// </summary>
 		public ChartRenderer( Graphics canvas )
 		{
-			this.corners = new FloatVector3[Graphics3DManifestLoader.hyd( 107495 )];
+			this.corners = new Fenrivia.Graphics3D.Base.Vector3f[Graphics3DManifestLoader.hyd( 107495 )];
 			this.Tension = Graphics3DManifestLoader.xgh( 107499 );
 			this.Precision = Graphics3DManifestLoader.hyd( 107503 );
 			this.connection = new Connection();

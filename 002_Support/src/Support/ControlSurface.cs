@@ -19,14 +19,14 @@ namespace Support
 		private Theme theme;
 		public int Columns;
 		public bool IsEnabled;
-		private FloatVector3 currentVector;
+		private Fenrivia.Graphics3D.Base.Vector3f currentVector;
 		public Control HostControl;
-		public FloatVector3 DefaultTile = new FloatVector3(Graphics3DManifestLoader.xgh(124049), Graphics3DManifestLoader.xgh(124053), Graphics3DManifestLoader.xgh(124057));
+		public Fenrivia.Graphics3D.Base.Vector3f DefaultTile = new Fenrivia.Graphics3D.Base.Vector3f(Graphics3DManifestLoader.xgh(124049), Graphics3DManifestLoader.xgh(124053), Graphics3DManifestLoader.xgh(124057));
 		/// <summary>
 		/// Both point buffers get their lengths at construction, and this class never resizes them.
 		/// </summary>
-		private FloatVector3[] primaryPoints = new FloatVector3[Graphics3DManifestLoader.hyd(124061)];
-		private FloatVector3[] secondaryPoints = new FloatVector3[Graphics3DManifestLoader.hyd(124065)];
+		private Fenrivia.Graphics3D.Base.Vector3f[] primaryPoints = new Fenrivia.Graphics3D.Base.Vector3f[Graphics3DManifestLoader.hyd(124061)];
+		private Fenrivia.Graphics3D.Base.Vector3f[] secondaryPoints = new Fenrivia.Graphics3D.Base.Vector3f[Graphics3DManifestLoader.hyd(124065)];
 		private int limit = Graphics3DManifestLoader.hyd(124069);
 		public bool IsActive;
 		public int Spacing;

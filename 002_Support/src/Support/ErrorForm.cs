@@ -346,8 +346,8 @@ namespace Support
     /// </summary>
     internal class PathShape : ShapeBase
     {
-        private FloatVector3 startPoint;
-        private FloatVector3 endPoint;
+        private Fenrivia.Graphics3D.Base.Vector3f startPoint;
+        private Fenrivia.Graphics3D.Base.Vector3f endPoint;
         private bool isReversed;
         private float pathLength;
         protected System.Collections.ArrayList Edges = new System.Collections.ArrayList();
@@ -386,7 +386,7 @@ namespace Support
     internal class ExtrudedShape : PathShape
     {
         private bool useDirection;
-        private FloatVector3 direction;
+        private Fenrivia.Graphics3D.Base.Vector3f direction;
         private float angle;
         private float taper;
         private int steps;
@@ -395,7 +395,7 @@ namespace Support
         public ProfileSettings Profile;
         public bool IsCapped;
         private float length;
-        public FloatVector3 Origin;
+        public Fenrivia.Graphics3D.Base.Vector3f Origin;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="ExtrudedShape"/> class.
@@ -404,12 +404,12 @@ namespace Support
         {
             // A nonzero manifest value enables the explicit direction.
             useDirection = Graphics3DManifestLoader.GetInt32(11007) != 0;
-            direction = new FloatVector3(Graphics3DManifestLoader.GetSingle(11011), Graphics3DManifestLoader.GetSingle(11015), Graphics3DManifestLoader.GetSingle(11019));
+            direction = new Fenrivia.Graphics3D.Base.Vector3f(Graphics3DManifestLoader.GetSingle(11011), Graphics3DManifestLoader.GetSingle(11015), Graphics3DManifestLoader.GetSingle(11019));
             steps = Graphics3DManifestLoader.GetInt32(11023);
             profileName = "";
             profileKey = Graphics3DManifestLoaderAlt.GetString(3850);
             Profile = new ProfileSettings();
-            Origin = new FloatVector3(Graphics3DManifestLoader.GetSingle(11027), Graphics3DManifestLoader.GetSingle(11031), Graphics3DManifestLoader.GetSingle(11035));
+            Origin = new Fenrivia.Graphics3D.Base.Vector3f(Graphics3DManifestLoader.GetSingle(11027), Graphics3DManifestLoader.GetSingle(11031), Graphics3DManifestLoader.GetSingle(11035));
         }
 
         /// <summary>

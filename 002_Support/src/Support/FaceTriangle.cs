@@ -21,6 +21,28 @@ namespace Support
 			this.PointC = p3;
 		}
 
+		/// <summary>
+		/// True when this triangle shares at least one corner with the other, comparing the corner
+		/// coordinates exactly. SurfaceModel uses it to leave out the triangles that still touch
+		/// its reference (enclosing) triangle.
+		/// </summary>
+		internal bool jgd(FaceTriangle other)
+		{
+			Point3D[] mine = { this.PointA, this.PointB, this.PointC };
+			Point3D[] theirs = { other.PointA, other.PointB, other.PointC };
+			foreach (Point3D p in mine)
+			{
+				foreach (Point3D q in theirs)
+				{
+					if (Point3D.jhr(p, q))
+					{
+						return true;
+					}
+				}
+			}
+			return false;
+		}
+
 		internal Point3D VertexA
 		{
 			get { return this.PointA; }

@@ -14,7 +14,7 @@ namespace Support
 
 		public String Text;
 
-		public FloatVector3 Border;
+		public Fenrivia.Graphics3D.Base.Vector3f Border;
 
 		private String sourceText;
 

@@ -553,6 +553,41 @@ namespace Support {
 			}
 		}
 
+		/// <summary>
+		/// Column 0, 1 or 2 as a vector; any other index throws.
+		/// </summary>
+		public Coordinate3 GetColumn(int column) {
+			switch(column) {
+				case 0:
+					return new Coordinate3(this.dblM11, this.dblM21, this.dblM31);
+				case 1:
+					return new Coordinate3(this.dblM12, this.dblM22, this.dblM32);
+				case 2:
+					return new Coordinate3(this.dblM13, this.dblM23, this.dblM33);
+				default:
+					throw new ArgumentOutOfRangeException("column");
+			}
+		}
+
+		/// <summary>
+		/// Exact comparison of all nine entries; two nulls are equal, one null is not.
+		/// </summary>
+		public static bool AreEqual(Matrix32 a, Matrix32 b) {
+			if(ReferenceEquals(a, b)) return true;
+			if(ReferenceEquals(a, null) || ReferenceEquals(b, null)) return false;
+			return a.dblM11 == b.dblM11 && a.dblM12 == b.dblM12 && a.dblM13 == b.dblM13 &&
+				a.dblM21 == b.dblM21 && a.dblM22 == b.dblM22 && a.dblM23 == b.dblM23 &&
+				a.dblM31 == b.dblM31 && a.dblM32 == b.dblM32 && a.dblM33 == b.dblM33;
+		}
+
+		/// <summary>
+		/// Dispose helper. The matrix holds no unmanaged resources, so this only records that it
+		/// has been released, whether from Dispose or from the finalizer.
+		/// </summary>
+		private void Free(bool disposing) {
+			this.finalized = true;
+		}
+
 		public override String ToString() {
 			return
 				"[ " + dblM11.ToString(FormatStrings.NumberFormat) + "\t, " + dblM12.ToString(FormatStrings.NumberFormat) + "\t, " + dblM13.ToString(FormatStrings.NumberFormat) + "\t ]" + Environment.NewLine +

@@ -81,6 +81,137 @@ namespace Support
 		}
 
 		/// <summary>
+		/// A new point at (0, 0, 0).
+		/// </summary>
+		public static Point3D Origin
+		{
+			get { return new Point3D(0.0, 0.0, 0.0); }
+		}
+
+		/// <summary>
+		/// A new point at (0, 0, 0), the default insertion point.
+		/// </summary>
+		internal static Point3D wpa
+		{
+			get { return new Point3D(0.0, 0.0, 0.0); }
+		}
+
+		/// <summary>
+		/// A new point at (1, 1, 1), the default scale.
+		/// </summary>
+		internal static Point3D wpd
+		{
+			get { return new Point3D(1.0, 1.0, 1.0); }
+		}
+
+		/// <summary>
+		/// The difference a - b as a point: jhs(p2, p1) is the edge from p1 to p2.
+		/// </summary>
+		internal static Point3D jhs(Point3D a, Point3D b)
+		{
+			return new Point3D(a.x - b.x, a.y - b.y, a.z - b.z);
+		}
+
+		/// <summary>
+		/// Exact equality of the three coordinates; two nulls are equal, one null is not.
+		/// </summary>
+		internal static bool jhr(Point3D a, Point3D b)
+		{
+			if (ReferenceEquals(a, b))
+			{
+				return true;
+			}
+			if (ReferenceEquals(a, null) || ReferenceEquals(b, null))
+			{
+				return false;
+			}
+			return a.x == b.x && a.y == b.y && a.z == b.z;
+		}
+
+		/// <summary>
+		/// The position vector of this point.
+		/// </summary>
+		internal Coordinate3 jhr()
+		{
+			return new Coordinate3(this.x, this.y, this.z);
+		}
+
+		/// <summary>
+		/// Exact equality, as <see cref="jhr(Point3D, Point3D)"/>.
+		/// </summary>
+		internal static bool man(Point3D a, Point3D b)
+		{
+			return jhr(a, b);
+		}
+
+		/// <summary>
+		/// Scales this point, as a vector, to unit length. The origin is left as it is.
+		/// </summary>
+		internal void man()
+		{
+			double length = Math.Sqrt(this.x * this.x + this.y * this.y + this.z * this.z);
+			if (length == 0.0)
+			{
+				return;
+			}
+			this.x /= length;
+			this.y /= length;
+			this.z /= length;
+		}
+
+		/// <summary>
+		/// Equality within FormatStrings.Epsilon on each coordinate; two nulls are equal, one null
+		/// is not.
+		/// </summary>
+		public static bool AreEqual(Point3D a, Point3D b)
+		{
+			if (ReferenceEquals(a, b))
+			{
+				return true;
+			}
+			if (ReferenceEquals(a, null) || ReferenceEquals(b, null))
+			{
+				return false;
+			}
+			return FormatStrings.NearlyEqual(a.x, b.x) && FormatStrings.NearlyEqual(a.y, b.y) && FormatStrings.NearlyEqual(a.z, b.z);
+		}
+
+		/// <summary>
+		/// The negation of <see cref="AreEqual"/>.
+		/// </summary>
+		public static bool AreNotEqual(Point3D a, Point3D b)
+		{
+			return !AreEqual(a, b);
+		}
+
+		/// <summary>
+		/// The distance to another point.
+		/// </summary>
+		public double DistanceTo(Point3D point)
+		{
+			double dx = point.x - this.x;
+			double dy = point.y - this.y;
+			double dz = point.z - this.z;
+			return Math.Sqrt(dx * dx + dy * dy + dz * dz);
+		}
+
+		/// <summary>
+		/// True when the point is within FormatStrings.Epsilon of the line. A line with a zero
+		/// direction is treated as its single point.
+		/// </summary>
+		public bool IsOnLine(Line3D line)
+		{
+			Coordinate3 offset = new Coordinate3(jhs(this, line.Origin));
+			double length = line.Direction.Length;
+			if (length == 0.0)
+			{
+				return offset.Length <= FormatStrings.Epsilon;
+			}
+			// The distance to the line is |offset × direction| / |direction|.
+			return Coordinate3.qme(offset, line.Direction).Length / length <= FormatStrings.Epsilon;
+		}
+
+		/// <summary>
 		/// Builds the text from fixed separator strings and each coordinate formatted with
 		/// FormatStrings.nff.
 		/// </summary>

@@ -4,7 +4,7 @@ namespace Support
     {
         #region Public Fields
 
-        public FloatVector3 Position;
+        public Fenrivia.Graphics3D.Base.Vector3f Position;
 
         #endregion
 

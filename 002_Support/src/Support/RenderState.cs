@@ -9,7 +9,7 @@ namespace Support
         public float Weight;
         public Color Tint;
         public Material2 Surface;
-        public FloatVector3 Shader;
+        public Fenrivia.Graphics3D.Base.Vector3f Shader;
         public RenderOptions Options = new RenderOptions();
 
         public RenderState()

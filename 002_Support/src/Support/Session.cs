@@ -47,7 +47,7 @@ namespace Support
         public bool UseCache;
         public Extents Profile;
         public CoordinateTable renderer;
-        public FloatVector3 Config;
+        public Fenrivia.Graphics3D.Base.Vector3f Config;
 
         #endregion
 

@@ -11,7 +11,7 @@ namespace Support
 
 		private bool outlined;
 
-		public FloatVector3 Pattern;
+		public Fenrivia.Graphics3D.Base.Vector3f Pattern;
 
 		public float Gap;
 

@@ -10,7 +10,7 @@ namespace Support
         public bool IsHidden = false;
         public Extents Style2;
         public System.Drawing.Color FillColor = ColorPalette.pso;
-        public FloatVector3 Offset;
+        public Fenrivia.Graphics3D.Base.Vector3f Offset;
         public string Caption = "";
         public byte Thickness = 0;
         public float Size = 0;
@@ -18,10 +18,10 @@ namespace Support
         public bool IsReceivingShadow = false;
         public DisplaySettings Mode = null;
         public float Intensity = 0;
-        public FloatVector3 Scaling;
+        public Fenrivia.Graphics3D.Base.Vector3f Scaling;
         public float Pitch = 0.0f;
         public float Range;
-        public FloatVector3 Rotation;
+        public Fenrivia.Graphics3D.Base.Vector3f Rotation;
         public Layer Sampler = null;
         public bool IsAnimated = false;
         public string Tag2 = "";
@@ -90,8 +90,8 @@ namespace Support
             this.Caption = "Point Light";
             this.FillColor = ColorPalette.pso;
             this.Range = 100.0f;
-            this.Scaling = new FloatVector3((float)ColorPalette.pst, (float)ColorPalette.pst, 0);
-            this.Offset = new FloatVector3(0.3f, 0.4f, 0.6f);
+            this.Scaling = new Fenrivia.Graphics3D.Base.Vector3f((float)ColorPalette.pst, (float)ColorPalette.pst, 0);
+            this.Offset = new Fenrivia.Graphics3D.Base.Vector3f(0.3f, 0.4f, 0.6f);
             this.Sampler = null;
             this.initialRange = this.Range;
             this.IsWireframe = true;

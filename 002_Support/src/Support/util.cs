@@ -196,6 +196,27 @@ namespace Support
 			return this.qmw(this, (Plane) obj);
 		}
 
+		/// <summary>
+		/// True when the point lies on the plane, within FormatStrings.Epsilon of it.
+		/// </summary>
+		internal bool Contains(Point3D point)
+		{
+			return Math.Abs(Coordinate3.qmd(point.jhr(), normal) - offset) <= FormatStrings.Epsilon * normal.Length;
+		}
+
+		/// <summary>
+		/// True when the two planes are the same plane: their normals are parallel and the origin
+		/// of b lies on a.
+		/// </summary>
+		internal bool qmw(Plane a, Plane b)
+		{
+			if (ReferenceEquals(b, null))
+			{
+				return false;
+			}
+			return a.normal.qlt(b.normal) && a.Contains(b.origin);
+		}
+
 		//-----------------------------------------------------------------------
 		// Reference point (in the plane)
 
@@ -421,6 +442,66 @@ namespace Support
     internal class Delegates
     {
         public delegate double BinaryOperation(double a, double b);
+
+        /// <summary>
+        /// Universal kriging of the model's samples onto its grid (Methods.RBF).
+        /// </summary>
+        public static void getPerdictivePoint(Fenrivia.Graphics3D.Algorithm.Kriging.Model model)
+        {
+            getPerdictivePoint(model, null);
+        }
+
+        /// <summary>
+        /// Universal kriging of the model's samples onto its grid (Methods.RBF), reporting the
+        /// grid nodes done to the progress bar when one is given.
+        /// </summary>
+        /// <remarks>
+        /// Kriging with a linear drift a + b·x + c·y: solves [Γ F; Fᵀ 0]·[w; μ] = [γ0; f0] with
+        /// F the rows (1, x, y) of the samples and f0 = (1, x, y) of the node; the estimate is
+        /// Σ wi·zi. Coordinates are taken relative to the sample centre to keep the system well
+        /// scaled. At least three samples not on one line are needed.
+        /// </remarks>
+        public static void getPerdictivePoint(Fenrivia.Graphics3D.Algorithm.Kriging.Model model, Fenrivia.Graphics3D.Entities.ProgressBar progressBar)
+        {
+            int n = model.SampleCount;
+            double cx = 0.0, cy = 0.0;
+            for (int i = 0; i < n; i++)
+            {
+                cx += model.Samples[i].x;
+                cy += model.Samples[i].y;
+            }
+            if (n > 0)
+            {
+                cx /= n;
+                cy /= n;
+            }
+
+            double[,] a = new double[n + 3, n + 3];
+            for (int i = 0; i < n; i++)
+            {
+                for (int j = 0; j < n; j++)
+                    a[i, j] = Fenrivia.Graphics3D.Algorithm.Kriging.OrdinaryKriging.Semivariance(model, Fenrivia.Graphics3D.Algorithm.Kriging.OrdinaryKriging.Distance(model, i, j));
+                a[i, n] = a[n, i] = 1.0;
+                a[i, n + 1] = a[n + 1, i] = model.Samples[i].x - cx;
+                a[i, n + 2] = a[n + 2, i] = model.Samples[i].y - cy;
+            }
+            int[] perm = Fenrivia.Graphics3D.Algorithm.Kriging.OrdinaryKriging.Decompose(a);
+
+            double[] b = new double[n + 3];
+            Fenrivia.Graphics3D.Algorithm.Kriging.OrdinaryKriging.ForEachNode(model, progressBar, (x, y) =>
+            {
+                for (int i = 0; i < n; i++)
+                    b[i] = Fenrivia.Graphics3D.Algorithm.Kriging.OrdinaryKriging.Semivariance(model, Fenrivia.Graphics3D.Algorithm.Kriging.OrdinaryKriging.Distance(model, i, x, y));
+                b[n] = 1.0;
+                b[n + 1] = x - cx;
+                b[n + 2] = y - cy;
+                double[] w = Fenrivia.Graphics3D.Algorithm.Kriging.OrdinaryKriging.Solve(a, perm, b);
+                double z = 0.0;
+                for (int i = 0; i < n; i++)
+                    z += w[i] * model.Samples[i].Z_s;
+                return z;
+            });
+        }
     }
     //---------------------------------------------------------------------------
     internal class Connection
@@ -428,7 +509,7 @@ namespace Support
         public int FromIndex;
         public int ToIndex;
 
-        public FloatVector3 From;
-        public FloatVector3 To;
+        public Fenrivia.Graphics3D.Base.Vector3f From;
+        public Fenrivia.Graphics3D.Base.Vector3f To;
     }
 }

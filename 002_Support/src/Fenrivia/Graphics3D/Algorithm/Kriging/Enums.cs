@@ -10,7 +10,11 @@ namespace Fenrivia.Graphics3D.Algorithm.Kriging
         /// </summary>
         Spher = 1,
         Expon = 2,
-        Guass = 3
+        Guass = 3,
+        /// <summary>
+        /// The name the console menu of Model.Main uses; the spherical model.
+        /// </summary>
+        wa = Spher
     }
 
     /// <summary>
@@ -23,6 +27,14 @@ namespace Fenrivia.Graphics3D.Algorithm.Kriging
         /// </summary>
         SimpleKriging = 1,
         OrdinaryKriging = 2,
-        UniversalKriging = 3
+        UniversalKriging = 3,
+        /// <summary>
+        /// Names Model.getPerdictivePoint switches on. Each has the code of the method it runs:
+        /// IDW runs OrdinaryKriging, Kriging runs SimpleKriging and RBF runs the universal
+        /// kriging of Delegates.
+        /// </summary>
+        IDW = OrdinaryKriging,
+        Kriging = SimpleKriging,
+        RBF = UniversalKriging
     }
 }
