@@ -13,12 +13,12 @@ namespace Support
         #region private fields
 
         private const EntityType TypeOfEntity = EntityType.Arc;
-        private LayerInfo layer4;
+        private Point3D layer4;
         private double radius;
         private double startAngle;
         private double endAngle;
         private double thickness;
-        private LayerInfo material;
+        private Point3D material;
         private LayerRef lineType;
         private DimensionStyle weight;
         private DataSeries transparency;
@@ -32,7 +32,7 @@ namespace Support
         /// Radius is stored without the positive check that the Radius setter applies, so a zero or
         /// negative radius can enter here.
         /// </summary>
-        public ArcEntity2(LayerInfo layer, double radius, double startAngle, double endAngle)
+        public ArcEntity2(Point3D layer, double radius, double startAngle, double endAngle)
             : base(Graphics3DManifestLoaderAlt.hyh(15743))
         {
             layer4 = layer;
@@ -43,13 +43,13 @@ namespace Support
             weight = DimensionStyle.wmx;
             lineType = LayerRef.xay;
             transparency = DataSeries.EmptySeries;
-            material = LayerInfo.wpd;
+            material = Point3D.wpd;
         }
 
         public ArcEntity2()
             : base(Graphics3DManifestLoaderAlt.hyh(15743))
         {
-            layer4 = LayerInfo.wpa;
+            layer4 = Point3D.wpa;
             radius = Graphics3DManifestLoader.xgi(83827);
             startAngle = Graphics3DManifestLoader.xgi(83835);
             endAngle = Graphics3DManifestLoader.xgi(83843);
@@ -57,14 +57,14 @@ namespace Support
             weight = DimensionStyle.wmx;
             lineType = LayerRef.xay;
             transparency = DataSeries.EmptySeries;
-            material = LayerInfo.wpd;
+            material = Point3D.wpd;
         }
 
         #endregion
 
         #region public properties
 
-        public LayerInfo Layer4
+        public Point3D Layer4
         {
             get => layer4;
             set => layer4 = value;
@@ -106,15 +106,15 @@ namespace Support
         }
 
         /// <summary>
-        /// Throws when the value matches LayerInfo.wpa; the value's man() call runs before it is
+        /// Throws when the value matches Point3D.wpa; the value's man() call runs before it is
         /// stored, so a throw from it leaves the old material in place.
         /// </summary>
-        public LayerInfo Material
+        public Point3D Material
         {
             get => material;
             set
             {
-                if (LayerInfo.man(LayerInfo.wpa, value))
+                if (Point3D.man(Point3D.wpa, value))
                     throw new ArgumentNullException(Graphics3DManifestLoaderAlt.hyh(3853), Graphics3DManifestLoaderAlt.hyh(3864));
                 value.man();
                 material = value;
@@ -176,6 +176,39 @@ namespace Support
         public override string ToString()
         {
             return TypeOfEntity.ToString();
+        }
+
+        #endregion
+
+        #region IEntity2
+
+        netDxf.Entities.EntityType IEntity2.Kind
+        {
+            get { return TypeOfEntity; }
+        }
+
+        LayerRef IEntity2.Layer
+        {
+            get { return LineType4; }
+            set { LineType4 = value; }
+        }
+
+        DimensionStyle IEntity2.LineType
+        {
+            get { return Weight; }
+            set { Weight = value; }
+        }
+
+        DataSeries IEntity2.Color
+        {
+            get { return Transparency; }
+            set { Transparency = value; }
+        }
+
+        System.Collections.Generic.Dictionary<Handle, LayerMapping> IEntity2.XData
+        {
+            get { return Properties; }
+            set { Properties = value; }
         }
 
         #endregion

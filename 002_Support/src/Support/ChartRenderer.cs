@@ -38,7 +38,7 @@ namespace Support
 
 		public Extents Inset;
 
-		private Orientation direction;
+		private Fenrivia.Graphics3D.Entities.ProgressBar.Orientation direction;
 
 		private int colorChoice;
 
@@ -138,7 +138,7 @@ namespace Support
 			this.ShowMarkers = Graphics3DManifestLoader.hyd( 107523 ) != 0;
 			this.ShowAxis = Graphics3DManifestLoader.hyd( 107527 ) != 0;
 			this.ShowTicks = Graphics3DManifestLoader.hyd( 107531 ) != 0;
-			this.direction = Orientation.Horizontal;
+			this.direction = Fenrivia.Graphics3D.Entities.ProgressBar.Orientation.Horizontal;
 			this.Background = Color.White;
 			this.Foreground = Color.Black;
 			this.coordinates = new CoordinateTable();
@@ -200,7 +200,7 @@ namespace Support
 			}
 		}
 
-		public Orientation Direction
+		public Fenrivia.Graphics3D.Entities.ProgressBar.Orientation Direction
 		{
 			get { return this.direction; }
 			set

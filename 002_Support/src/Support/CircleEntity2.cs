@@ -10,27 +10,27 @@ namespace Support
     internal class CircleEntity2 : NamedItem, IEntity2
     {
         private const netDxf.Entities.EntityType CircleType = netDxf.Entities.EntityType.Circle;
-        private LayerInfo layer3;
+        private Point3D layer3;
         private double radius;
         private double thickness;
         private DimensionStyle lineType3;
         private LayerRef normal;
         private DataSeries lineWeight;
-        private LayerInfo color2;
+        private Point3D color2;
         private Dictionary<Handle, LayerMapping> handles;
 
         public CircleEntity2() : base(Graphics3DManifestLoaderAlt.hyh(15679))
         {
-            this.layer3 = LayerInfo.wpa;
+            this.layer3 = Point3D.wpa;
             this.radius = Graphics3DManifestLoader.xgi(128613);
             this.thickness = Graphics3DManifestLoader.xgi(128621);
             this.lineType3 = DimensionStyle.wmx;
             this.normal = LayerRef.xay;
             this.lineWeight = DataSeries.EmptySeries;
-            this.color2 = LayerInfo.wpd;
+            this.color2 = Point3D.wpd;
         }
 
-        public CircleEntity2(LayerInfo a, double b) : base(Graphics3DManifestLoaderAlt.hyh(15679))
+        public CircleEntity2(Point3D a, double b) : base(Graphics3DManifestLoaderAlt.hyh(15679))
         {
             this.layer3 = a;
             this.radius = b;
@@ -38,10 +38,10 @@ namespace Support
             this.lineType3 = DimensionStyle.wmx;
             this.normal = LayerRef.xay;
             this.lineWeight = DataSeries.EmptySeries;
-            this.color2 = LayerInfo.wpd;
+            this.color2 = Point3D.wpd;
         }
 
-        public LayerInfo Layer3
+        public Point3D Layer3
         {
             get
             {
@@ -77,7 +77,7 @@ namespace Support
             }
         }
 
-        public LayerInfo Color2
+        public Point3D Color2
         {
             get
             {
@@ -168,5 +168,38 @@ namespace Support
         {
             return ((netDxf.Entities.EntityType)Graphics3DManifestLoader.hyd(128601)).ToString();
         }
+
+        #region IEntity2
+
+        netDxf.Entities.EntityType IEntity2.Kind
+        {
+            get { return CircleType; }
+        }
+
+        LayerRef IEntity2.Layer
+        {
+            get { return Normal; }
+            set { Normal = value; }
+        }
+
+        DimensionStyle IEntity2.LineType
+        {
+            get { return LineType3; }
+            set { LineType3 = value; }
+        }
+
+        DataSeries IEntity2.Color
+        {
+            get { return LineWeight; }
+            set { LineWeight = value; }
+        }
+
+        System.Collections.Generic.Dictionary<Handle, LayerMapping> IEntity2.XData
+        {
+            get { return Handles; }
+            set { Handles = value; }
+        }
+
+        #endregion
     }
 }

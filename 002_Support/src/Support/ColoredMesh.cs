@@ -7,7 +7,7 @@ namespace Support
   /// <summary>
   /// A Group holding lines, polygons and a colour table for display.
   /// </summary>
-  class ColoredMesh : Group
+  class ColoredMesh : Entity
   {
     internal LinesWithColorTable Lines = new LinesWithColorTable();
     internal PolygonsWithColorTable Polygons = new PolygonsWithColorTable();

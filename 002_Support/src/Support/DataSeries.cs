@@ -120,5 +120,10 @@ namespace Support
 		{
 			return seriesType;
 		}
+
+		string INamed.Name
+		{
+			get { return Name4; }
+		}
 	}
 }

@@ -29,6 +29,20 @@ namespace Support {
         }
 
         /// <summary>
+        /// A new "ByLayer" style on every read.
+        /// </summary>
+        public static DimensionStyle ByLayer {
+            get { return new DimensionStyle("ByLayer"); }
+        }
+
+        /// <summary>
+        /// Same as ByLayer.
+        /// </summary>
+        public static DimensionStyle wmx {
+            get { return ByLayer; }
+        }
+
+        /// <summary>
         /// This is static, so one value is shared by every style. The constructor never sets it.
         /// </summary>
         internal static String DefaultFontName {
@@ -68,6 +82,10 @@ namespace Support {
 
         public override String ToString() {
             return styleName;
+        }
+
+        string INamed.Name {
+            get { return styleName; }
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Support
     /// Only the path is stored here. Every list and dictionary stays null until something fills it,
     /// so callers must allow for null.
     /// </summary>
-    internal sealed class DxfReader
+    internal sealed partial class DxfReader
     {
         private readonly string path;
         private int lineIndex = 0;

@@ -62,8 +62,8 @@ namespace Support {
             this.normal = new Point3D(Graphics3DManifestLoader.xgi(124713), Graphics3DManifestLoader.xgi(124721), Graphics3DManifestLoader.xgi(124729));
             this.rotation = Graphics3DManifestLoader.xgi(124737);
             this.scale = Point3D.wpd;
-            this.lineType = EntityColor.wmx;
-            this.layer = LayerReference.xay;
+            this.lineType = DimensionStyle.wmx;
+            this.layer = LayerRef.xay;
             this.lineWeight = DataSeries.EmptySeries;
             this.attributes = new System.Collections.Generic.List<InsertAttribute>();
             // Attributes are copied from the document's definitions only here. Definitions added
@@ -71,7 +71,7 @@ namespace Support {
             foreach (AttributeDefinition definition in document.wvw.Values) {
                 this.attributes.Add(new InsertAttribute(definition));
             }
-            this.extendedData = new EntityDataStore();
+            this.extendedData = new Sentinel();
         }
 
         public InsertEntity(DxfDocument document) : base(Graphics3DManifestLoaderAlt.hyh(19718)) {
@@ -83,14 +83,14 @@ namespace Support {
             this.normal = new Point3D(Graphics3DManifestLoader.xgi(124745), Graphics3DManifestLoader.xgi(124753), Graphics3DManifestLoader.xgi(124761));
             this.rotation = Graphics3DManifestLoader.xgi(124769);
             this.scale = Point3D.wpd;
-            this.lineType = EntityColor.wmx;
-            this.layer = LayerReference.xay;
+            this.lineType = DimensionStyle.wmx;
+            this.layer = LayerRef.xay;
             this.lineWeight = DataSeries.EmptySeries;
             this.attributes = new System.Collections.Generic.List<InsertAttribute>();
             foreach (AttributeDefinition definition in document.wvw.Values) {
                 this.attributes.Add(new InsertAttribute(definition));
             }
-            this.extendedData = new EntityDataStore();
+            this.extendedData = new Sentinel();
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace Support {
             }
         }
 
-        internal EntityDataStore ExtendedData {
+        internal Sentinel ExtendedData {
             get {
                 return this.extendedData;
             }
@@ -166,7 +166,7 @@ namespace Support {
             }
         }
 
-        public LayerReference Layer2 {
+        public LayerRef Layer2 {
             get {
                 return this.layer;
             }
@@ -180,7 +180,7 @@ namespace Support {
             }
         }
 
-        public EntityColor LineType2 {
+        public DimensionStyle LineType2 {
             get {
                 return this.lineType;
             }
@@ -223,11 +223,11 @@ namespace Support {
 
         private const netDxf.Entities.EntityType insertType = netDxf.Entities.EntityType.Insert;
 
-        private readonly EntityDataStore extendedData;
+        private readonly Sentinel extendedData;
 
-        private LayerReference layer;
+        private LayerRef layer;
 
-        private EntityColor lineType;
+        private DimensionStyle lineType;
 
         private DataSeries lineWeight;
 
@@ -244,6 +244,39 @@ namespace Support {
         private readonly System.Collections.Generic.List<InsertAttribute> attributes;
 
         private System.Collections.Generic.Dictionary<Handle, LayerMapping> attributeValues;
+
+        #region IEntity2
+
+        netDxf.Entities.EntityType IEntity2.Kind
+        {
+            get { return insertType; }
+        }
+
+        LayerRef IEntity2.Layer
+        {
+            get { return Layer2; }
+            set { Layer2 = value; }
+        }
+
+        DimensionStyle IEntity2.LineType
+        {
+            get { return LineType2; }
+            set { LineType2 = value; }
+        }
+
+        DataSeries IEntity2.Color
+        {
+            get { return LineWeight; }
+            set { LineWeight = value; }
+        }
+
+        System.Collections.Generic.Dictionary<Handle, LayerMapping> IEntity2.XData
+        {
+            get { return AttributeValues; }
+            set { AttributeValues = value; }
+        }
+
+        #endregion
     }
 
     /// <summary>

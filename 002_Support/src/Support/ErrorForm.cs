@@ -509,7 +509,7 @@ namespace Support
         #region Fields
 
         private readonly Handle layer;
-        private List<LayerItem> entries;
+        private List<CodeValuePair> entries;
 
         #endregion
 
@@ -524,7 +524,7 @@ namespace Support
             // The handle is fixed once set, and the entry list starts empty.
             this.layer = handle;
 
-            this.entries = new List<LayerItem>();
+            this.entries = new List<CodeValuePair>();
         }
 
         #endregion
@@ -541,7 +541,7 @@ namespace Support
         /// </summary>
         /// <exception cref="NullReferenceException">
         /// </exception>
-        public List<LayerItem> Entries {
+        public List<CodeValuePair> Entries {
             get {
                 return this.entries;
             }
@@ -632,7 +632,7 @@ namespace Support
         private const EntityType EntityKind = EntityType.Polyline;
 
         // Fields
-        private readonly HostStore hostData;
+        private readonly Sentinel hostData;
         private DimensionStyle smoothing;
         private EntityFlags flags;
         private System.Collections.Generic.List<Vertex> vertices;
@@ -643,7 +643,7 @@ namespace Support
             endWidth;
 
         private DataSeries endCap;
-        private LayerInfo normal;
+        private Point3D normal;
         private LayerRef orientation;
         private System.Collections.Generic.Dictionary<Handle, LayerMapping> layerMap;
 
@@ -654,13 +654,13 @@ namespace Support
             smoothing = DimensionStyle.Default;
             orientation = LayerRef.Default;
             endCap = DataSeries.EmptySeries;
-            normal = LayerInfo.Default;
+            normal = Point3D.Default;
             startWidth = Graphics3DManifestLoader.GetDouble(11191);
             endWidth = Graphics3DManifestLoader.GetDouble(11199);
             // The initial flags depend on whether the polyline is closed, and each case uses its
             // own manifest value.
             flags = isClosed ? (EntityFlags)Graphics3DManifestLoader.GetInt32(11211) : (EntityFlags)Graphics3DManifestLoader.GetInt32(11207);
-            hostData = new HostStore();
+            hostData = new Sentinel();
         }
 
         /// <summary>
@@ -674,11 +674,11 @@ namespace Support
             smoothing = DimensionStyle.Default;
             orientation = LayerRef.Default;
             endCap = DataSeries.EmptySeries;
-            normal = LayerInfo.Default;
+            normal = Point3D.Default;
             startWidth = Graphics3DManifestLoader.GetDouble(11219);
             endWidth = Graphics3DManifestLoader.GetDouble(11227);
             flags = (EntityFlags)Graphics3DManifestLoader.GetInt32(11235);
-            hostData = new HostStore();
+            hostData = new Sentinel();
         }
 
         public PolylineEntity() : base(Graphics3DManifestLoaderAlt.GetString(3939))
@@ -689,11 +689,11 @@ namespace Support
             smoothing = DimensionStyle.Default;
             orientation = LayerRef.Default;
             endCap = DataSeries.EmptySeries;
-            normal = LayerInfo.Default;
+            normal = Point3D.Default;
             startWidth = Graphics3DManifestLoader.GetDouble(11243);
             endWidth = Graphics3DManifestLoader.GetDouble(11251);
             flags = (EntityFlags)Graphics3DManifestLoader.GetInt32(11259);
-            hostData = new HostStore();
+            hostData = new Sentinel();
         }
 
         public System.Collections.Generic.List<Vertex> Vertices {
@@ -721,14 +721,14 @@ namespace Support
             }
         }
 
-        public LayerInfo Normal {
+        public Point3D Normal {
             get {
                 return normal;
             }
 
             set {
                 // An empty normal is rejected. Any other value is normalized before it is stored.
-                if (LayerInfo.AreEqual(LayerInfo.Empty, value)) {
+                if (Point3D.AreEqual(Point3D.Empty, value)) {
                     throw new System.ArgumentNullException(Graphics3DManifestLoaderAlt.GetString(3853), Graphics3DManifestLoaderAlt.GetString(3864));
                 }
 
@@ -758,7 +758,7 @@ namespace Support
             }
         }
 
-        internal HostStore HostData => hostData;
+        internal Sentinel HostData => hostData;
 
         public EntityFlags Flags => flags;
 
@@ -820,6 +820,44 @@ namespace Support
             // name.
             return ((EntityType)Graphics3DManifestLoader.GetInt32(11187)).ToString();
         }
+
+        #region IEntity2
+
+        netDxf.Entities.EntityType IEntity2.Kind
+        {
+            get { return EntityKind; }
+        }
+
+        LayerRef IEntity2.Layer
+        {
+            get { return Orientation; }
+            set { Orientation = value; }
+        }
+
+        DimensionStyle IEntity2.LineType
+        {
+            get { return Smoothing; }
+            set { Smoothing = value; }
+        }
+
+        DataSeries IEntity2.Color
+        {
+            get { return EndCap; }
+            set { EndCap = value; }
+        }
+
+        System.Collections.Generic.Dictionary<Handle, LayerMapping> IEntity2.XData
+        {
+            get { return LayerMap; }
+            set { LayerMap = value; }
+        }
+
+        EntityFlags IShapedEntity.Outline
+        {
+            get { return flags; }
+        }
+
+        #endregion
     }
 
     /// <summary>
@@ -833,7 +871,7 @@ namespace Support
         // Fields
         private DimensionStyle smoothing;
         private EntityFlags flags;
-        private System.Collections.Generic.List<LightVertex> vertices;
+        private System.Collections.Generic.List<ElevatedPoint> vertices;
         private bool isClosed;
 
         private double
@@ -841,18 +879,18 @@ namespace Support
             endWidth;
 
         private DataSeries endCap;
-        private LayerInfo normal;
+        private Point3D normal;
         private LayerRef orientation;
         private System.Collections.Generic.Dictionary<Handle, LayerMapping> layerMap;
 
-        public LightweightPolylineEntity(System.Collections.Generic.List<LightVertex> vertices, bool isClosed) : base(Graphics3DManifestLoaderAlt.GetString(3956))
+        public LightweightPolylineEntity(System.Collections.Generic.List<ElevatedPoint> vertices, bool isClosed) : base(Graphics3DManifestLoaderAlt.GetString(3956))
         {
             this.vertices = vertices;
             this.isClosed = isClosed;
             smoothing = DimensionStyle.Default;
             orientation = LayerRef.Default;
             endCap = DataSeries.EmptySeries;
-            normal = LayerInfo.Default;
+            normal = Point3D.Default;
             startWidth = Graphics3DManifestLoader.GetDouble(11407);
             endWidth = Graphics3DManifestLoader.GetDouble(11415);
             // The initial flags depend on whether the polyline is closed, and each case uses its
@@ -860,14 +898,14 @@ namespace Support
             flags = isClosed ? (EntityFlags)Graphics3DManifestLoader.GetInt32(11427) : (EntityFlags)Graphics3DManifestLoader.GetInt32(11423);
         }
 
-        public LightweightPolylineEntity(System.Collections.Generic.List<LightVertex> vertices) : base(Graphics3DManifestLoaderAlt.GetString(3956))
+        public LightweightPolylineEntity(System.Collections.Generic.List<ElevatedPoint> vertices) : base(Graphics3DManifestLoaderAlt.GetString(3956))
         {
             this.vertices = vertices;
             isClosed = Graphics3DManifestLoader.GetInt32(11431) != 0;
             smoothing = DimensionStyle.Default;
             orientation = LayerRef.Default;
             endCap = DataSeries.EmptySeries;
-            normal = LayerInfo.Default;
+            normal = Point3D.Default;
             startWidth = Graphics3DManifestLoader.GetDouble(11435);
             endWidth = Graphics3DManifestLoader.GetDouble(11443);
             flags = (EntityFlags)Graphics3DManifestLoader.GetInt32(11451);
@@ -876,18 +914,18 @@ namespace Support
         public LightweightPolylineEntity() : base(Graphics3DManifestLoaderAlt.GetString(3956))
         {
             // The parameterless constructor always starts with an empty vertex list.
-            vertices = new System.Collections.Generic.List<LightVertex>();
+            vertices = new System.Collections.Generic.List<ElevatedPoint>();
             isClosed = Graphics3DManifestLoader.GetInt32(11455) != 0;
             smoothing = DimensionStyle.Default;
             orientation = LayerRef.Default;
             endCap = DataSeries.EmptySeries;
-            normal = LayerInfo.Default;
+            normal = Point3D.Default;
             startWidth = Graphics3DManifestLoader.GetDouble(11459);
             endWidth = Graphics3DManifestLoader.GetDouble(11467);
             flags = (EntityFlags)Graphics3DManifestLoader.GetInt32(11475);
         }
 
-        public System.Collections.Generic.List<LightVertex> Vertices {
+        public System.Collections.Generic.List<ElevatedPoint> Vertices {
             get {
                 return vertices;
             }
@@ -912,14 +950,14 @@ namespace Support
             }
         }
 
-        public LayerInfo Normal {
+        public Point3D Normal {
             get {
                 return normal;
             }
 
             set {
                 // An empty normal is rejected. Any other value is normalized before it is stored.
-                if (LayerInfo.AreEqual(LayerInfo.Empty, value)) {
+                if (Point3D.AreEqual(Point3D.Empty, value)) {
                     throw new System.ArgumentNullException(Graphics3DManifestLoaderAlt.GetString(3853), Graphics3DManifestLoaderAlt.GetString(3864));
                 }
 
@@ -1005,6 +1043,44 @@ namespace Support
         {
             return ((EntityType)Graphics3DManifestLoader.GetInt32(11403)).ToString();
         }
+
+        #region IEntity2
+
+        netDxf.Entities.EntityType IEntity2.Kind
+        {
+            get { return EntityKind; }
+        }
+
+        LayerRef IEntity2.Layer
+        {
+            get { return Orientation; }
+            set { Orientation = value; }
+        }
+
+        DimensionStyle IEntity2.LineType
+        {
+            get { return Smoothing; }
+            set { Smoothing = value; }
+        }
+
+        DataSeries IEntity2.Color
+        {
+            get { return EndCap; }
+            set { EndCap = value; }
+        }
+
+        System.Collections.Generic.Dictionary<Handle, LayerMapping> IEntity2.XData
+        {
+            get { return LayerMap; }
+            set { LayerMap = value; }
+        }
+
+        EntityFlags IShapedEntity.Outline
+        {
+            get { return flags; }
+        }
+
+        #endregion
     }
 
     // This class was auto-generated by the StronglyTypedResourceBuilder

@@ -175,5 +175,26 @@ namespace Support
 
 			}
 		}
+
+		/// <summary>
+		/// True when this triangle shares a corner with the other one; a null triangle shares
+		/// none.
+		/// </summary>
+		internal bool jgd(FaceTriangle other)
+		{
+			if (other == null)
+				return false;
+			return other.HasCorner(this.PointA) || other.HasCorner(this.PointB) || other.HasCorner(this.PointC);
+		}
+
+		private bool HasCorner(Point3D p)
+		{
+			return SameLocation(this.PointA, p) || SameLocation(this.PointB, p) || SameLocation(this.PointC, p);
+		}
+
+		private static bool SameLocation(Point3D a, Point3D b)
+		{
+			return a.X == b.X && a.Y == b.Y && a.Z == b.Z;
+		}
 	}
 }

@@ -59,5 +59,10 @@ namespace Support
         {
             return this.text;
         }
+
+        string INamed.Name
+        {
+            get { return text; }
+        }
     }
 }

@@ -14,8 +14,8 @@ namespace Support
         private double valAngle;
         private double valDistance;
         private double valFalloff;
-        private LayerReference valMode;
-        private EntityColor valShape;
+        private LayerRef valMode;
+        private DimensionStyle valShape;
         private DataSeries valLayer;
         private Dictionary<Handle, LayerMapping> valBindings;
 
@@ -30,8 +30,8 @@ namespace Support
             // and distance 2.0. Bindings and Indices stay null.
             this.valKind = LightKind.Point;
             this.valPosition = Point3D.Origin;
-            this.valShape = EntityColor.ByLayer;
-            this.valMode = LayerReference.Default;
+            this.valShape = DimensionStyle.ByLayer;
+            this.valMode = LayerRef.Default;
             this.valLayer = DataSeries.EmptySeries;
             this.valFalloff = 1.0;
             this.valAngle = 0.2;
@@ -47,8 +47,8 @@ namespace Support
         {
             this.valKind = LightKind.Point;
             this.valPosition = p0;
-            this.valShape = EntityColor.ByLayer;
-            this.valMode = LayerReference.Default;
+            this.valShape = DimensionStyle.ByLayer;
+            this.valMode = LayerRef.Default;
             this.valLayer = DataSeries.EmptySeries;
             this.valFalloff = 1.0;
             this.valAngle = 0.2;
@@ -65,8 +65,8 @@ namespace Support
             this.valKind = LightKind.Point;
             // A 2D position is placed on the plane z = 0.
             this.valPosition = new Point3D(p0.X, p0.Y, 0.0);
-            this.valShape = EntityColor.ByLayer;
-            this.valMode = LayerReference.Default;
+            this.valShape = DimensionStyle.ByLayer;
+            this.valMode = LayerRef.Default;
             this.valLayer = DataSeries.EmptySeries;
             this.valFalloff = 1.0;
             this.valAngle = 0.2;
@@ -84,8 +84,8 @@ namespace Support
         {
             this.valKind = LightKind.Point;
             this.valPosition = new Point3D(x, y, z);
-            this.valShape = EntityColor.ByLayer;
-            this.valMode = LayerReference.Default;
+            this.valShape = DimensionStyle.ByLayer;
+            this.valMode = LayerRef.Default;
             this.valLayer = DataSeries.EmptySeries;
             this.valFalloff = 1.0;
             this.valAngle = 0.2;
@@ -102,8 +102,8 @@ namespace Support
         {
             this.valKind = LightKind.Point;
             this.valPosition = new Point3D(x, y, 0.0);
-            this.valShape = EntityColor.ByLayer;
-            this.valMode = LayerReference.Default;
+            this.valShape = DimensionStyle.ByLayer;
+            this.valMode = LayerRef.Default;
             this.valLayer = DataSeries.EmptySeries;
             this.valFalloff = 1.0;
             this.valAngle = 0.2;
@@ -195,7 +195,7 @@ namespace Support
             }
         }
 
-        public LayerReference Mode
+        public LayerRef Mode
         {
             set
             {
@@ -207,7 +207,7 @@ namespace Support
             }
         }
 
-        public EntityColor Shape
+        public DimensionStyle Shape
         {
             set
             {

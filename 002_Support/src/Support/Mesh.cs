@@ -9,16 +9,16 @@ namespace Support {
     /// </summary>
     internal class Mesh : NamedItem, IEntity2 {
         private const EntityType MeshEntityType = netDxf.Entities.EntityType.Line;
-        private LayerInfo start;
-        private LayerInfo end;
+        private Point3D start;
+        private Point3D end;
         private double length;
         private LayerRef linetype;
         private DimensionStyle style;
         private DataSeries weight;
-        private LayerInfo normal;
+        private Point3D normal;
         private Dictionary<Handle, LayerMapping> extendedData;
 
-        public Mesh(LayerInfo start, LayerInfo end)
+        public Mesh(Point3D start, Point3D end)
           : base(Graphics3DManifestLoaderAlt.GetString(15638)) {
             this.start = start;
             this.end = end;
@@ -26,7 +26,7 @@ namespace Support {
             style = DimensionStyle.Default;
             linetype = LayerRef.Default;
             weight = DataSeries.EmptySeries;
-            normal = LayerInfo.UnitZ;
+            normal = Point3D.UnitZ;
         }
 
         /// <summary>
@@ -34,21 +34,21 @@ namespace Support {
         /// </summary>
         public Mesh()
           : base(Graphics3DManifestLoaderAlt.GetString(15638)) {
-            start = LayerInfo.Zero;
-            end = LayerInfo.Zero;
+            start = Point3D.Zero;
+            end = Point3D.Zero;
             length = Graphics3DManifestLoader.GetDouble(74014);
             style = DimensionStyle.Default;
             linetype = LayerRef.Default;
             weight = DataSeries.EmptySeries;
-            normal = LayerInfo.UnitZ;
+            normal = Point3D.UnitZ;
         }
 
-        public LayerInfo Start {
+        public Point3D Start {
             get { return start; }
             set { start = value; }
         }
 
-        public LayerInfo End {
+        public Point3D End {
             get { return end; }
             set { end = value; }
         }
@@ -58,11 +58,11 @@ namespace Support {
             set { length = value; }
         }
 
-        public LayerInfo Normal {
+        public Point3D Normal {
             get { return normal; }
             set {
                 // A zero vector has no direction, so it is rejected before it is normalized.
-                if (LayerInfo.AreEqual(LayerInfo.Zero, value)) {
+                if (Point3D.AreEqual(Point3D.Zero, value)) {
                     throw new ArgumentNullException(Graphics3DManifestLoaderAlt.GetString(3853),
                                                 Graphics3DManifestLoaderAlt.GetString(3864));
                 }
@@ -118,5 +118,38 @@ namespace Support {
         public override String ToString() {
             return netDxf.Entities.EntityType.Line.ToString();
         }
+
+        #region IEntity2
+
+        netDxf.Entities.EntityType IEntity2.Kind
+        {
+            get { return MeshEntityType; }
+        }
+
+        LayerRef IEntity2.Layer
+        {
+            get { return Linetype; }
+            set { Linetype = value; }
+        }
+
+        DimensionStyle IEntity2.LineType
+        {
+            get { return Style; }
+            set { Style = value; }
+        }
+
+        DataSeries IEntity2.Color
+        {
+            get { return Weight; }
+            set { Weight = value; }
+        }
+
+        System.Collections.Generic.Dictionary<Handle, LayerMapping> IEntity2.XData
+        {
+            get { return ExtendedData; }
+            set { ExtendedData = value; }
+        }
+
+        #endregion
     }
 }

@@ -26,5 +26,10 @@ namespace Support
         {
             return tag;
         }        
+
+        string INamed.Name
+        {
+            get { return Name3; }
+        }
     }
 }

@@ -12,8 +12,8 @@ namespace Support {
         private Vector22 tertiaryPoint;
         private Vector22 quaternaryPoint;
         private Vector22 referencePoint;
-        private LayerInfo leftEdge;
-        private LayerInfo rightEdge;
+        private Point3D leftEdge;
+        private Point3D rightEdge;
 
         /// <summary>
         /// The base receives a name from the string table, while Name5 and ToString return the name
@@ -56,12 +56,12 @@ namespace Support {
             set { referencePoint = value; }
         }
         
-        public LayerInfo LeftEdge {
+        public Point3D LeftEdge {
             get { return leftEdge; }
             set { leftEdge = value; }
         }        
 
-        public LayerInfo RightEdge {
+        public Point3D RightEdge {
             get { return rightEdge; }
             set { rightEdge = value; }
         }        
@@ -72,6 +72,10 @@ namespace Support {
 
         public override String ToString() {
             return name;
+        }
+
+        string INamed.Name {
+            get { return name; }
         }
     }
 }

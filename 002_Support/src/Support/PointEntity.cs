@@ -10,7 +10,7 @@ namespace Support
 	{
 		private const netDxf.Entities.EntityType DefaultEntityType = netDxf.Entities.EntityType.Point;
 
-		private LayerInfo location;
+		private Point3D location;
 
 		private double thickness;
 
@@ -20,11 +20,11 @@ namespace Support
 
 		private DataSeries layerRef;
 
-		private LayerInfo normal;
+		private Point3D normal;
 
 		private Dictionary<Handle, LayerMapping> xdataRecords;
 
-		public LayerInfo Location
+		public Point3D Location
 		{
 			get
 			{
@@ -48,7 +48,7 @@ namespace Support
 			}
 		}
 
-		public LayerInfo Normal
+		public Point3D Normal
 		{
 			get
 			{
@@ -133,11 +133,11 @@ namespace Support
 		/// full initialization below.
 		/// </summary>
 		public PointEntity(double x, double y, double z)
-			: this(new LayerInfo(x, y, z))
+			: this(new Point3D(x, y, z))
 		{
 		}
 
-		public PointEntity(LayerInfo position)
+		public PointEntity(Point3D position)
 			: base(@"POINT")
 		{
 			location = position;
@@ -146,23 +146,56 @@ namespace Support
 			linetypeRef = Support.LayerRef.Default;
 			layerRef = DataSeries.EmptySeries;
 			// The normal starts as the unit Z axis, the same in both constructors.
-			normal = LayerInfo.UnitZ;
+			normal = Point3D.UnitZ;
 		}
 
 		public PointEntity()
 			: base(@"POINT")
 		{
-			location = LayerInfo.Zero;
+			location = Point3D.Zero;
 			thickness = Graphics3DManifestLoader.GetDouble(35772);
 			color = DimensionStyle.Default;
 			linetypeRef = Support.LayerRef.Default;
 			layerRef = DataSeries.EmptySeries;
-			normal = LayerInfo.UnitZ;
+			normal = Point3D.UnitZ;
 		}
 
 		public override string ToString()
 		{
 			return ((netDxf.Entities.EntityType)Graphics3DManifestLoader.GetInt32(25412)).ToString();
 		}
+
+		#region IEntity2
+
+		netDxf.Entities.EntityType IEntity2.Kind
+		{
+			get { return DefaultEntityType; }
+		}
+
+		LayerRef IEntity2.Layer
+		{
+			get { return LinetypeRef; }
+			set { LinetypeRef = value; }
+		}
+
+		DimensionStyle IEntity2.LineType
+		{
+			get { return ColorValue; }
+			set { ColorValue = value; }
+		}
+
+		DataSeries IEntity2.Color
+		{
+			get { return LayerRef; }
+			set { LayerRef = value; }
+		}
+
+		System.Collections.Generic.Dictionary<Handle, LayerMapping> IEntity2.XData
+		{
+			get { return XDataRecords; }
+			set { XDataRecords = value; }
+		}
+
+		#endregion
 	}
 }

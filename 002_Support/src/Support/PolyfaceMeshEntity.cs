@@ -11,7 +11,7 @@ namespace Support
 	{
 		protected const netDxf.Entities.EntityType DefaultEntityType = netDxf.Entities.EntityType.PolyfaceMesh;
 
-		private readonly HostStore dataStore;
+		private readonly Sentinel dataStore;
 
 		private List<PolyfaceFace> faces;
 
@@ -60,7 +60,7 @@ namespace Support
 			}
 		}
 
-		internal HostStore DataStore => dataStore;
+		internal Sentinel DataStore => dataStore;
 
 		public EntityFlags OwnerDocument
 		{
@@ -148,7 +148,7 @@ namespace Support
 			color = DimensionStyle.Default;
 			linetypeRef = Support.LayerRef.Default;
 			layerRef = DataSeries.EmptySeries;
-			dataStore = new HostStore();
+			dataStore = new Sentinel();
 		}
 
 		public PolyfaceMeshEntity()
@@ -160,12 +160,50 @@ namespace Support
 			color = DimensionStyle.Default;
 			linetypeRef = Support.LayerRef.Default;
 			layerRef = DataSeries.EmptySeries;
-			dataStore = new HostStore();
+			dataStore = new Sentinel();
 		}
 
 		public override string ToString()
 		{
 			return ((netDxf.Entities.EntityType)Graphics3DManifestLoader.GetInt32(25396)).ToString();
 		}
+
+		#region IEntity2
+
+		netDxf.Entities.EntityType IEntity2.Kind
+		{
+			get { return DefaultEntityType; }
+		}
+
+		LayerRef IEntity2.Layer
+		{
+			get { return LinetypeRef; }
+			set { LinetypeRef = value; }
+		}
+
+		DimensionStyle IEntity2.LineType
+		{
+			get { return ColorValue; }
+			set { ColorValue = value; }
+		}
+
+		DataSeries IEntity2.Color
+		{
+			get { return LayerRef; }
+			set { LayerRef = value; }
+		}
+
+		System.Collections.Generic.Dictionary<Handle, LayerMapping> IEntity2.XData
+		{
+			get { return XDataRecords; }
+			set { XDataRecords = value; }
+		}
+
+		EntityFlags IShapedEntity.Outline
+		{
+			get { return ownerDocument; }
+		}
+
+		#endregion
 	}
 }

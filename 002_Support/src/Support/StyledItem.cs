@@ -22,7 +22,7 @@ namespace Support
         public float Pitch = 0.0f;
         public float Range;
         public FloatVector3 Rotation;
-        public Layer Sampler = null;
+        public Drawing2.Layer Sampler = null;
         public bool IsAnimated = false;
         public string Tag2 = "";
         private byte status;
@@ -81,6 +81,20 @@ namespace Support
             }
         }
         
+        #endregion
+
+        #region Private Methods
+
+        private byte xkg()
+        {
+            return this.status;
+        }
+
+        private void jqn(byte value)
+        {
+            this.status = value;
+        }
+
         #endregion
 
         #region Constructor and Destructor

@@ -110,5 +110,38 @@ namespace Support {
         public override String ToString() {
             return netDxf.Entities.EntityType.PolylineVertex.ToString();
         }
+
+        #region IEntity2
+
+        netDxf.Entities.EntityType IEntity2.Kind
+        {
+            get { return PolylineVertexType; }
+        }
+
+        LayerRef IEntity2.Layer
+        {
+            get { return Linetype; }
+            set { Linetype = value; }
+        }
+
+        DimensionStyle IEntity2.LineType
+        {
+            get { return Appearance; }
+            set { Appearance = value; }
+        }
+
+        DataSeries IEntity2.Color
+        {
+            get { return Thickness; }
+            set { Thickness = value; }
+        }
+
+        System.Collections.Generic.Dictionary<Handle, LayerMapping> IEntity2.XData
+        {
+            get { return ExtendedData; }
+            set { ExtendedData = value; }
+        }
+
+        #endregion
     }
 }

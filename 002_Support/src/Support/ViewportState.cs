@@ -14,7 +14,7 @@ namespace Support
 	/// Viewport geometry: view, original and normalized bounds, a centre, and zoom derived from
 	/// them.
 	/// </summary>
-	internal class ViewportState : Fenrivia.Graphics3D.Object
+	internal partial class ViewportState : Fenrivia.Graphics3D.Object
 	{
 		private bool enabled;
 		private Fenrivia.Graphics3D.Base.Vector2f firstOffset;
@@ -219,7 +219,11 @@ namespace Support
 			First,
 			Second,
 			Third,
-			Fourth
+			Fourth,
+			None = First,
+			Pan = Second,
+			Zoom = Third,
+			ZoomWindow = Fourth
 		}
 	}
 }

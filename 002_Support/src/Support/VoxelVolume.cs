@@ -7,7 +7,7 @@ namespace Support
   /// <summary>
   /// A voxel grid made of density, gradient and cell data over the Min to Max box.
   /// </summary>
-  sealed class VoxelVolume
+  sealed partial class VoxelVolume
   {
     internal float Threshold;
     internal Vector3 Min;

@@ -1,0 +1,9 @@
+namespace Support
+{
+	/// <summary>
+	/// Alignment of a scene node.
+	/// </summary>
+	internal class AlignMode
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Support
+{
+	/// <summary>
+	/// Shading curve of a styled item.
+	/// </summary>
+	internal class AnimationCurve
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Support
+{
+	/// <summary>
+	/// Base of the arc records.
+	/// </summary>
+	internal class CircleEntity
+	{
+	}
+}

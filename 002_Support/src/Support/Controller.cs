@@ -1,0 +1,9 @@
+namespace Support
+{
+	/// <summary>
+	/// Map controller of texture settings.
+	/// </summary>
+	internal class Controller
+	{
+	}
+}

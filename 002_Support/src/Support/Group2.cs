@@ -1,0 +1,9 @@
+namespace Support
+{
+	/// <summary>
+	/// Named group of a DXF drawing.
+	/// </summary>
+	internal class Group2
+	{
+	}
+}

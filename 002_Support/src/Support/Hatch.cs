@@ -1,0 +1,9 @@
+namespace Support
+{
+	/// <summary>
+	/// Hatch of a DXF drawing.
+	/// </summary>
+	internal class Hatch
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Support
+{
+	/// <summary>
+	/// Holder of index buffers.
+	/// </summary>
+	internal interface IBufferHolder
+	{
+	}
+}

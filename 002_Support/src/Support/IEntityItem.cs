@@ -1,0 +1,9 @@
+namespace Support
+{
+	/// <summary>
+	/// A record that belongs to a polyline entity.
+	/// </summary>
+	internal interface IEntityItem
+	{
+	}
+}

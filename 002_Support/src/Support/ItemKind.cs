@@ -1,0 +1,11 @@
+namespace Support
+{
+	/// <summary>
+	/// How a scene node is filled.
+	/// </summary>
+	internal enum ItemKind
+	{
+		SolidColor,
+		Plus1PointSmallTurnDot
+	}
+}

@@ -1,0 +1,9 @@
+namespace Support
+{
+	/// <summary>
+	/// Layout node that a grid shape's display item and a flagged entity refer to.
+	/// </summary>
+	internal class LayoutInfo
+	{
+	}
+}

@@ -1,0 +1,16 @@
+namespace Support
+{
+	partial class MeshTopology
+	{
+		partial class IndexedEdge
+		{
+			/// <summary>
+			/// Edges are equal when both ordered ends are.
+			/// </summary>
+			private static bool vls(IndexedEdge a, IndexedEdge b)
+			{
+				return a.First == b.First && a.Second == b.Second;
+			}
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Support
+{
+	/// <summary>
+	/// Model that a model reference holds.
+	/// </summary>
+	internal class ModelData
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Support
+{
+	/// <summary>
+	/// Options of a session.
+	/// </summary>
+	internal class OptionSet
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Support
+{
+	/// <summary>
+	/// Helper shared by the segment lists.
+	/// </summary>
+	internal class PointEntityHelper
+	{
+	}
+}

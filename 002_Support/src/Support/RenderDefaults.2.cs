@@ -1,0 +1,13 @@
+namespace Support
+{
+	partial class RenderDefaults
+	{
+		/// <summary>
+		/// Switches the shared defaults on.
+		/// </summary>
+		internal static void vnd()
+		{
+			Enabled = true;
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Support
+{
+	/// <summary>
+	/// Shading of a chart.
+	/// </summary>
+	internal enum Shading
+	{
+		Flat
+	}
+}

@@ -1,0 +1,22 @@
+namespace Support
+{
+	internal partial class SurfaceModel
+	{
+		/// <summary>
+		/// Drops the node tree once; disposing also disposes the worker.
+		/// </summary>
+		private void jgt(bool disposing)
+		{
+			if (disposed)
+				return;
+			if (disposing && WorkerThread != null)
+			{
+				WorkerThread.Dispose();
+				WorkerThread = null;
+			}
+			RootNode = null;
+			AllNodes = null;
+			disposed = true;
+		}
+	}
+}

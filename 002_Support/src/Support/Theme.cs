@@ -1,0 +1,9 @@
+namespace Support
+{
+	/// <summary>
+	/// Visual theme of a control surface.
+	/// </summary>
+	internal class Theme
+	{
+	}
+}

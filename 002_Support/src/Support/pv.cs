@@ -1,0 +1,13 @@
+namespace Support
+{
+	/// <summary>
+	/// A mesh vertex; edge pairs and the geometry cache hold it.
+	/// </summary>
+	internal class pv
+	{
+		/// <summary>
+		/// Position of the vertex.
+		/// </summary>
+		internal Point3D wwe { get; set; }
+	}
+}
