@@ -23,6 +23,11 @@ namespace Fenrivia.Graphics3D
 		internal const uint FormatVersion = 1;
 
 		/// <summary>
+		/// Version of the saved contour block. From 221 on the block holds the value format string.
+		/// </summary>
+		internal const uint VersionCode = 221;
+
+		/// <summary>
 		/// Raw OpenGL enum values passed straight to GlApi.
 		/// </summary>
 		private const int GlLighting = 0x0B50;

@@ -246,6 +246,10 @@ namespace Fenrivia.Graphics3D
         /// 自定义
         /// </summary>
         Customized = 2,
+        /// <summary>
+        /// Count of the built-in ramps; ramp positions from here on are customized.
+        /// </summary>
+        Last = Customized,
     }
 
     /// <summary>
@@ -276,7 +280,15 @@ namespace Fenrivia.Graphics3D
         /// </summary>
         Spot,
         Positional,
-        Directional
+        Directional,
+        /// <summary>
+        /// A light at infinity, the same as Directional.
+        /// </summary>
+        Infinite = Directional,
+        /// <summary>
+        /// A point light, the same as Positional.
+        /// </summary>
+        Point = Positional
     }
 
     #endregion
@@ -369,7 +381,11 @@ namespace Fenrivia.Graphics3D
         /// </summary>
         Front,
         Back,
-        Middle
+        Middle,
+        /// <summary>
+        /// The far side, the same as Back.
+        /// </summary>
+        Far = Back
     }
 
     /// <summary>
@@ -389,6 +405,18 @@ namespace Fenrivia.Graphics3D
         /// 字体来自于轮廓轮廓线，缩放后不失真，可以绘制纵向文字
         /// </summary>
         Polygon = 2,
+        /// <summary>
+        /// Flat 2D font, the same as Bitmap.
+        /// </summary>
+        TwoDimentionalFont = Bitmap,
+        /// <summary>
+        /// The same as Bitmap.
+        /// </summary>
+        Q = Bitmap,
+        /// <summary>
+        /// Text lying in a plane, the same as Polygon.
+        /// </summary>
+        PlaneView = Polygon,
     }
 
     #endregion

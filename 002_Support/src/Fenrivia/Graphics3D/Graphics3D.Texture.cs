@@ -16,6 +16,10 @@ namespace Fenrivia.Graphics3D
 	public class Texture : Object, System.IDisposable
 	{
 		internal const uint NoTexture = 0;
+		/// <summary>
+		/// Format version of the saved texture block.
+		/// </summary>
+		internal const uint kStream_Texture = 0;
 		internal uint textureId;
 		internal System.Drawing.Bitmap bitmap;
 		internal byte[] pixelData;

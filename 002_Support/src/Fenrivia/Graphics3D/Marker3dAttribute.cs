@@ -36,6 +36,17 @@ namespace Fenrivia.Graphics3D
 		internal bool SmoothEdges = false;
 		internal int PointDiameter = 3;
 
+		/// <summary>
+		/// Marker types by the names the marker displays use.
+		/// </summary>
+		internal static class markerType
+		{
+			/// <summary>
+			/// Markers drawn as points.
+			/// </summary>
+			internal const MarkerType PointMarker = MarkerType.Point;
+		}
+
 
 		#region Constructors
 

@@ -30,7 +30,7 @@ namespace Fenrivia.Graphics3D
         }
 
         // returns the same phase space
-        internal override uint Render ( Viewport viewport , byte opacity , uint phase_space , bool is_pick )
+        internal override uint Render ( Viewport viewport , byte opacity , uint phase_space , bool is_pick = false )
         {
             // A size of zero or less skips the whole attribute, including the point size.
             if ( pointSize <= 0 )
@@ -145,6 +145,55 @@ namespace Fenrivia.Graphics3D
             get
             {
                 return auxiliaryFlag ;
+            }
+        }
+
+        /// <summary>
+        /// Whether the point colour is applied; the same flag as ColorEnabled.
+        /// </summary>
+        internal bool Enabled
+        {
+            set
+            {
+                colorEnabled = value ;
+            }
+
+            get
+            {
+                return colorEnabled ;
+            }
+        }
+
+        /// <summary>
+        /// Whether points are drawn solid; kept in the auxiliary flag.
+        /// </summary>
+        internal bool IsSolid
+        {
+            set
+            {
+                auxiliaryFlag = value ;
+            }
+
+            get
+            {
+                return auxiliaryFlag ;
+            }
+        }
+
+        /// <summary>
+        /// Whether the point colours come from a colour table, in which case the point colour is
+        /// not applied.
+        /// </summary>
+        internal bool UseColorTable
+        {
+            set
+            {
+                colorEnabled = !value ;
+            }
+
+            get
+            {
+                return !colorEnabled ;
             }
         }
 
