@@ -56,7 +56,8 @@ namespace Fenrivia.Graphics3D
 			Text2DAttribute src = (Text2DAttribute) source;
 			text = src.text;
 			visible = src.visible;
-			font = src.font;
+			// A copy of its own, since Dispose releases the font.
+			font = src.font == null ? null : (Font) src.font.Clone();
 			textColor = src.textColor;
 			size = src.size;
 		}
