@@ -30,7 +30,19 @@ namespace Fenrivia.Graphics3D
         /// <summary>
         /// 图像
         /// </summary>
-        Image = 2
+        Image = 2,
+        /// <summary>
+        /// The solid background; the same as Solid.
+        /// </summary>
+        SolidColor = Solid,
+        /// <summary>
+        /// The gradient from the bottom over the middle to the top colour; the same as Gradient.
+        /// </summary>
+        VerticalGradient = Gradient,
+        /// <summary>
+        /// The background image, drawn as a texture; the same as Image.
+        /// </summary>
+        EnvMap = Image
     }
 
 
@@ -159,7 +171,11 @@ namespace Fenrivia.Graphics3D
         OpenPolyline,
         ClosedPolyline,
         Triangle,
-        Circle
+        Circle,
+        /// <summary>
+        /// No shape is drawn; the designer's default for a control whose drawing is smoothed.
+        /// </summary>
+        AntiAliasing1X
     }
 
 
