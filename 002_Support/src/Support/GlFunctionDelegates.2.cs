@@ -199,10 +199,10 @@ namespace Support {
         /// declared as byte and not bool because the default marshalling of bool is a 4-byte value,
         /// which would not match the 1-byte native argument.
         /// </summary>
-        public delegate void GetHistogramBytes(int target, byte reset, int format, int itype, byte[] values);
-        public delegate void GetHistogramShorts(int target, byte reset, int format, int itype, short[] values);
-        public delegate void GetHistogramInts(int target, byte reset, int format, int itype, int[] values);
-        public delegate void GetHistogramFloats(int target, byte reset, int format, int itype, float[] values);
+        public delegate void GetHistogramBytesDelegate(int target, byte reset, int format, int itype, byte[] values);
+        public delegate void GetHistogramShortsDelegate(int target, byte reset, int format, int itype, short[] values);
+        public delegate void GetHistogramIntsDelegate(int target, byte reset, int format, int itype, int[] values);
+        public delegate void GetHistogramFloatsDelegate(int target, byte reset, int format, int itype, float[] values);
         public delegate void GetHistogramPointer(int target, byte reset, int format, int itype, IntPtr values);
         public delegate void GetHistogramBytesAlt(int target, byte reset, int format, int itype, byte[] values);
         public delegate void GetHistogramShortsAlt(int target, byte reset, int format, int itype, short[] values);
@@ -268,10 +268,10 @@ namespace Support {
         public delegate void GetMaterialFloatsPointer(int face, int pname, IntPtr rfparams);
         public delegate void GetMaterialInts(int face, int pname, int[] riparams);
         public delegate void GetMaterialIntsPointer(int face, int pname, IntPtr riparams);
-        public delegate void GetMinmaxBytes(int target, byte reset, int format, int itype, byte[] values);
-        public delegate void GetMinmaxShorts(int target, byte reset, int format, int itype, short[] values);
-        public delegate void GetMinmaxInts(int target, byte reset, int format, int itype, int[] values);
-        public delegate void GetMinmaxFloats(int target, byte reset, int format, int itype, float[] values);
+        public delegate void GetMinmaxBytesDelegate(int target, byte reset, int format, int itype, byte[] values);
+        public delegate void GetMinmaxShortsDelegate(int target, byte reset, int format, int itype, short[] values);
+        public delegate void GetMinmaxIntsDelegate(int target, byte reset, int format, int itype, int[] values);
+        public delegate void GetMinmaxFloatsDelegate(int target, byte reset, int format, int itype, float[] values);
         public delegate void GetMinmaxPointer(int target, byte reset, int format, int itype, IntPtr values);
         public delegate void GetMinmaxBytesAlt(int target, byte reset, int format, int itype, byte[] values);
         public delegate void GetMinmaxShortsAlt(int target, byte reset, int format, int itype, short[] values);
@@ -323,7 +323,7 @@ namespace Support {
         public delegate void GetProgramEnvParameterDoublesPointer(int target, int index, IntPtr rdparams);
         public delegate void GetProgramEnvParameterFloats(int target, int index, float[] rfparams);
         public delegate void GetProgramEnvParameterFloatsPointer(int target, int index, IntPtr rfparams);
-        public delegate void GetProgramInfoLog(int program, int bufSize, ref int length, string infoLog);
+        public delegate void GetProgramInfoLogDelegate(int program, int bufSize, ref int length, string infoLog);
         public delegate void GetProgramInts(int program, int pname, int[] riparams);
         public delegate void GetProgramIntsPointer(int program, int pname, IntPtr riparams);
         public delegate void GetProgramTargetInts(int target, int pname, int[] riparams);
@@ -360,20 +360,20 @@ namespace Support {
         public delegate void GetQueryObjectIntsPointerThird(int id, int pname, IntPtr riparams);
         public delegate void GetRenderbufferParameterInts(int target, int pname, int[] riparams);
         public delegate void GetRenderbufferParameterIntsPointer(int target, int pname, IntPtr riparams);
-        public delegate void GetSeparableFilterBytes(int target, int format, int itype, byte[] row, byte[] column, byte[] span);
-        public delegate void GetSeparableFilterShorts(int target, int format, int itype, short[] row, short[] column, short[] span);
-        public delegate void GetSeparableFilterInts(int target, int format, int itype, int[] row, int[] column, int[] span);
-        public delegate void GetSeparableFilterFloats(int target, int format, int itype, float[] row, float[] column, float[] span);
+        public delegate void GetSeparableFilterBytesDelegate(int target, int format, int itype, byte[] row, byte[] column, byte[] span);
+        public delegate void GetSeparableFilterShortsDelegate(int target, int format, int itype, short[] row, short[] column, short[] span);
+        public delegate void GetSeparableFilterIntsDelegate(int target, int format, int itype, int[] row, int[] column, int[] span);
+        public delegate void GetSeparableFilterFloatsDelegate(int target, int format, int itype, float[] row, float[] column, float[] span);
         public delegate void GetSeparableFilterPointer(int target, int format, int itype, IntPtr row, IntPtr column, IntPtr span);
         public delegate void GetSeparableFilterBytesAlt(int target, int format, int itype, byte[] row, byte[] column, byte[] span);
         public delegate void GetSeparableFilterShortsAlt(int target, int format, int itype, short[] row, short[] column, short[] span);
         public delegate void GetSeparableFilterIntsAlt(int target, int format, int itype, int[] row, int[] column, int[] span);
         public delegate void GetSeparableFilterFloatsAlt(int target, int format, int itype, float[] row, float[] column, float[] span);
         public delegate void GetSeparableFilterPointerAlt(int target, int format, int itype, IntPtr row, IntPtr column, IntPtr span);
-        public delegate void GetShaderInfoLog(int shader, int bufSize, ref int length, string infoLog);
+        public delegate void GetShaderInfoLogDelegate(int shader, int bufSize, ref int length, string infoLog);
         public delegate void GetShaderInts(int shader, int pname, int[] riparams);
         public delegate void GetShaderIntsPointer(int shader, int pname, IntPtr riparams);
-        public delegate void GetShaderSource(int shader, int bufSize, ref int length, string source);
+        public delegate void GetShaderSourceDelegate(int shader, int bufSize, ref int length, string source);
         public delegate void GetShaderSourceObject(int obj, int maxLength, ref int length, string source);
         public delegate void GetSharpenTexFuncArray(int target, float[] points);
         public delegate void GetSharpenTexFuncPointer(int target, IntPtr points);
@@ -403,9 +403,9 @@ namespace Support {
         /// pixels must hold the whole level in the requested format and type. For example, a 64 by
         /// 64 level read as RGBA unsigned bytes needs 64 * 64 * 4 = 16384 bytes.
         /// </summary>
-        public delegate void GetTexImageBytes(int target, int level, int format, int itype, byte[] pixels);
-        public delegate void GetTexImageShorts(int target, int level, int format, int itype, short[] pixels);
-        public delegate void GetTexImageInts(int target, int level, int format, int itype, int[] pixels);
+        public delegate void GetTexImageBytesDelegate(int target, int level, int format, int itype, byte[] pixels);
+        public delegate void GetTexImageShortsDelegate(int target, int level, int format, int itype, short[] pixels);
+        public delegate void GetTexImageIntsDelegate(int target, int level, int format, int itype, int[] pixels);
         public delegate void GetTexImageFloats(int target, int level, int format, int itype, float[] pixels);
         public delegate void GetTexImagePointer(int target, int level, int format, int itype, IntPtr pixels);
         public delegate void GetTexLevelParameterFloats(int target, int level, int pname, float[] rfparams);

@@ -21,6 +21,27 @@ namespace Graphics3D.OpenGL
 		internal const int TextureUnit1	= 0x84C1;
 		internal const int TextureUnit2	= 0x84C2;
 
+		/// <summary>
+		/// Picking gives each object one colour code, one above the previous object's.
+		/// </summary>
+		internal const uint PICK_INCREASE	= 1;
+		/// <summary>
+		/// Start code of passes that draw for shading, not for picking: white, above every code
+		/// handed out for picking.
+		/// </summary>
+		internal const uint NONPICK_INCREASE	= 0x00FFFFFF;
+		/// <summary>
+		/// Slices of the sphere and circle display lists of the quadric displays.
+		/// </summary>
+		internal const int QUADRIC_LIST	= 16;
+		/// <summary>
+		/// Full intensity (alpha) of a wireframe or vertex pass, and the scale that an intensity
+		/// adjustment is taken from.
+		/// </summary>
+		internal const int PP_NORMAL_RENDER_INTENSITY_LEVEL	= 255;
+		internal const int PP_TOTAL_INTENSITY_RENDER_INTENSITY_LEVEL	= 255;
+		internal const float PP_TOTAL_INTENSITY_RENDER_MAX_ADJUSTMENT	= 255f;
+
 		static internal bool FixedLightingActive = false;
 
 		internal enum Capability
@@ -39,6 +60,12 @@ namespace Graphics3D.OpenGL
 			PointSmooth = 2832,
 			PolygonSmooth = 2881,
 			Normalize = 2977,
+			GL_POLYGON_OFFSET_FILL = 32823,
+			PolygonOffsetPoint = 10753,
+			PolygonOffsetLine = 10754,
+			GL_DEPTH_TEST = 2929,
+			GL_TEXTURE_2D = 3553,
+			GL_BLEND = 3042,
 		}
 
 		internal enum ClientArrayKind
@@ -69,6 +96,12 @@ namespace Graphics3D.OpenGL
 			Quads = 7,
 			QuadStrip = 8,
 			Polygon = 9,
+			/// <summary>
+			/// Lines display: each vertex pair is one segment.
+			/// </summary>
+			LineArrayMode = 1,
+			PointArrayMode = 0,
+			QuadsMode = 7,
 		}
 
 		internal enum PolygonFace
@@ -76,6 +109,7 @@ namespace Graphics3D.OpenGL
 			Front = 1028,
 			Back = 1029,
 			FrontAndBack = 1032,
+			GL_FRONT_AND_BACK = 1032,
 		}
 
 		internal enum PolygonFillMode
@@ -83,6 +117,7 @@ namespace Graphics3D.OpenGL
 			Point = 6912,
 			Line = 6913,
 			Fill = 6914,
+			GL_FILL = 6914,
 		}
 
 		internal enum BlendSource
@@ -114,6 +149,10 @@ namespace Graphics3D.OpenGL
 		{
 			ColorBufferBit = 16384,
 			AllAttribBits = 1048575,
+			AllAttributes = 1048575,
+			All = 1048575,
+			ColorBuffer = 16384,
+			Point = 2,
 		}
 
 		internal enum PixelStoreParameter
@@ -135,6 +174,7 @@ namespace Graphics3D.OpenGL
 			Linear = 9729,
 			Clamp = 10496,
 			Repeat = 10497,
+			ClampToEdge = 33071,
 		}
 
 		internal enum TextureEnvironmentValue
@@ -148,6 +188,7 @@ namespace Graphics3D.OpenGL
 		internal enum TextureInternalFormat
 		{
 			Rgba = 6408,
+			Rgba8 = 32856,
 		}
 
 		internal enum PixelFormat
@@ -155,6 +196,7 @@ namespace Graphics3D.OpenGL
 			Red = 6403,
 			Rgb = 6407,
 			Rgba = 6408,
+			Bgra = 32993,
 		}
 
 		internal enum QuadricNormalsMode
@@ -177,6 +219,8 @@ namespace Graphics3D.OpenGL
 			Modelview = 5888,
 			Projection = 5889,
 			Texture = 5890,
+			ModelView = 5888,
+			ModelMatrix = 5888,
 		}
 
 		static internal Color GetCurrentColor()

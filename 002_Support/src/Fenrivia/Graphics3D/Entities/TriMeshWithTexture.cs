@@ -5,6 +5,7 @@ using Fenrivia.Graphics3D.Base;
 using Fenrivia.Graphics3D.Interfaces;
 using Fenrivia.Graphics3D.IO;
 using Fenrivia.Graphics3D.Professional.Display;
+using Graphics3D.OpenGL;
 
 namespace Fenrivia.Graphics3D.Entities
 {
