@@ -26,8 +26,7 @@ namespace Graphics3D.OpenGL
         public const int GL_MODELVIEW = 0x1700;
         public const int GL_PROJECTION = 0x1701;
 
-        public const int GL_SRC_ALPHA = 0x0302;
-        public const int SRC_ALPHA = GL_SRC_ALPHA;
+        public const int SRC_ALPHA = 0x0302;
         public const int GL_ONE_MINUS_SRC_ALPHA = 0x0303;
         public const int ONE_MINUS_SRC_ALPHA = GL_ONE_MINUS_SRC_ALPHA;
 
@@ -40,8 +39,7 @@ namespace Graphics3D.OpenGL
         public const int GL_SMOOTH = 0x1D01;
 
         // Capabilities (Enable, Disable)
-        public const int GL_CULL_FACE = 0x0B44;
-        public const int CULL_FACE = GL_CULL_FACE;
+        public const int CULL_FACE = 0x0B44;
         public const int GL_LIGHTING = 0x0B50;
         public const int GL_COLOR_MATERIAL = 0x0B57;
         public const int GL_FOG = 0x0B60;
@@ -49,10 +47,8 @@ namespace Graphics3D.OpenGL
         public const int DEPTH_TEST = GL_DEPTH_TEST;
         public const int GL_BLEND = 0x0BE2;
         public const int BLEND = GL_BLEND;
-        public const int GL_TEXTURE_GEN_S = 0x0C60;
-        public const int TEXTURE_GEN_S = GL_TEXTURE_GEN_S;
-        public const int GL_TEXTURE_GEN_T = 0x0C61;
-        public const int TEXTURE_GEN_T = GL_TEXTURE_GEN_T;
+        public const int TEXTURE_GEN_S = 0x0C60;
+        public const int TEXTURE_GEN_T = 0x0C61;
         public const int GL_TEXTURE_1D = 0x0DE0;
         public const int GL_TEXTURE_2D = 0x0DE1;
         public const int TEXTURE_2D = GL_TEXTURE_2D;
@@ -89,20 +85,13 @@ namespace Graphics3D.OpenGL
         // Texturing
         public const int GL_TEXTURE_ENV_MODE = 0x2200;
         public const int GL_TEXTURE_ENV = 0x2300;
-        public const int GL_SPHERE_MAP = 0x2402;
-        public const int SPHERE_MAP = GL_SPHERE_MAP;
-        public const int GL_TEXTURE_GEN_MODE = 0x2500;
-        public const int TEXTURE_GEN_MODE = GL_TEXTURE_GEN_MODE;
-        public const int GL_S = 0x2000;
-        public const int S = GL_S;
-        public const int GL_T = 0x2001;
-        public const int T = GL_T;
-        public const int GL_TEXTURE0_ARB = 0x84C0;
-        public const int TEXTURE0_ARB = GL_TEXTURE0_ARB;
-        public const int GL_TEXTURE1_ARB = 0x84C1;
-        public const int TEXTURE1_ARB = GL_TEXTURE1_ARB;
-        public const int GL_TEXTURE2_ARB = 0x84C2;
-        public const int TEXTURE2_ARB = GL_TEXTURE2_ARB;
+        public const int SPHERE_MAP = 0x2402;
+        public const int TEXTURE_GEN_MODE = 0x2500;
+        public const int S = 0x2000;
+        public const int T = 0x2001;
+        public const int TEXTURE0_ARB = 0x84C0;
+        public const int TEXTURE1_ARB = 0x84C1;
+        public const int TEXTURE2_ARB = 0x84C2;
 
         // Buffer objects
         public const int GL_ARRAY_BUFFER_ARB = 0x8892;
