@@ -309,7 +309,26 @@ namespace Fenrivia.Graphics3D
         /// <summary>
         /// 0x1000 is the highest bit in use; new members must take 0x2000 and above.
         /// </summary>
-        DrawForEnvironmentMapping = 0x1000
+        DrawForEnvironmentMapping = 0x1000,
+        /// <summary>
+        /// The names below are the ones the entities test. Those that skip drawing share the Draw
+        /// bit, so a hidden entity or plane is left out of drawing and picking alike.
+        /// </summary>
+        SimpleDraw = Draw,
+        Display = Draw,
+        DrawChild = Draw,
+        StateText = Draw,
+        AO_GL_TRIANGLE_STRIP2 = Draw,
+        Pick = DrawForPicking,
+        Picking = DrawForPicking,
+        DrawForPick = DrawForPicking,
+        Extent = GetExtent,
+        RealTime = DrawForRealTimeDisplaying,
+        Delete = Clear,
+        Release = Clear,
+        SimplePick = 0x2000,
+        Shadow = 0x4000,
+        Clip = 0x8000
     }
 
     /// <summary>

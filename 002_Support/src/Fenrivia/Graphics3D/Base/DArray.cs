@@ -330,12 +330,12 @@ namespace Fenrivia.Graphics3D.Base
                 return;
             if (listLen == 0)
             {
-                this.ChangeSize(this.capacity, ref ItemList);
+                this.ChangeSize(System.Math.Max(this.capacity, ItemCount), ref ItemList);
                 return;
             }
-            // Growth is by half again: a length of 100 becomes 150, and a length of 1 stays 1
-            // because of truncation.
-            this.ChangeSize((int)(listLen * 1.5d), ref ItemList);
+            // Growth is by half again, and by at least the one slot needed: a length of 100
+            // becomes 150, and a length of 1 becomes 2.
+            this.ChangeSize(System.Math.Max((int)(listLen * 1.5d), ItemCount), ref ItemList);
         }
 
         private void ChangeSize(int newSize, ref T[] ItemList)

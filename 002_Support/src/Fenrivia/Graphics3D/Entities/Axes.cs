@@ -14,6 +14,16 @@ namespace Fenrivia.Graphics3D.Entities
 {
 	public class Axes : Entity2D
 	{
+		/// <summary>
+		/// The view modes that look down on the XY plane like a map, from above (Top) or from
+		/// below (Bottom): the planar modes of the viewport.
+		/// </summary>
+		internal static class ViewMode
+		{
+			internal const GraphicsControlViewMode Top = GraphicsControlViewMode.ParallelView;
+			internal const GraphicsControlViewMode Bottom = GraphicsControlViewMode.PerspectiveView;
+		}
+
 		public enum axesType:int
 		{
 			Orthogonal = 0,

@@ -18,6 +18,10 @@ namespace Fenrivia.Graphics3D.Entities
         #region Internal Constants (1) 
 
         internal const uint NoFlags = 0u;
+        /// <summary>
+        /// Version of the Entity save block
+        /// </summary>
+        internal const uint Version = 0u;
 
         #endregion Internal Constants 
 

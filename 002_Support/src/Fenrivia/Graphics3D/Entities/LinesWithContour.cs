@@ -17,6 +17,10 @@ namespace Fenrivia.Graphics3D.Entities
 		internal DisplayLinesWithContour LineDisplay;
 		internal bool ContourEnabled;
 		internal double LastContourValue;
+		/// <summary>
+		/// One value per vertex
+		/// </summary>
+		internal DArray<double> m_DArray;
 
 		/// <summary>
 		/// Constructor

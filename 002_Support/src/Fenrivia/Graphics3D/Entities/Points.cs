@@ -18,6 +18,10 @@ namespace Fenrivia.Graphics3D.Entities
     {
         // file version
         internal const uint DefaultFlags = 0;
+        /// <summary>
+        /// One colour per point
+        /// </summary>
+        internal DArray<Color> m_colorArray;
 
         /// <summary>
         /// Keeps one colour per point in m_colorArray, in step with m_points by index.

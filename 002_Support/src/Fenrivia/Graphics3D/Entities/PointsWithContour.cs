@@ -18,6 +18,10 @@ namespace Fenrivia.Graphics3D.Entities
         private DisplayPointsWithContour displayPWContour;
         internal bool ContourVisible;
         internal double LastQueriedValue;
+        /// <summary>
+        /// One contour value per point
+        /// </summary>
+        internal DArray<double> m_ValueArray;
 
         /// <summary>
         /// Constructor

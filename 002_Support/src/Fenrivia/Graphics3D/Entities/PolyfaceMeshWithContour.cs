@@ -43,9 +43,9 @@ namespace Fenrivia.Graphics3D.Entities
 		/// </summary>
 		public override void AddVertex(Vector3 v)
 		{
-			// A vertex added without a value gets Graphics3D.NullValue, so the value array stays
-			// as long as the vertex array.
-			AddVertex(v, Graphics3D.NullValue);
+			// A vertex added without a value gets NaN, so the value array stays as long as the
+			// vertex array.
+			AddVertex(v, double.NaN);
 		}
 		/// <summary>
 		/// Return the boundary value at specified location
@@ -113,6 +113,8 @@ namespace Fenrivia.Graphics3D.Entities
 					// must keep both the same length.
 					displayPolygonsWithContour.AddVertex(vertexArray.Array[(int)(v[j])], colorArray[(int)(c[j])], valueArray.Array[(int)(v[j])]);
 				}
+				// Each face is closed as one display object, so a pick gives its face index.
+				int id = displayPolygonsWithContour.MarkObject();
 			}
 			NeedsUpdate = true;
 		}

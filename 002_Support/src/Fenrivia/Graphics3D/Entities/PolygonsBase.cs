@@ -564,6 +564,7 @@ namespace Fenrivia.Graphics3D.Entities
         public PolyfaceMeshBase ToPolyfaceMeshBase()
         {
             PolyfaceMeshBase pyfc = new PolyfaceMeshBase();
+            pyfc.Name = this.Name;
             if (this.ColorNames != null)
             {
                 pyfc.jsn = new DArray<string>();

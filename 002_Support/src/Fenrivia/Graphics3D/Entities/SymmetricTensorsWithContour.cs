@@ -145,7 +145,7 @@ namespace Fenrivia.Graphics3D.Entities
 
             for (int i = 0; i < tensors.Count; i += 1)
             {
-                tensorDisplay.AddTensor(positions.Array[i], tensors.Value[i], 0U);   
+                tensorDisplay.AddTensor(positions.Array[i], tensors.Value[i], 0);   
             }
         }
 

@@ -28,6 +28,11 @@ namespace Fenrivia.Graphics3D.Entities
 		internal DisplayLines IsoLines;
 		internal DisplayLabels IsoLabels;
 
+		/// <summary>
+		/// One value per vertex
+		/// </summary>
+		internal DArray<double> m_DArray;
+
 		internal Color IsoColor;
 		internal double IsoStart;
 		internal double IsoStep;

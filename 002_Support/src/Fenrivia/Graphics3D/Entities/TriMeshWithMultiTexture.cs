@@ -50,6 +50,10 @@ namespace Fenrivia.Graphics3D.Entities
         internal bool NeedsTextureUpdate = false;
         internal Vector3 OriginPoint;
         internal Vector3 DirectionXVector, DirectionYVector;
+        /// <summary>
+        /// One texture coordinate per vertex
+        /// </summary>
+        internal DArray<Vector2f> myTxt;
         #endregion
         public TriMeshWithMultiTexture()
             : base()

@@ -38,13 +38,13 @@ namespace Fenrivia.Graphics3D.Entities
       for(int iFace = 0; iFace < nFace; iFace++)
       {
         pd.AddVertex(pVert.Array[anPoint.Array[iFaceVert + 0]], pVertNorm[anNorm[iFace, 0]] );
-        // The point index steps by 3 per vertex, so each face walks 9 entries of anPoint; for face
-        // 0 it reads entries 0, 3 and 6.
-        iFaceVert += 3;
+        // The point index steps by 1 per vertex, so each face walks its 3 entries of anPoint; for
+        // face 0 it reads entries 0, 1 and 2.
+        iFaceVert += 1;
         pd.AddVertex(pVert.Array[anPoint.Array[iFaceVert + 0]], pVertNorm[anNorm[iFace, 1]]);
-        iFaceVert += 3;
+        iFaceVert += 1;
         pd.AddVertex(pVert.Array[anPoint.Array[iFaceVert + 0]], pVertNorm[anNorm[iFace, 2]]);
-        iFaceVert += 3;
+        iFaceVert += 1;
 
         int iObj = pd.MarkObject(ColorValue);
         m_list_pObject.Add(iFace);

@@ -24,6 +24,10 @@ namespace Fenrivia.Graphics3D.Entities
 		internal bool TextureDirty;
 		internal Vector3 OriginPoint,
 						 mDirectionX, DirectionYVector;
+		/// <summary>
+		/// One texture coordinate per vertex
+		/// </summary>
+		internal DArray<Vector2f> savedTexture2D;
 		#endregion
 
 		#region Constructor and Destructor
@@ -200,14 +204,15 @@ namespace Fenrivia.Graphics3D.Entities
 			if (!TextureDirty) ComputeTextureCoords();
 
 			// The indexes are consumed three at a time, one triangle per step. The normals come
-			// from indexColor columns 0, 2, 1, matching the order the vertices are emitted.
+			// from indexColor row i / 3, columns 0, 1, 2, matching the order the vertices are
+			// emitted.
 			for (int index = 0, i = 0; i < indexCount; i += 3)
 			{
-				DisplayPolygons.AddVertex(array.Array[indexes.Array[index]], normalArray[indexColor[i, 0]], savedTexture2D.Array[indexes.Array[index]].X, savedTexture2D.Array[indexes.Array[index]].Y);
+				DisplayPolygons.AddVertex(array.Array[indexes.Array[index]], normalArray[indexColor[i / 3, 0]], savedTexture2D.Array[indexes.Array[index]].X, savedTexture2D.Array[indexes.Array[index]].Y);
 				++index;
-				DisplayPolygons.AddVertex(array.Array[indexes.Array[index]], normalArray[indexColor[i, 2]], savedTexture2D.Array[indexes.Array[index]].X, savedTexture2D.Array[indexes.Array[index]].Y);
+				DisplayPolygons.AddVertex(array.Array[indexes.Array[index]], normalArray[indexColor[i / 3, 1]], savedTexture2D.Array[indexes.Array[index]].X, savedTexture2D.Array[indexes.Array[index]].Y);
 				++index;
-				DisplayPolygons.AddVertex(array.Array[indexes.Array[index]], normalArray[indexColor[i, 1]], savedTexture2D.Array[indexes.Array[index]].X, savedTexture2D.Array[indexes.Array[index]].Y);
+				DisplayPolygons.AddVertex(array.Array[indexes.Array[index]], normalArray[indexColor[i / 3, 2]], savedTexture2D.Array[indexes.Array[index]].X, savedTexture2D.Array[indexes.Array[index]].Y);
 				++index;
 
 				int test = DisplayPolygons.MarkObject();

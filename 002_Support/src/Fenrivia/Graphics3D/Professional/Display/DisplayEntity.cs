@@ -398,6 +398,14 @@ namespace Fenrivia.Graphics3D.Professional.Display
             return ret;
         }
 
+        /// <summary>
+        /// Returns all points of this primitive as double vectors
+        /// </summary>
+        internal virtual Vector3[] ToDoubleArray()
+        {
+            return GetGeometryPoints();
+        }
+
         #region Properties
 
         #region Rendering

@@ -1448,6 +1448,35 @@ namespace Fenrivia.Graphics3D.Professional.Display
         /// The object count is the number of stored labels. DrawSelf and DrawPickable return at
         /// once when it is zero.
         /// </summary>
+        /// <summary>
+        /// For a pick pass, gives every label the pick id pickId plus its index, stored in Colors
+        /// in group order: front-most, bitmap, transformed-bitmap, then polygon. Returns the next
+        /// free id; a normal pass, with pickId 0, is returned unchanged.
+        /// </summary>
+        internal uint jjf(Viewport viewport, uint pickId)
+        {
+            if (pickId == 0)
+            {
+                return pickId;
+            }
+            List<int>[] groups = { this.FrontMostIndices, this.BitmapIndices, this.TransformedBitmapIndices, this.PolygonIndices };
+            int count = 0;
+            foreach (List<int> group in groups)
+            {
+                count += group.Count;
+            }
+            this.Colors = new RGBA[count];
+            int slot = 0;
+            foreach (List<int> group in groups)
+            {
+                foreach (int index in group)
+                {
+                    this.Colors[slot++] = new RGBA(pickId + (uint)index);
+                }
+            }
+            return pickId + (uint)this.nObject;
+        }
+
         public override int nObject
         {
             get

@@ -478,7 +478,11 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
         public enum colorBy
         {
-            Value, Index, Uniform, MultiColors
+            Value, Index, Uniform, MultiColors,
+            /// <summary>
+            /// Each marker keeps the colour stored with it, as MultiColors.
+            /// </summary>
+            PER_FACE_COLORING = MultiColors
         }
 
         public enum sketchMode

@@ -60,6 +60,22 @@ namespace Fenrivia.Graphics3D.Professional.Display
             Contour_Field.UpdateRange ( value ) ;
         }
 
+        /// <summary>
+        /// Adds one value, the given color and one vertex at the same index.
+        /// </summary>
+        public virtual void AddVertex ( Vector3 pos , Color col , double value )
+        {
+            base.AddVertex ( pos ) ;
+
+            NormalsPending = true ;
+
+            values.Add ( (float)value ) ;
+
+            AddColor ( col ) ;
+
+            Contour_Field.UpdateRange ( value ) ;
+        }
+
         public virtual void AddVertex ( Vector3 pos , Vector3 normal , double value )
         {
             base.AddVertex ( pos , normal ) ;

@@ -653,6 +653,25 @@ namespace Fenrivia.Graphics3D.Professional.Display
             }
         }
 
+        /// <summary>
+        /// The scale attribute, as ScaleAttribute
+        /// </summary>
+        internal ScaleAttribute mgb
+        {
+            get
+            {
+                return scaleAttribute ;
+            }
+        }
+
+        /// <summary>
+        /// The principal values of a tensor
+        /// </summary>
+        internal Vector3 mhb ( int index )
+        {
+            return tensors.GetValue ( index ).Eigenvalues.ToDouble () ;
+        }
+
         internal bool UseDisplayList
         {
             get

@@ -245,8 +245,9 @@ namespace Fenrivia.Graphics3D.Professional.Display
 					// VectorColors is indexed in parallel with Points, one entry per AddVector
 					// call, so both lists must keep equal length.
 					pointColor = lineColor = this.VectorColors.Array[index];
-					this.Lines.AddColors (lineColor, alpha, 255);
-					this.Points.AddColors (pointColor, alpha, 255);
+					// Each vector has two line vertices and one point.
+					this.Lines.AddColors (lineColor, alpha, 2);
+					this.Points.AddColors (pointColor, alpha, 1);
 				}
 			}
 			// The current alpha is recorded in ColorLevel here, so DrawSelf only recolors when the

@@ -254,10 +254,10 @@ namespace Fenrivia.Graphics3D.Professional.Display
             if (CurrentObjectSize > 0)
             {
                 ObjectStarts.Add(VertexCount);
-                // Normals are only computed here when AddVertex(vertex, normal) set the pending
-                // flag. It must run after the new end offset is added, because CalculateNormal
+                // Normals are only computed here for an object whose vertices came without
+                // normals. It must run after the new end offset is added, because CalculateNormal
                 // reads the last object through nObject - 1.
-                if (HasNormals && NormalsPendingFlag)
+                if (HasNormals && NormalData.Count < VertexCount)
                     CalculateNormal();
             }
             CurrentObjectSize = 0;
@@ -483,6 +483,21 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
             BufferValid = true;
             return flags ;
+        }
+
+        /// <summary>
+        /// Brings the data on the card up to date before the derived class draws. A non-zero flags
+        /// value is the first pick id; the next free id is returned.
+        /// </summary>
+        internal override uint DrawSelf(Viewport viewer, byte alpha, uint flags, bool markPicked)
+        {
+            flags = base.DrawSelf(viewer, alpha, flags, markPicked);
+            return UploadBuffers(viewer, flags);
+        }
+
+        internal override Vector3[] GetGeometryPoints()
+        {
+            return ToDoubleArray();
         }
 
         internal override uint DrawPickable(Viewport viewer, uint flags)

@@ -1,0 +1,576 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+
+using Fenrivia.Graphics3D.Base;
+using Fenrivia.Graphics3D.IO;
+using Fenrivia.Graphics3D.Interfaces;
+using Fenrivia.Graphics3D.Professional.Display;
+
+namespace Fenrivia.Graphics3D.Entities
+{
+    /// <summary>
+    /// Mesh of faces with any number of vertices: a vertex list and, per face, the indices of its
+    /// vertices and of the colours of its corners. UpdateView works out the normals; the derived
+    /// classes then fill their display with the faces.
+    /// </summary>
+    public class PolyfaceMeshBase : PolyhedronBase
+    {
+        internal const uint MeshBaseVersion = 0;
+
+        #region Data
+        internal DArray<Vector3> vertexArray;
+        /// <summary>
+        /// The vertex indices of each face
+        /// </summary>
+        internal DArray<int[]> faceArray;
+        /// <summary>
+        /// For each face, the index in colorArray of the colour of each corner
+        /// </summary>
+        internal DArray<int[]> faceColorArray;
+        /// <summary>
+        /// The corner colours; entry 0 is the colour of corners given none
+        /// </summary>
+        internal List<Color> colorArray;
+        internal bool useVertexColor;
+        /// <summary>
+        /// colorArray indices per face and corner, as a table
+        /// </summary>
+        internal int[,] faceColorIndices;
+
+        /// <summary>
+        /// Optional lists, created by the classes that keep them: colour names per face, a value
+        /// and a texture coordinate per vertex, and given vertex and face normals.
+        /// </summary>
+        internal DArray<string> colorNames;
+        internal DArray<double> valueArray;
+        internal DArray<Vector2f> textureCoord;
+        internal DArray<Vector3> normalArray;
+        internal DArray<Vector3> faceNormalArray;
+
+        /// <summary>
+        /// The normals worked out by UpdateView, indexed per face and corner by allNormIndex and
+        /// per face by normForFace.
+        /// </summary>
+        internal Vector3[] myNorm;
+        internal int[,] allNormIndex;
+        internal DArray<int[]> normForFace;
+        /// <summary>
+        /// Set when the vertices or faces changed since the arrays were adjusted
+        /// </summary>
+        internal bool vertexArrayChanged;
+        #endregion
+
+        public PolyfaceMeshBase()
+        {
+            vertexArray = new DArray<Vector3>();
+            faceArray = new DArray<int[]>();
+            faceColorArray = new DArray<int[]>();
+            colorArray = new List<Color>();
+            colorArray.Add(Color.Black);
+            useVertexColor = false;
+            faceColorIndices = new int[0, 0];
+            myNorm = new Vector3[0];
+            allNormIndex = new int[0, 0];
+            normForFace = new DArray<int[]>();
+            vertexArrayChanged = false;
+        }
+
+        #region Building
+        /// <summary>
+        /// Adds a vertex
+        /// </summary>
+        public virtual void AddVertex(Vector3 v)
+        {
+            vertexArray.Add(v);
+            vertexArrayChanged = true;
+            NeedsUpdate = true;
+        }
+
+        /// <summary>
+        /// Adds a face from the indices of its vertices; its corners take colour 0.
+        /// </summary>
+        public virtual void AddPolyface(int[] vertexIndices)
+        {
+            int[] face = new int[vertexIndices.Length];
+            Array.Copy(vertexIndices, face, face.Length);
+            faceArray.Add(face);
+            faceColorArray.Add(new int[face.Length]);
+            vertexArrayChanged = true;
+            NeedsUpdate = true;
+        }
+
+        /// <summary>
+        /// Gets the vertices of a face
+        /// </summary>
+        public Vector3[] GetVertices(int face)
+        {
+            int[] f = faceArray.Array[face];
+            Vector3[] ret = new Vector3[f.Length];
+            for (int i = 0; i < f.Length; i++)
+                ret[i] = vertexArray.Array[f[i]];
+            return ret;
+        }
+        #endregion
+
+        #region Geometry
+        /// <summary>
+        /// Trims the arrays to their counts
+        /// </summary>
+        internal void ClipArray()
+        {
+            vertexArray.ClipArray();
+            faceArray.ClipArray();
+            faceColorArray.ClipArray();
+            if (faceColors != null)
+                faceColors.ClipArray();
+            if (valueArray != null)
+                valueArray.ClipArray();
+            if (textureCoord != null)
+                textureCoord.ClipArray();
+        }
+
+        /// <summary>
+        /// Brings the per-face and per-corner lists in step with the faces and works out the
+        /// normals.
+        /// </summary>
+        internal void AdjustArrays()
+        {
+            int n = faceArray.Count;
+            while (faceColorArray.Count < n)
+                faceColorArray.Add(new int[faceArray.Array[faceColorArray.Count].Length]);
+            FillFaceColors(Color.Black);
+
+            int width = 0;
+            for (int i = 0; i < n; i++)
+                width = Math.Max(width, faceArray.Array[i].Length);
+            faceColorIndices = new int[n, width];
+            for (int i = 0; i < n; i++)
+            {
+                int[] c = faceColorArray.Array[i];
+                for (int j = 0; j < c.Length && j < width; j++)
+                    faceColorIndices[i, j] = c[j];
+            }
+            CalculateNormals(width);
+            vertexArrayChanged = false;
+        }
+
+        /// <summary>
+        /// Flat lighting gives every corner its face normal; smooth lighting gives each vertex
+        /// the average normal of the faces around it.
+        /// </summary>
+        internal void CalculateNormals(int width)
+        {
+            int n = faceArray.Count;
+            Vector3[] faceNormals = new Vector3[n];
+            for (int i = 0; i < n; i++)
+                faceNormals[i] = ComputeFaceNormal(i);
+
+            allNormIndex = new int[n, width];
+            normForFace = new DArray<int[]>();
+            if (lightModel != LightingModel.SMOOTH)
+            {
+                myNorm = faceNormals;
+                for (int i = 0; i < n; i++)
+                {
+                    int[] norm = new int[faceArray.Array[i].Length];
+                    for (int j = 0; j < norm.Length; j++)
+                    {
+                        norm[j] = i;
+                        allNormIndex[i, j] = i;
+                    }
+                    normForFace.Add(norm);
+                }
+                return;
+            }
+
+            Vector3[] sums = new Vector3[vertexArray.Count];
+            for (int i = 0; i < n; i++)
+            {
+                foreach (int v in faceArray.Array[i])
+                    sums[v] = sums[v] + faceNormals[i];
+            }
+            myNorm = new Vector3[sums.Length];
+            for (int v = 0; v < sums.Length; v++)
+                myNorm[v] = sums[v].IsZero() ? sums[v] : sums[v].Unit();
+            for (int i = 0; i < n; i++)
+            {
+                int[] f = faceArray.Array[i];
+                int[] norm = new int[f.Length];
+                for (int j = 0; j < f.Length; j++)
+                {
+                    norm[j] = f[j];
+                    allNormIndex[i, j] = f[j];
+                }
+                normForFace.Add(norm);
+            }
+        }
+
+        /// <summary>
+        /// Merges vertices at the same position into one and points the faces at it. Of the
+        /// values kept per vertex, those of the first vertex at a position remain.
+        /// </summary>
+        internal void WeldVertices()
+        {
+            Dictionary<(double, double, double), int> found = new Dictionary<(double, double, double), int>();
+            int[] map = new int[vertexArray.Count];
+            List<int> kept = new List<int>();
+            for (int i = 0; i < vertexArray.Count; i++)
+            {
+                Vector3 p = vertexArray.Array[i];
+                var key = (p.X, p.Y, p.Z);
+                int index;
+                if (!found.TryGetValue(key, out index))
+                {
+                    index = kept.Count;
+                    kept.Add(i);
+                    found.Add(key, index);
+                }
+                map[i] = index;
+            }
+            for (int i = 0; i < faceArray.Count; i++)
+            {
+                int[] f = faceArray.Array[i];
+                for (int j = 0; j < f.Length; j++)
+                    f[j] = map[f[j]];
+            }
+            vertexArray = KeepItems(vertexArray, kept);
+            valueArray = KeepItems(valueArray, kept);
+            textureCoord = KeepItems(textureCoord, kept);
+            normalArray = KeepItems(normalArray, kept);
+            vertexArrayChanged = true;
+            NeedsUpdate = true;
+        }
+
+        internal static DArray<T> KeepItems<T>(DArray<T> source, List<int> kept)
+        {
+            if (source == null)
+                return null;
+            DArray<T> ret = new DArray<T>();
+            foreach (int i in kept)
+            {
+                if (i < source.Count)
+                    ret.Add(source.Array[i]);
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// Splits every face into a fan of triangles around its first vertex. The triangles keep
+        /// the colour of their face.
+        /// </summary>
+        public TriMeshBase BreakToTriMeshBase()
+        {
+            TriMeshBase tri = new TriMeshBase();
+            tri.Name = Name;
+            if (faceColors != null)
+            {
+                FillFaceColors(Color.Black);
+                tri.faceColors = new DArray<Color>();
+            }
+            for (int i = 0; i < vertexArray.Count; i++)
+                tri.AddVertex(vertexArray.Array[i]);
+            for (int i = 0; i < faceArray.Count; i++)
+            {
+                int[] f = faceArray.Array[i];
+                for (int j = 1; j + 1 < f.Length; j++)
+                {
+                    int t = tri.AddTriangle(f[0], f[j], f[j + 1]);
+                    if (tri.faceColors != null)
+                        tri.faceColors.Add(faceColors.Array[i]);
+                }
+            }
+            return tri;
+        }
+
+        internal override int FaceCount
+        {
+            get { return faceArray.Count; }
+        }
+
+        internal override int[] GetFaceIndices(int face)
+        {
+            return faceArray.Array[face];
+        }
+
+        internal override Vector3 GetPoint(int index)
+        {
+            return vertexArray.Array[index];
+        }
+
+        /// <summary>
+        /// Bakes the transformation into the vertices
+        /// </summary>
+        public override void ValidateTransformation()
+        {
+            Matrix4 matrix = GetTransformationMatrix();
+            if (matrix == Matrix4.Identity)
+                return;
+            for (int i = 0; i < vertexArray.Count; i++)
+                vertexArray.Array[i] = matrix.TransformCoordinate(vertexArray.Array[i]);
+            vertexArrayChanged = true;
+            NeedsUpdate = true;
+            base.ValidateTransformation();
+        }
+
+        public override Cube GetBoundingBox()
+        {
+            Cube box = base.GetBoundingBox();
+            if (SkipOperation(Operations.Extent))
+                return box;
+            Matrix4 matrix = GetTransformationMatrix();
+            for (int i = 0; i < vertexArray.Count; i++)
+                box.ResizeToInclude(matrix.TransformCoordinate(vertexArray.Array[i]));
+            return box;
+        }
+        #endregion
+
+        #region IObject
+        /// <summary>
+        /// Adjusts the arrays, works out the normals and clears the displays; the derived class
+        /// adds the faces.
+        /// </summary>
+        public override void UpdateView(Viewport viewer)
+        {
+            base.UpdateView(viewer);
+            ClipArray();
+            AdjustArrays();
+            ResetDisplay();
+            AddOverlays(vertexArray.Count);
+        }
+
+        public override void Clear()
+        {
+            base.Clear();
+            vertexArray.Clear();
+            faceArray.Clear();
+            faceColorArray.Clear();
+            colorArray.Clear();
+            colorArray.Add(Color.Black);
+            if (faceColors != null)
+                faceColors.Clear();
+            if (colorNames != null)
+                colorNames.Clear();
+            if (valueArray != null)
+                valueArray.Clear();
+            if (textureCoord != null)
+                textureCoord.Clear();
+            if (normalArray != null)
+                normalArray.Clear();
+            if (faceNormalArray != null)
+                faceNormalArray.Clear();
+            objectTable.Clear();
+            vertexArrayChanged = false;
+        }
+
+        public override void Copy(IObject source)
+        {
+            base.Copy(source);
+            PolyfaceMeshBase src = source as PolyfaceMeshBase;
+            if (src == null)
+                return;
+            vertexArray.Copy(src.vertexArray);
+            faceArray.Clear();
+            for (int i = 0; i < src.faceArray.Count; i++)
+                faceArray.Add((int[])src.faceArray.Array[i].Clone());
+            faceColorArray.Clear();
+            for (int i = 0; i < src.faceColorArray.Count; i++)
+                faceColorArray.Add((int[])src.faceColorArray.Array[i].Clone());
+            colorArray.Clear();
+            colorArray.AddRange(src.colorArray);
+            useVertexColor = src.useVertexColor;
+            // The optional lists are copied into the ones this instance keeps.
+            if (faceColors != null)
+            {
+                if (src.faceColors != null)
+                    faceColors.Copy(src.faceColors);
+                FillFaceColors(Color.Black);
+            }
+            if (colorNames != null && src.colorNames != null)
+                colorNames.Copy(src.colorNames);
+            if (valueArray != null && src.valueArray != null)
+                valueArray.Copy(src.valueArray);
+            if (textureCoord != null && src.textureCoord != null)
+                textureCoord.Copy(src.textureCoord);
+            vertexArrayChanged = true;
+            NeedsUpdate = true;
+        }
+
+        public override void Save(BinaryWriter bw)
+        {
+            base.Save(bw);
+            // The optional lists are written only by the classes that keep them, and read back by
+            // the same classes.
+            SaveBlock sb = new SaveBlock(bw, MeshBaseVersion, "PolyfaceMeshBase");
+            bw.Write(vertexArray.Count);
+            for (int i = 0; i < vertexArray.Count; i++)
+                vertexArray.Array[i].Save(bw);
+            bw.Write(faceArray.Count);
+            for (int i = 0; i < faceArray.Count; i++)
+            {
+                int[] f = faceArray.Array[i];
+                int[] c = i < faceColorArray.Count ? faceColorArray.Array[i] : new int[f.Length];
+                bw.Write(f.Length);
+                for (int j = 0; j < f.Length; j++)
+                {
+                    bw.Write(f[j]);
+                    bw.Write(j < c.Length ? c[j] : 0);
+                }
+            }
+            bw.Write(colorArray.Count);
+            foreach (Color c in colorArray)
+                GBinaryWriter.Write(c, bw);
+            bw.Write(useVertexColor);
+            if (faceColors != null)
+            {
+                bw.Write(faceColors.Count);
+                for (int i = 0; i < faceColors.Count; i++)
+                    GBinaryWriter.Write(faceColors.Array[i], bw);
+            }
+            if (valueArray != null)
+            {
+                bw.Write(valueArray.Count);
+                for (int i = 0; i < valueArray.Count; i++)
+                    bw.Write(valueArray.Array[i]);
+            }
+            if (textureCoord != null)
+            {
+                bw.Write(textureCoord.Count);
+                for (int i = 0; i < textureCoord.Count; i++)
+                    textureCoord.Array[i].Save(bw);
+            }
+            sb.SaveFooter(bw);
+        }
+
+        public override void Restore(BinaryReader br)
+        {
+            base.Restore(br);
+            RestoreBlock rb = new RestoreBlock(br, MeshBaseVersion, "PolyfaceMeshBase");
+            vertexArray.Clear();
+            int n = br.ReadInt32();
+            for (int i = 0; i < n; i++)
+            {
+                Vector3 v = new Vector3();
+                v.Restore(br);
+                vertexArray.Add(v);
+            }
+            faceArray.Clear();
+            faceColorArray.Clear();
+            n = br.ReadInt32();
+            for (int i = 0; i < n; i++)
+            {
+                int size = br.ReadInt32();
+                int[] f = new int[size];
+                int[] c = new int[size];
+                for (int j = 0; j < size; j++)
+                {
+                    f[j] = br.ReadInt32();
+                    c[j] = br.ReadInt32();
+                }
+                faceArray.Add(f);
+                faceColorArray.Add(c);
+            }
+            colorArray.Clear();
+            n = br.ReadInt32();
+            for (int i = 0; i < n; i++)
+                colorArray.Add(GBinaryReader.ReadColor(br));
+            useVertexColor = br.ReadBoolean();
+            if (faceColors != null)
+            {
+                faceColors.Clear();
+                n = br.ReadInt32();
+                for (int i = 0; i < n; i++)
+                    faceColors.Add(GBinaryReader.ReadColor(br));
+            }
+            if (valueArray != null)
+            {
+                valueArray.Clear();
+                n = br.ReadInt32();
+                for (int i = 0; i < n; i++)
+                    valueArray.Add(br.ReadDouble());
+            }
+            if (textureCoord != null)
+            {
+                textureCoord.Clear();
+                n = br.ReadInt32();
+                for (int i = 0; i < n; i++)
+                {
+                    Vector2f t = new Vector2f();
+                    t.Restore(br);
+                    textureCoord.Add(t);
+                }
+            }
+            rb.RestoreFooter(br);
+            vertexArrayChanged = true;
+            NeedsUpdate = true;
+        }
+        #endregion
+
+        #region Properties
+        /// <summary>
+        /// Gets the number of faces
+        /// </summary>
+        [Description("The count of faces of current instance")]
+        public int nFace
+        {
+            get { return faceArray.Count; }
+        }
+
+        /// <summary>
+        /// Gets the number of vertices
+        /// </summary>
+        [Description("The count of vertices of current instance")]
+        public int nVertex
+        {
+            get { return vertexArray.Count; }
+        }
+        #endregion
+
+        #region Names used by the derived classes and by PolygonsBase
+        internal DArray<Vector3> getAllPoints { get { return vertexArray; } }
+        internal DArray<int[]> faces { get { return faceArray; } }
+        internal DArray<Vector3> jsa { get { return vertexArray; } set { vertexArray = value; } }
+        internal DArray<int[]> jsc
+        {
+            get { return faceArray; }
+            // The faces are added afterwards through AddPolyface, which fills the corner colours
+            // in step.
+            set { faceArray = value; faceColorArray = new DArray<int[]>(); }
+        }
+        internal DArray<Color> jsq { get { return faceColors; } set { faceColors = value; } }
+        internal DArray<Color> faceColor { get { return faceColors; } set { faceColors = value; } }
+        internal DArray<string> jsn { get { return colorNames; } set { colorNames = value; } }
+        internal DArray<double> jso { get { return valueArray; } set { valueArray = value; } }
+        internal DArray<Vector2f> jsp { get { return textureCoord; } set { textureCoord = value; } }
+
+        internal bool vertexChanged { get { return vertexArrayChanged; } }
+        internal LightingModel lightingModel { get { return lightModel; } set { lightModel = value; } }
+        internal List<int> polygonArray { get { return objectTable; } }
+        internal DisplayLabels textArray { get { return IndexLabels; } }
+        internal bool showItemIndices { get { return showVertexIndex; } }
+        internal Color textAlignment { get { return vertexIndexColor; } set { vertexIndexColor = value; } }
+        internal Color textColor { get { return vertexIndexColor; } set { vertexIndexColor = value; } }
+        internal int indicatorIndex { get { return QueriedLocalIndex; } set { QueriedLocalIndex = value; } }
+
+        internal DisplayBasePolygons display { get { return meshDisplay; } set { SetDisplay(value); } }
+        internal DisplayBasePolygons displayPolygons { get { return meshDisplay; } set { SetDisplay(value); } }
+
+        /// <summary>
+        /// The tag of the blocks that the derived classes save
+        /// </summary>
+        internal string version { get { return GetType().Name; } }
+
+        /// <summary>
+        /// The face display shares the mesh's polygon attribute.
+        /// </summary>
+        internal void SetDisplay(DisplayBasePolygons value)
+        {
+            meshDisplay = value;
+            if (value != null)
+                value.PolygonAttribute = faceAttribute;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,142 @@
+using System;
+using System.IO;
+
+using Fenrivia.Graphics3D.Base;
+using Fenrivia.Graphics3D.Interfaces;
+using Fenrivia.Graphics3D.Professional.Display;
+
+namespace Fenrivia.Graphics3D.Entities
+{
+    /// <summary>
+    /// Base of the solids: a vertex list cut into faces, and the faces grouped into solids. Both
+    /// cuts are kept as exclusive end indices, as in <see cref="PolygonsBase"/>.
+    /// </summary>
+    public class SolidsBase : Entity
+    {
+        internal const uint SolidsBaseVersion = 0;
+
+        /// <summary>
+        /// The vertices of all faces, face after face
+        /// </summary>
+        internal DArray<Vector3> iol;
+        /// <summary>
+        /// The exclusive end vertex index of each face
+        /// </summary>
+        internal DArray<int> objectEnds;
+        /// <summary>
+        /// The exclusive end face index of each solid
+        /// </summary>
+        internal DArray<int> ncz;
+        /// <summary>
+        /// The display that the derived class fills with the faces
+        /// </summary>
+        internal DisplayBasePolygons iom;
+
+        public SolidsBase()
+        {
+            iol = new DArray<Vector3>();
+            objectEnds = new DArray<int>();
+            ncz = new DArray<int>();
+        }
+
+        /// <summary>
+        /// The first face of a solid
+        /// </summary>
+        internal int GetSolidStart(int solid)
+        {
+            return solid > 0 ? ncz.Array[solid - 1] : 0;
+        }
+
+        /// <summary>
+        /// The last face of a solid
+        /// </summary>
+        internal int GetSolidEnd(int solid)
+        {
+            return ncz.Array[solid] - 1;
+        }
+
+        /// <summary>
+        /// The first vertex of a face
+        /// </summary>
+        internal int GetObjectStart(int face)
+        {
+            return face > 0 ? objectEnds.Array[face - 1] : 0;
+        }
+
+        /// <summary>
+        /// The last vertex of a face
+        /// </summary>
+        internal int GetObjectEnd(int face)
+        {
+            return objectEnds.Array[face] - 1;
+        }
+
+        /// <summary>
+        /// Empties the display; the derived class then adds the faces.
+        /// </summary>
+        public override void UpdateView(Viewport viewer)
+        {
+            base.UpdateView(viewer);
+            ClearChildren();
+        }
+
+        public override void Clear()
+        {
+            base.Clear();
+            iol.Clear();
+            objectEnds.Clear();
+            ncz.Clear();
+        }
+
+        public override void Copy(IObject source)
+        {
+            base.Copy(source);
+            SolidsBase src = source as SolidsBase;
+            if (src == null)
+                return;
+            iol.Copy(src.iol);
+            objectEnds.Copy(src.objectEnds);
+            ncz.Copy(src.ncz);
+        }
+
+        public override void Save(BinaryWriter bw)
+        {
+            base.Save(bw);
+            SaveBlock sb = new SaveBlock(bw, SolidsBaseVersion, "SolidsBase");
+            bw.Write(iol.Count);
+            for (int i = 0; i < iol.Count; i++)
+                iol.Array[i].Save(bw);
+            bw.Write(objectEnds.Count);
+            for (int i = 0; i < objectEnds.Count; i++)
+                bw.Write(objectEnds.Array[i]);
+            bw.Write(ncz.Count);
+            for (int i = 0; i < ncz.Count; i++)
+                bw.Write(ncz.Array[i]);
+            sb.SaveFooter(bw);
+        }
+
+        public override void Restore(BinaryReader br)
+        {
+            base.Restore(br);
+            RestoreBlock rb = new RestoreBlock(br, SolidsBaseVersion, "SolidsBase");
+            iol.Clear();
+            int n = br.ReadInt32();
+            for (int i = 0; i < n; i++)
+            {
+                Vector3 v = new Vector3();
+                v.Restore(br);
+                iol.Add(v);
+            }
+            objectEnds.Clear();
+            n = br.ReadInt32();
+            for (int i = 0; i < n; i++)
+                objectEnds.Add(br.ReadInt32());
+            ncz.Clear();
+            n = br.ReadInt32();
+            for (int i = 0; i < n; i++)
+                ncz.Add(br.ReadInt32());
+            rb.RestoreFooter(br);
+            NeedsUpdate = true;
+        }
+    }
+}
