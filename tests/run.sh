@@ -3,6 +3,7 @@
 # display, since some tests open a window and an OpenGL context).
 set -e
 cd "$(dirname "$0")/.."
+dotnet build 001_PolygonsExample/PolygonsExample.csproj -nologo -v q -clp:NoSummary
 dotnet build tests/Tests.csproj -nologo -v q -clp:NoSummary
 runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 cd tests/bin/Debug/net48

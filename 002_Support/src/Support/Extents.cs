@@ -5,8 +5,8 @@ namespace Support
 	/// </summary>
 	internal class Extents
 	{
-		public FloatVector3 Point1;
-		public FloatVector3 Point2;
+		public Fenrivia.Graphics3D.Base.Vector3f Point1;
+		public Fenrivia.Graphics3D.Base.Vector3f Point2;
 
 		public Extents()
 		{
@@ -17,8 +17,8 @@ namespace Support
 		/// </summary>
 		public Extents(float x1, float y1, float x2, float y2)
 		{
-			Point1 = new FloatVector3(x1, y1, 0f);
-			Point2 = new FloatVector3(x2, y2, 0f);
+			Point1 = new Fenrivia.Graphics3D.Base.Vector3f(x1, y1, 0f);
+			Point2 = new Fenrivia.Graphics3D.Base.Vector3f(x2, y2, 0f);
 		}
 	}
 }

@@ -285,6 +285,8 @@ namespace Support
         public static ListBase pglListBase;
         public static LoadIdentity pglLoadIdentity;
         public static LoadName pglLoadName;
+        public static MaterialFloat pglMaterialf;
+        public static MaterialFloats pglMaterialfv;
         public static MatrixMode pglMatrixMode;
         public static MultMatrixDoubles pglMultMatrixd;
         public static ListModeUnsigned pglNewList;
@@ -1014,6 +1016,8 @@ namespace Support
             pglListBase = Load<ListBase>("glListBase");
             pglLoadIdentity = Load<LoadIdentity>("glLoadIdentity");
             pglLoadName = Load<LoadName>("glLoadName");
+            pglMaterialf = Load<MaterialFloat>("glMaterialf");
+            pglMaterialfv = Load<MaterialFloats>("glMaterialfv");
             pglMatrixMode = Load<MatrixMode>("glMatrixMode");
             pglMultMatrixd = Load<MultMatrixDoubles>("glMultMatrixd");
             pglNewList = Load<ListModeUnsigned>("glNewList");

@@ -1,21 +1,22 @@
 namespace Support
 {
     /// <summary>
-    /// A segment between two points, the element of segment lists and point constraints.
+    /// A point given by its two parameters on a frame (SolidEntity), the element of segment lists
+    /// and point constraints.
     /// </summary>
     internal class PointEntity3
     {
         /// <summary>
-        /// The start point.
+        /// The parameter along the frame's first edge.
         /// </summary>
-        internal Point3D wwh;
+        internal double wwh;
         /// <summary>
-        /// The end point.
+        /// The parameter along the frame's second edge.
         /// </summary>
-        internal Point3D wwi;
+        internal double wwi;
 
         /// <summary>
-        /// Both ends, as "start - end".
+        /// Both parameters, as "u - v".
         /// </summary>
         public override string ToString()
         {

@@ -69,6 +69,86 @@ namespace Support
 		/// <summary>
 		/// Moves the shown content by dx pixels to the right and dy pixels down.
 		/// </summary>
+		/// <summary>
+		/// Starts a drag at the mouse position; the same as hzt.
+		/// </summary>
+		public void MouseDown(MouseEventArgs e)
+		{
+			hzt(e);
+		}
+
+		/// <summary>
+		/// Applies the drag step since the last position as AnchorMode says: Pan moves the view
+		/// with the mouse, Zoom magnifies by 1 % per pixel dragged up, ZoomWindow only follows the
+		/// corner until MouseUp.
+		/// </summary>
+		public void MouseMove(MouseEventArgs e)
+		{
+			int dx = e.X - (int)secondOffset.X;
+			int dy = e.Y - (int)secondOffset.Y;
+			secondOffset = new Vector2f(e.X, e.Y);
+			switch (anchorMode)
+			{
+				case ViewportAnchor.Pan:
+					Move(dx, dy);
+					break;
+				case ViewportAnchor.Zoom:
+					Zoom((float)Math.Pow(1.01, -dy));
+					break;
+			}
+		}
+
+		/// <summary>
+		/// Ends a drag. A zoom window shows the dragged box, centred, as large as the view allows.
+		/// </summary>
+		public void MouseUp()
+		{
+			if (anchorMode == ViewportAnchor.ZoomWindow && normalizedBounds.Width > 0f && normalizedBounds.Height > 0f)
+			{
+				float boxWidth = Math.Abs(secondOffset.X - firstOffset.X);
+				float boxHeight = Math.Abs(secondOffset.Y - firstOffset.Y);
+				if (boxWidth > 2f && boxHeight > 2f)
+				{
+					float factor = viewBounds.Width / normalizedBounds.Width;
+					float cx = viewBounds.X + (firstOffset.X + secondOffset.X) / 2f * factor;
+					float cy = viewBounds.Y + (normalizedBounds.Height - (firstOffset.Y + secondOffset.Y) / 2f) * factor;
+					center = new Vector2f(cx, cy);
+					Zoom(Math.Min(normalizedBounds.Width / boxWidth, normalizedBounds.Height / boxHeight));
+				}
+			}
+			anchorMode = ViewportAnchor.None;
+		}
+
+		/// <summary>
+		/// Each wheel notch of 120 magnifies by 10 %; a negative delta shrinks.
+		/// </summary>
+		public void MouseWheel(int delta)
+		{
+			MouseWheel(delta, 1);
+		}
+
+		/// <summary>
+		/// Zooms by the wheel, with scale notches for each notch turned.
+		/// </summary>
+		public void MouseWheel(int delta, int scale)
+		{
+			Zoom((float)Math.Pow(1.1, delta / 120.0 * scale));
+		}
+
+		/// <summary>
+		/// Magnifies the view by factor about its centre.
+		/// </summary>
+		private void Zoom(float factor)
+		{
+			if (factor <= 0f)
+				return;
+			viewBounds.Width /= factor;
+			viewBounds.Height /= factor;
+			viewBounds.X = center.X - viewBounds.Width / 2f;
+			viewBounds.Y = center.Y - viewBounds.Height / 2f;
+			OnViewChanged();
+		}
+
 		public void Move(int dx, int dy)
 		{
 			float factor = normalizedBounds.Width > 0f ? viewBounds.Width / normalizedBounds.Width : 1f;

@@ -26,3 +26,4 @@ namespace Fenrivia.Graphics3D.Util { }
 namespace Fenrivia.License { }
 namespace Graphics3D.Forms { }
 namespace Fenrivia.Graphics3D.Professional.Utility { }
+namespace PlaneSurface { }

@@ -427,6 +427,19 @@ namespace Graphics3D.OpenGL
             GlFunctionDelegates.pglLightfv(light, pname, rfparams);
         }
 
+        public static void Materialf(int face, int pname, float param)
+        {
+            GlFunctionDelegates.pglMaterialf(face, pname, param);
+        }
+
+        /// <summary>
+        /// rfparams holds four values for colours, one for the shininess.
+        /// </summary>
+        public static void Materialfv(int face, int pname, float[] rfparams)
+        {
+            GlFunctionDelegates.pglMaterialfv(face, pname, rfparams);
+        }
+
         public static void LightModeli(int pname, int param)
         {
             GlFunctionDelegates.pglLightModeli(pname, param);

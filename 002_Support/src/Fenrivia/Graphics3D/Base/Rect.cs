@@ -13,10 +13,10 @@ namespace Fenrivia.Graphics3D.Base
 	/// </remarks>
 	public struct Rect
 	{
-		private double left;
-		private double bottom;
-		private double width;
-		private double height;
+		private float left;
+		private float bottom;
+		private float width;
+		private float height;
 
 		/// <summary>
 		/// Builds a rectangle from its four edges.
@@ -27,16 +27,16 @@ namespace Fenrivia.Graphics3D.Base
 		/// <param name="top">The top edge</param>
 		public Rect(double left, double right, double bottom, double top)
 		{
-			this.left = left;
-			this.bottom = bottom;
-			this.width = right - left;
-			this.height = top - bottom;
+			this.left = (float)left;
+			this.bottom = (float)bottom;
+			this.width = (float)(right - left);
+			this.height = (float)(top - bottom);
 		}
 
 		/// <summary>
 		/// Moves the rectangle by dx and dy, keeping its size.
 		/// </summary>
-		public void Translate(double dx, double dy)
+		public void Translate(float dx, float dy)
 		{
 			left += dx;
 			bottom += dy;
@@ -47,13 +47,13 @@ namespace Fenrivia.Graphics3D.Base
 		/// </summary>
 		public SizeF Size()
 		{
-			return new SizeF((float)width, (float)height);
+			return new SizeF(width, height);
 		}
 
 		/// <summary>
 		/// Gets or sets the left edge.
 		/// </summary>
-		public double Left
+		public float Left
 		{
 			get { return left; }
 			set { left = value; }
@@ -62,7 +62,7 @@ namespace Fenrivia.Graphics3D.Base
 		/// <summary>
 		/// Gets or sets the bottom edge.
 		/// </summary>
-		public double Bottom
+		public float Bottom
 		{
 			get { return bottom; }
 			set { bottom = value; }
@@ -71,7 +71,7 @@ namespace Fenrivia.Graphics3D.Base
 		/// <summary>
 		/// Gets or sets the width.
 		/// </summary>
-		public double Width
+		public float Width
 		{
 			get { return width; }
 			set { width = value; }
@@ -80,7 +80,7 @@ namespace Fenrivia.Graphics3D.Base
 		/// <summary>
 		/// Gets or sets the height.
 		/// </summary>
-		public double Height
+		public float Height
 		{
 			get { return height; }
 			set { height = value; }
@@ -89,7 +89,7 @@ namespace Fenrivia.Graphics3D.Base
 		/// <summary>
 		/// Gets the right edge, Left + Width.
 		/// </summary>
-		public double Right
+		public float Right
 		{
 			get { return left + width; }
 		}
@@ -97,7 +97,7 @@ namespace Fenrivia.Graphics3D.Base
 		/// <summary>
 		/// Gets the top edge, Bottom + Height.
 		/// </summary>
-		public double Top
+		public float Top
 		{
 			get { return bottom + height; }
 		}

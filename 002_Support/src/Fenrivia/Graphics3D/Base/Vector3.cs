@@ -33,6 +33,18 @@ namespace Fenrivia.Graphics3D.Base
             m_y = y;
             m_z = z;
         }
+        /// <summary>
+        /// The point at mu along the edge from v1 (mu = 0) to v2 (mu = 1)
+        /// </summary>
+        /// <param name="v1">left vector</param>
+        /// <param name="v2">right vector</param>
+        /// <param name="mu">the link</param>
+        public Vector3(Vector3 v1, Vector3 v2, double mu)
+        {
+            m_x = v1.m_x + (v2.m_x - v1.m_x) * mu;
+            m_y = v1.m_y + (v2.m_y - v1.m_y) * mu;
+            m_z = v1.m_z + (v2.m_z - v1.m_z) * mu;
+        }
         #endregion
 
         #region Static Members

@@ -21,12 +21,13 @@ namespace Fenrivia.Graphics3D.IO
 		/// <param name="fileName">The DXF file.</param>
 		/// <param name="groupByLayer">True to put all faces of one layer into one Polygons entity;
 		/// false for one Polygons entity per DXF face or polyface mesh.</param>
-		/// <returns>The entities read, or null when importing is not allowed.</returns>
+		/// <returns>The entities read; none when importing is not allowed, since callers list the
+		/// result without a null check.</returns>
 		public static IEntity[] Read(string fileName, bool groupByLayer)
 		{
 			if (!GraphicsControl.ImporterAllowed())
 			{
-				return null;
+				return new IEntity[0];
 			}
 
 			DxfReader reader = new DxfReader(fileName);
