@@ -336,7 +336,7 @@ namespace Fenrivia.Graphics3D.CommandProcessor
                     }
                     catch
                     {
-                        throw new CommandErrorException("Cannot parse " + Arguments[argumentIndex] + " as vector3 at arg " + argumentIndex);
+                        throw new CommandErrorException("Cannot parse " + Arguments[argumentIndex - 1] + " as vector3 at arg " + argumentIndex);
                     }
                 }
 
