@@ -655,7 +655,7 @@ namespace Fenrivia.Graphics3D
 
 			ColorArray.Clear();
 
-			for (int i = 0; i < TextureSize; i += 3)
+			for (int i = 0; i < TextureSize; i += 1)
 			{
 				// The index is offset by one, so the first entry (i = 0) takes the below-range
 				// colour.
