@@ -71,10 +71,10 @@ namespace Fenrivia.Graphics3D.IO
                         string replacestr = roadMtlData.Replace("\t", " ");
                         string trimstr = replacestr.Trim();
 
-                        // Tabs, backslashes and quotes are trimmed from both ends of the line, and
-                        // the result is joined to the OBJ file's folder. The whole trimmed line is
-                        // used as the name, keyword included.
-                        string MtlName = trimstr.Trim(new char[] { '\t', '\\', '\"' });
+                        // The keyword before the first space is dropped; tabs, backslashes and
+                        // quotes are trimmed from both ends of the rest, and the result is joined
+                        // to the OBJ file's folder.
+                        string MtlName = trimstr.Substring(trimstr.IndexOf(' ') + 1).Trim().Trim(new char[] { '\t', '\\', '\"' });
                         string stringPath = System.IO.Path.GetDirectoryName(fileName);
                         LoadMaterialLibrary(stringPath + "\\" + MtlName, texList, mtlList);
                         ret = true;
@@ -98,6 +98,19 @@ namespace Fenrivia.Graphics3D.IO
                     {
                         case 'g':
                             string line = TR.ReadLine();
+
+                            // A group line starts a new mesh only when the current one already has
+                            // faces. The totals of earlier meshes are added up so that the
+                            // file-wide OBJ indices can be turned into per-mesh ones.
+                            if (vPoly.nFace > 0)
+                            {
+                                vRet.Add(new PolyfaceMeshWithTexture());
+                                vPoly = (PolyfaceMeshWithTexture)vRet[vRet.Count - 1];
+                                newMtl = false;
+
+                                vVertQty += ((PolyfaceMeshWithTexture)vRet[vRet.Count - 2]).nVertex;
+                                vTextQty += ((PolyfaceMeshWithTexture)vRet[vRet.Count - 2]).nTextCoord;
+                            }
 
                             int Pos = line.IndexOf(':');
                             if (Pos != -1)
@@ -127,19 +140,6 @@ namespace Fenrivia.Graphics3D.IO
                                         }
                                     }
                                 }
-                            }
-
-                            // A group line starts a new mesh only when the current one already has
-                            // faces. The totals of earlier meshes are added up so that the
-                            // file-wide OBJ indices can be turned into per-mesh ones.
-                            if (vPoly.nFace > 0)
-                            {
-                                vRet.Add(new PolyfaceMeshWithTexture());
-                                vPoly = (PolyfaceMeshWithTexture)vRet[vRet.Count - 1];
-                                newMtl = false;
-
-                                vVertQty += ((PolyfaceMeshWithTexture)vRet[vRet.Count - 2]).nVertex;
-                                vTextQty += ((PolyfaceMeshWithTexture)vRet[vRet.Count - 2]).nTextCoord;
                             }
 
                             //次が頂点の時
