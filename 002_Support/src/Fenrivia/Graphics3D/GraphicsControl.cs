@@ -310,6 +310,9 @@ namespace Fenrivia.Graphics3D
 
             vxd = new ViewportCollection();
             vxd.OwnerControl = this;
+            // The viewport builds OpenGL objects (contour textures of its light markers) while it
+            // is constructed, so the window and its context come first.
+            CreateHandle();
             mainViewport = new Viewport();
             vxd.Add(mainViewport);
             currentViewer = mainViewport;
