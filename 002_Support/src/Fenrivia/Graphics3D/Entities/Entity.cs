@@ -90,6 +90,34 @@ namespace Fenrivia.Graphics3D.Entities
         }
 
         /// <summary>
+        /// Bakes the transformation into the points of an entity that keeps its vertices in one
+        /// array; false when there is none to bake.
+        /// </summary>
+        internal bool BakeTransformation(DArray<Vector3> points)
+        {
+            Matrix4 matrix = GetTransformationMatrix();
+            if (matrix == Matrix4.Identity)
+                return false;
+            for (int i = 0; i < points.Count; i++)
+                points.Array[i] = matrix.TransformCoordinate(points.Array[i]);
+            NeedsUpdate = true;
+            return true;
+        }
+
+        /// <summary>
+        /// The box grown by the transformed points, unless the entity skips its extent.
+        /// </summary>
+        internal Cube BoundingBoxWith(Cube box, DArray<Vector3> points)
+        {
+            if (SkipOperation(Operations.Extent))
+                return box;
+            Matrix4 matrix = GetTransformationMatrix();
+            for (int i = 0; i < points.Count; i++)
+                box.ResizeToInclude(matrix.TransformCoordinate(points.Array[i]));
+            return box;
+        }
+
+        /// <summary>
         /// Translate the entity
         /// </summary>
         /// <param name="x"></param>

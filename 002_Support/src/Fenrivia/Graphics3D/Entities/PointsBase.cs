@@ -50,24 +50,14 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         public override void ValidateTransformation()
         {
-            Matrix4 matrix = GetTransformationMatrix();
-            if (matrix == Matrix4.Identity)
+            if (!BakeTransformation(m_points))
                 return;
-            for (int i = 0; i < m_points.Count; i++)
-                m_points.Array[i] = matrix.TransformCoordinate(m_points.Array[i]);
-            NeedsUpdate = true;
             base.ValidateTransformation();
         }
 
         public override Cube GetBoundingBox()
         {
-            Cube box = base.GetBoundingBox();
-            if (SkipOperation(Operations.Extent))
-                return box;
-            Matrix4 matrix = GetTransformationMatrix();
-            for (int i = 0; i < m_points.Count; i++)
-                box.ResizeToInclude(matrix.TransformCoordinate(m_points.Array[i]));
-            return box;
+            return BoundingBoxWith(base.GetBoundingBox(), m_points);
         }
 
         public override void Clear()

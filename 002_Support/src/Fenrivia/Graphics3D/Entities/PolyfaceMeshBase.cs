@@ -305,25 +305,15 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         public override void ValidateTransformation()
         {
-            Matrix4 matrix = GetTransformationMatrix();
-            if (matrix == Matrix4.Identity)
+            if (!BakeTransformation(vertexArray))
                 return;
-            for (int i = 0; i < vertexArray.Count; i++)
-                vertexArray.Array[i] = matrix.TransformCoordinate(vertexArray.Array[i]);
             vertexArrayChanged = true;
-            NeedsUpdate = true;
             base.ValidateTransformation();
         }
 
         public override Cube GetBoundingBox()
         {
-            Cube box = base.GetBoundingBox();
-            if (SkipOperation(Operations.Extent))
-                return box;
-            Matrix4 matrix = GetTransformationMatrix();
-            for (int i = 0; i < vertexArray.Count; i++)
-                box.ResizeToInclude(matrix.TransformCoordinate(vertexArray.Array[i]));
-            return box;
+            return BoundingBoxWith(base.GetBoundingBox(), vertexArray);
         }
         #endregion
 

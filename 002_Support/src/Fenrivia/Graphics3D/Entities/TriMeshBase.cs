@@ -368,25 +368,15 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         public override void ValidateTransformation()
         {
-            Matrix4 matrix = GetTransformationMatrix();
-            if (matrix == Matrix4.Identity)
+            if (!BakeTransformation(m_Points))
                 return;
-            for (int i = 0; i < m_Points.Count; i++)
-                m_Points.Array[i] = matrix.TransformCoordinate(m_Points.Array[i]);
             normalsDirty = true;
-            NeedsUpdate = true;
             base.ValidateTransformation();
         }
 
         public override Cube GetBoundingBox()
         {
-            Cube box = base.GetBoundingBox();
-            if (SkipOperation(Operations.Extent))
-                return box;
-            Matrix4 matrix = GetTransformationMatrix();
-            for (int i = 0; i < m_Points.Count; i++)
-                box.ResizeToInclude(matrix.TransformCoordinate(m_Points.Array[i]));
-            return box;
+            return BoundingBoxWith(base.GetBoundingBox(), m_Points);
         }
         #endregion
 
