@@ -187,21 +187,12 @@ namespace Fenrivia.Graphics3D
         /// <summary>
         /// Two world points giving a direction, and the distance between them.
         /// </summary>
-        public class ActionQueryDirectionEventArgs : ActionEventArgs
+        public class ActionQueryDirectionEventArgs : ActionQueryDistanceEventArgs
         {
             public ActionQueryDirectionEventArgs(Vector3 start, Vector3 end, double distance, GraphicsControlAction action)
-                : base(action)
+                : base(start, end, distance, action)
             {
-                Start = start;
-                End = end;
-                Distance = distance;
             }
-
-            public Vector3 Start { get; private set; }
-
-            public Vector3 End { get; private set; }
-
-            public double Distance { get; private set; }
         }
 
         /// <summary>
