@@ -39,7 +39,6 @@ typedef int BOOL;
 
 #define PFD_DOUBLEBUFFER 0x00000001
 #define PFD_DOUBLEBUFFER_DONTCARE 0x40000000
-#define PFD_DEPTH_DONTCARE 0x20000000
 
 /* The Win32 PIXELFORMATDESCRIPTOR, as the caller lays it out. */
 typedef struct {
@@ -71,7 +70,6 @@ struct dc {
 
 struct rc {
 	GLXContext context;
-	struct dc *dc;          /* where it is current, or NULL */
 	struct rc *next;
 };
 
@@ -188,16 +186,12 @@ void *GetDC(void *hwnd)
 int ReleaseDC(void *hwnd, void *hdc)
 {
 	struct dc *p = find_dc(hdc), **link;
-	struct rc *r;
 
 	(void)hwnd;
 	if (!p)
 		return 0;
 	if (--p->refs > 0)
 		return 1;
-	for (r = rcs; r; r = r->next)
-		if (r->dc == p)
-			r->dc = NULL;
 	for (link = &dcs; *link != p; link = &(*link)->next)
 		;
 	*link = p->next;
@@ -381,17 +375,14 @@ void *wglCreateContext(void *hdc)
 BOOL wglMakeCurrent(void *hdc, void *hglrc)
 {
 	struct dc *p;
-	struct rc *r, *q;
+	struct rc *r;
 	int (*old)(Display *, XErrorEvent *);
 	Bool done;
 
 	if (!display)
 		return FALSE;
-	if (!hglrc) {
-		for (q = rcs; q; q = q->next)
-			q->dc = NULL;
+	if (!hglrc)
 		return glXMakeCurrent(display, None, NULL) ? TRUE : FALSE;
-	}
 	p = find_dc(hdc);
 	r = find_rc(hglrc);
 	if (!p || !r)
@@ -400,9 +391,6 @@ BOOL wglMakeCurrent(void *hdc, void *hglrc)
 	done = glXMakeCurrent(display, p->window, r->context);
 	if (trap_end(old) || !done)
 		return FALSE;
-	for (q = rcs; q; q = q->next)
-		q->dc = NULL;
-	r->dc = p;
 	return TRUE;
 }
 
