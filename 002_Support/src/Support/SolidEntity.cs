@@ -51,13 +51,7 @@ namespace Support
 		/// </summary>
 		internal Coordinate3 xcc
 		{
-			get
-			{
-				return new Coordinate3(
-					firstEdge.Y * secondEdge.Z - firstEdge.Z * secondEdge.Y,
-					firstEdge.Z * secondEdge.X - firstEdge.X * secondEdge.Z,
-					firstEdge.X * secondEdge.Y - firstEdge.Y * secondEdge.X);
-			}
+			get { return Coordinate3.qme(firstEdge, secondEdge); }
 		}
 
 		/// <summary>
