@@ -104,7 +104,7 @@ namespace Support
     {
       double denominator = v[b] - v[a];
       double t = Math.Abs(denominator) < Threshold ? 0.5 : -v[a] / denominator;
-      return new Vector3(p[a].X + t * (p[b].X - p[a].X), p[a].Y + t * (p[b].Y - p[a].Y), p[a].Z + t * (p[b].Z - p[a].Z));
+      return p[a] + t * (p[b] - p[a]);
     }
 
     /// <summary>
@@ -112,10 +112,8 @@ namespace Support
     /// </summary>
     private void AddTriangle(TriMeshBase mesh, Vector3 a, Vector3 b, Vector3 c)
     {
-      double ux = b.X - a.X, uy = b.Y - a.Y, uz = b.Z - a.Z;
-      double vx = c.X - a.X, vy = c.Y - a.Y, vz = c.Z - a.Z;
-      double nx = uy * vz - uz * vy, ny = uz * vx - ux * vz, nz = ux * vy - uy * vx;
-      if (nx == 0.0 && ny == 0.0 && nz == 0.0)
+      Vector3 n = (b - a) & (c - a);
+      if (n.X == 0.0 && n.Y == 0.0 && n.Z == 0.0)
         return;
       double mx = (a.X + b.X + c.X) / 3.0, my = (a.Y + b.Y + c.Y) / 3.0, mz = (a.Z + b.Z + c.Z) / 3.0;
       double hx = Spacing.X / 2.0, hy = Spacing.Y / 2.0, hz = Spacing.Z / 2.0;
@@ -125,7 +123,7 @@ namespace Support
       int first = vertexCount;
       vertexCount += 3;
       mesh.AddVertex(a);
-      if (nx * gx + ny * gy + nz * gz < 0.0)
+      if (n.X * gx + n.Y * gy + n.Z * gz < 0.0)
       {
         mesh.AddVertex(c);
         mesh.AddVertex(b);
