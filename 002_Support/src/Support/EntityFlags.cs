@@ -8,7 +8,6 @@ namespace Support
 	{
 		None = 0,
 		Closed = 1,
-		Polyline3D = 8,
 		PolyfaceMesh = 64
 	}
 }

@@ -37,11 +37,6 @@ namespace Support
 			get { return new LayerRef(7); }
 		}
 
-		public short Index
-		{
-			get { return index; }
-		}
-
 		public override string ToString()
 		{
 			return index.ToString();
