@@ -1,15 +1,13 @@
 namespace Support
 {
 	/// <summary>
-	/// Attribute of a block insert, made from one attribute definition of the document.
+	/// Attribute of a block insert, made from one attribute definition of the document. Nothing
+	/// reads the definition back, so it is not kept.
 	/// </summary>
 	internal class InsertAttribute
 	{
-		private readonly AttributeDefinition definition;
-
 		public InsertAttribute(AttributeDefinition definition)
 		{
-			this.definition = definition;
 		}
 	}
 }

@@ -1,24 +1,16 @@
 namespace Support
 {
 	/// <summary>
-	/// Two texts with an optional third one.
+	/// Two texts with an optional third one. Nothing reads the texts back, so they are not kept.
 	/// </summary>
 	internal class TextPair
 	{
-		private readonly string first;
-		private readonly string second;
-		private readonly string third;
-
 		public TextPair(string first, string second)
-			: this(first, second, null)
 		{
 		}
 
 		public TextPair(string first, string second, string third)
 		{
-			this.first = first;
-			this.second = second;
-			this.third = third;
 		}
 	}
 }
