@@ -67,9 +67,6 @@ namespace Support
 		}
 
 		/// <summary>
-		/// Moves the shown content by dx pixels to the right and dy pixels down.
-		/// </summary>
-		/// <summary>
 		/// Starts a drag at the mouse position; the same as hzt.
 		/// </summary>
 		public void MouseDown(MouseEventArgs e)
@@ -149,6 +146,9 @@ namespace Support
 			OnViewChanged();
 		}
 
+		/// <summary>
+		/// Moves the shown content by dx pixels to the right and dy pixels down.
+		/// </summary>
 		public void Move(int dx, int dy)
 		{
 			float factor = normalizedBounds.Width > 0f ? viewBounds.Width / normalizedBounds.Width : 1f;
