@@ -118,6 +118,32 @@ namespace Fenrivia.Graphics3D.Entities
         }
 
         /// <summary>
+        /// Writes the points of an entity that keeps its vertices in one array: the count, then
+        /// each point.
+        /// </summary>
+        internal static void SavePoints(DArray<Vector3> points, BinaryWriter bw)
+        {
+            bw.Write(points.Count);
+            for (int i = 0; i < points.Count; i++)
+                points.Array[i].Save(bw);
+        }
+
+        /// <summary>
+        /// Replaces the points by those written by SavePoints.
+        /// </summary>
+        internal static void RestorePoints(DArray<Vector3> points, BinaryReader br)
+        {
+            points.Clear();
+            int n = br.ReadInt32();
+            for (int i = 0; i < n; i++)
+            {
+                Vector3 v = new Vector3();
+                v.Restore(br);
+                points.Add(v);
+            }
+        }
+
+        /// <summary>
         /// Translate the entity
         /// </summary>
         /// <param name="x"></param>

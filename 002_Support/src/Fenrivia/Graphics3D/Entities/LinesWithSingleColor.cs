@@ -177,9 +177,7 @@ namespace Fenrivia.Graphics3D.Entities
         {
             base.Save(bw);
             SaveBlock sb = new SaveBlock(bw, LinesVersion, "LinesWithSingleColor");
-            bw.Write(m_Points.Count);
-            for (int i = 0; i < m_Points.Count; i++)
-                m_Points.Array[i].Save(bw);
+            SavePoints(m_Points, bw);
             bw.Write(lineArray.Count);
             for (int i = 0; i < lineArray.Count; i++)
             {
@@ -197,16 +195,9 @@ namespace Fenrivia.Graphics3D.Entities
         {
             base.Restore(br);
             RestoreBlock rb = new RestoreBlock(br, LinesVersion, "LinesWithSingleColor");
-            m_Points.Clear();
-            int n = br.ReadInt32();
-            for (int i = 0; i < n; i++)
-            {
-                Vector3 v = new Vector3();
-                v.Restore(br);
-                m_Points.Add(v);
-            }
+            RestorePoints(m_Points, br);
             lineArray.Clear();
-            n = br.ReadInt32();
+            int n = br.ReadInt32();
             for (int i = 0; i < n; i++)
             {
                 int[] idx = new int[br.ReadInt32()];

@@ -81,9 +81,7 @@ namespace Fenrivia.Graphics3D.Entities
         {
             base.Save(bw);
             SaveBlock sb = new SaveBlock(bw, PointsBaseVersion, "PointsBase");
-            bw.Write(m_points.Count);
-            for (int i = 0; i < m_points.Count; i++)
-                m_points.Array[i].Save(bw);
+            SavePoints(m_points, bw);
             pointSettings.Save(bw);
             sb.SaveFooter(bw);
         }
@@ -92,14 +90,7 @@ namespace Fenrivia.Graphics3D.Entities
         {
             base.Restore(br);
             RestoreBlock rb = new RestoreBlock(br, PointsBaseVersion, "PointsBase");
-            m_points.Clear();
-            int n = br.ReadInt32();
-            for (int i = 0; i < n; i++)
-            {
-                Vector3 v = new Vector3();
-                v.Restore(br);
-                m_points.Add(v);
-            }
+            RestorePoints(m_points, br);
             pointSettings.Restore(br);
             rb.RestoreFooter(br);
             NeedsUpdate = true;

@@ -394,9 +394,7 @@ namespace Fenrivia.Graphics3D.Entities
             // The optional lists are written only by the classes that keep them, and read back by
             // the same classes.
             SaveBlock sb = new SaveBlock(bw, MeshBaseVersion, "PolyfaceMeshBase");
-            bw.Write(vertexArray.Count);
-            for (int i = 0; i < vertexArray.Count; i++)
-                vertexArray.Array[i].Save(bw);
+            SavePoints(vertexArray, bw);
             bw.Write(faceArray.Count);
             for (int i = 0; i < faceArray.Count; i++)
             {
@@ -438,17 +436,10 @@ namespace Fenrivia.Graphics3D.Entities
         {
             base.Restore(br);
             RestoreBlock rb = new RestoreBlock(br, MeshBaseVersion, "PolyfaceMeshBase");
-            vertexArray.Clear();
-            int n = br.ReadInt32();
-            for (int i = 0; i < n; i++)
-            {
-                Vector3 v = new Vector3();
-                v.Restore(br);
-                vertexArray.Add(v);
-            }
+            RestorePoints(vertexArray, br);
             faceArray.Clear();
             faceColorArray.Clear();
-            n = br.ReadInt32();
+            int n = br.ReadInt32();
             for (int i = 0; i < n; i++)
             {
                 int size = br.ReadInt32();

@@ -433,9 +433,7 @@ namespace Fenrivia.Graphics3D.Entities
             // Face colours are written only by the classes that keep them, and read back by the
             // same classes.
             SaveBlock sb = new SaveBlock(bw, MeshBaseVersion, "TriMeshBase");
-            bw.Write(m_Points.Count);
-            for (int i = 0; i < m_Points.Count; i++)
-                m_Points.Array[i].Save(bw);
+            SavePoints(m_Points, bw);
             bw.Write(pIndices.Count);
             for (int i = 0; i < pIndices.Count; i++)
                 bw.Write(pIndices.Array[i]);
@@ -454,16 +452,9 @@ namespace Fenrivia.Graphics3D.Entities
         {
             base.Restore(br);
             RestoreBlock rb = new RestoreBlock(br, MeshBaseVersion, "TriMeshBase");
-            m_Points.Clear();
-            int n = br.ReadInt32();
-            for (int i = 0; i < n; i++)
-            {
-                Vector3 v = new Vector3();
-                v.Restore(br);
-                m_Points.Add(v);
-            }
+            RestorePoints(m_Points, br);
             pIndices.Clear();
-            n = br.ReadInt32();
+            int n = br.ReadInt32();
             for (int i = 0; i < n; i++)
                 pIndices.Add(br.ReadInt32());
             faceCount = br.ReadInt32();
