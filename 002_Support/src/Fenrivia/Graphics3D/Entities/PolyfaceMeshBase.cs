@@ -12,16 +12,14 @@ using Fenrivia.Graphics3D.Professional.Display;
 namespace Fenrivia.Graphics3D.Entities
 {
     /// <summary>
-    /// Mesh of faces with any number of vertices: a vertex list and, per face, the indices of its
-    /// vertices and of the colours of its corners. UpdateView works out the normals; the derived
-    /// classes then fill their display with the faces.
+    /// Mesh of faces with any number of vertices: per face, the indices of its vertices and of the
+    /// colours of its corners.
     /// </summary>
     public class PolyfaceMeshBase : PolyhedronBase
     {
         internal const uint MeshBaseVersion = 0;
 
         #region Data
-        internal DArray<Vector3> vertexArray;
         /// <summary>
         /// The vertex indices of each face
         /// </summary>
@@ -51,44 +49,23 @@ namespace Fenrivia.Graphics3D.Entities
         internal DArray<Vector3> faceNormalArray;
 
         /// <summary>
-        /// The normals worked out by UpdateView, indexed per face and corner by allNormIndex and
-        /// per face by normForFace.
+        /// For each face, the index in myNorm of the normal of each corner
         /// </summary>
-        internal Vector3[] myNorm;
-        internal int[,] allNormIndex;
         internal DArray<int[]> normForFace;
-        /// <summary>
-        /// Set when the vertices or faces changed since the arrays were adjusted
-        /// </summary>
-        internal bool vertexArrayChanged;
         #endregion
 
         public PolyfaceMeshBase()
         {
-            vertexArray = new DArray<Vector3>();
             faceArray = new DArray<int[]>();
             faceColorArray = new DArray<int[]>();
             colorArray = new List<Color>();
             colorArray.Add(Color.Black);
             useVertexColor = false;
             faceColorIndices = new int[0, 0];
-            myNorm = new Vector3[0];
-            allNormIndex = new int[0, 0];
             normForFace = new DArray<int[]>();
-            vertexArrayChanged = false;
         }
 
         #region Building
-        /// <summary>
-        /// Adds a vertex
-        /// </summary>
-        public virtual void AddVertex(Vector3 v)
-        {
-            vertexArray.Add(v);
-            vertexArrayChanged = true;
-            NeedsUpdate = true;
-        }
-
         /// <summary>
         /// Adds a face from the indices of its vertices; its corners take colour 0.
         /// </summary>
@@ -119,13 +96,11 @@ namespace Fenrivia.Graphics3D.Entities
         /// <summary>
         /// Trims the arrays to their counts
         /// </summary>
-        internal void ClipArray()
+        internal override void ClipArray()
         {
-            vertexArray.ClipArray();
+            base.ClipArray();
             faceArray.ClipArray();
             faceColorArray.ClipArray();
-            if (faceColors != null)
-                faceColors.ClipArray();
             if (valueArray != null)
                 valueArray.ClipArray();
             if (textureCoord != null)
@@ -136,7 +111,7 @@ namespace Fenrivia.Graphics3D.Entities
         /// Brings the per-face and per-corner lists in step with the faces and works out the
         /// normals.
         /// </summary>
-        internal void AdjustArrays()
+        internal override void AdjustArrays()
         {
             int n = faceArray.Count;
             while (faceColorArray.Count < n)
@@ -153,39 +128,23 @@ namespace Fenrivia.Graphics3D.Entities
                 for (int j = 0; j < c.Length && j < width; j++)
                     faceColorIndices[i, j] = c[j];
             }
-            CalculateNormals(width);
-            vertexArrayChanged = false;
+            CalculateNormals();
+            normForFace = new DArray<int[]>();
+            for (int i = 0; i < n; i++)
+            {
+                int[] norm = new int[faceArray.Array[i].Length];
+                for (int j = 0; j < norm.Length; j++)
+                    norm[j] = allNormIndex[i, j];
+                normForFace.Add(norm);
+            }
         }
 
         /// <summary>
-        /// Flat lighting gives every corner its face normal; smooth lighting gives each vertex
-        /// the average normal of the faces around it.
+        /// Gives each vertex the average normal of the faces around it.
         /// </summary>
-        internal void CalculateNormals(int width)
+        internal override void CalculateSmoothNormals(Vector3[] faceNormals)
         {
             int n = faceArray.Count;
-            Vector3[] faceNormals = new Vector3[n];
-            for (int i = 0; i < n; i++)
-                faceNormals[i] = ComputeFaceNormal(i);
-
-            allNormIndex = new int[n, width];
-            normForFace = new DArray<int[]>();
-            if (lightModel != LightingModel.SMOOTH)
-            {
-                myNorm = faceNormals;
-                for (int i = 0; i < n; i++)
-                {
-                    int[] norm = new int[faceArray.Array[i].Length];
-                    for (int j = 0; j < norm.Length; j++)
-                    {
-                        norm[j] = i;
-                        allNormIndex[i, j] = i;
-                    }
-                    normForFace.Add(norm);
-                }
-                return;
-            }
-
             Vector3[] sums = new Vector3[vertexArray.Count];
             for (int i = 0; i < n; i++)
             {
@@ -198,13 +157,8 @@ namespace Fenrivia.Graphics3D.Entities
             for (int i = 0; i < n; i++)
             {
                 int[] f = faceArray.Array[i];
-                int[] norm = new int[f.Length];
                 for (int j = 0; j < f.Length; j++)
-                {
-                    norm[j] = f[j];
                     allNormIndex[i, j] = f[j];
-                }
-                normForFace.Add(norm);
             }
         }
 
@@ -214,47 +168,17 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         internal void WeldVertices()
         {
-            Dictionary<(double, double, double), int> found = new Dictionary<(double, double, double), int>();
-            int[] map = new int[vertexArray.Count];
             List<int> kept = new List<int>();
-            for (int i = 0; i < vertexArray.Count; i++)
-            {
-                Vector3 p = vertexArray.Array[i];
-                var key = (p.X, p.Y, p.Z);
-                int index;
-                if (!found.TryGetValue(key, out index))
-                {
-                    index = kept.Count;
-                    kept.Add(i);
-                    found.Add(key, index);
-                }
-                map[i] = index;
-            }
+            int[] map = MergeVertices(kept);
             for (int i = 0; i < faceArray.Count; i++)
             {
                 int[] f = faceArray.Array[i];
                 for (int j = 0; j < f.Length; j++)
                     f[j] = map[f[j]];
             }
-            vertexArray = KeepItems(vertexArray, kept);
             valueArray = KeepItems(valueArray, kept);
             textureCoord = KeepItems(textureCoord, kept);
             normalArray = KeepItems(normalArray, kept);
-            vertexArrayChanged = true;
-            NeedsUpdate = true;
-        }
-
-        internal static DArray<T> KeepItems<T>(DArray<T> source, List<int> kept)
-        {
-            if (source == null)
-                return null;
-            DArray<T> ret = new DArray<T>();
-            foreach (int i in kept)
-            {
-                if (i < source.Count)
-                    ret.Add(source.Array[i]);
-            }
-            return ret;
         }
 
         /// <summary>
@@ -294,53 +218,16 @@ namespace Fenrivia.Graphics3D.Entities
         {
             return faceArray.Array[face];
         }
-
-        internal override Vector3 GetPoint(int index)
-        {
-            return vertexArray.Array[index];
-        }
-
-        /// <summary>
-        /// Bakes the transformation into the vertices
-        /// </summary>
-        public override void ValidateTransformation()
-        {
-            if (!BakeTransformation(vertexArray))
-                return;
-            vertexArrayChanged = true;
-            base.ValidateTransformation();
-        }
-
-        public override Cube GetBoundingBox()
-        {
-            return BoundingBoxWith(base.GetBoundingBox(), vertexArray);
-        }
         #endregion
 
         #region IObject
-        /// <summary>
-        /// Adjusts the arrays, works out the normals and clears the displays; the derived class
-        /// adds the faces.
-        /// </summary>
-        public override void UpdateView(Viewport viewer)
-        {
-            base.UpdateView(viewer);
-            ClipArray();
-            AdjustArrays();
-            ResetDisplay();
-            AddOverlays(vertexArray.Count);
-        }
-
         public override void Clear()
         {
             base.Clear();
-            vertexArray.Clear();
             faceArray.Clear();
             faceColorArray.Clear();
             colorArray.Clear();
             colorArray.Add(Color.Black);
-            if (faceColors != null)
-                faceColors.Clear();
             if (colorNames != null)
                 colorNames.Clear();
             if (valueArray != null)
@@ -351,8 +238,6 @@ namespace Fenrivia.Graphics3D.Entities
                 normalArray.Clear();
             if (faceNormalArray != null)
                 faceNormalArray.Clear();
-            objectTable.Clear();
-            vertexArrayChanged = false;
         }
 
         public override void Copy(IObject source)
@@ -372,12 +257,7 @@ namespace Fenrivia.Graphics3D.Entities
             colorArray.AddRange(src.colorArray);
             useVertexColor = src.useVertexColor;
             // The optional lists are copied into the ones this instance keeps.
-            if (faceColors != null)
-            {
-                if (src.faceColors != null)
-                    faceColors.Copy(src.faceColors);
-                FillFaceColors(Color.Black);
-            }
+            CopyFaceColors(src);
             if (colorNames != null && src.colorNames != null)
                 colorNames.Copy(src.colorNames);
             if (valueArray != null && src.valueArray != null)
@@ -411,12 +291,7 @@ namespace Fenrivia.Graphics3D.Entities
             foreach (Color c in colorArray)
                 GBinaryWriter.Write(c, bw);
             bw.Write(useVertexColor);
-            if (faceColors != null)
-            {
-                bw.Write(faceColors.Count);
-                for (int i = 0; i < faceColors.Count; i++)
-                    GBinaryWriter.Write(faceColors.Array[i], bw);
-            }
+            SaveFaceColors(bw);
             if (valueArray != null)
             {
                 bw.Write(valueArray.Count);
@@ -458,13 +333,7 @@ namespace Fenrivia.Graphics3D.Entities
             for (int i = 0; i < n; i++)
                 colorArray.Add(GBinaryReader.ReadColor(br));
             useVertexColor = br.ReadBoolean();
-            if (faceColors != null)
-            {
-                faceColors.Clear();
-                n = br.ReadInt32();
-                for (int i = 0; i < n; i++)
-                    faceColors.Add(GBinaryReader.ReadColor(br));
-            }
+            RestoreFaceColors(br);
             if (valueArray != null)
             {
                 valueArray.Clear();
@@ -510,7 +379,6 @@ namespace Fenrivia.Graphics3D.Entities
         #endregion
 
         #region Names used by the derived classes and by PolygonsBase
-        internal DArray<Vector3> getAllPoints { get { return vertexArray; } }
         internal DArray<int[]> faces { get { return faceArray; } }
         internal DArray<Vector3> jsa { get { return vertexArray; } set { vertexArray = value; } }
         internal DArray<int[]> jsc
@@ -521,7 +389,6 @@ namespace Fenrivia.Graphics3D.Entities
             set { faceArray = value; faceColorArray = new DArray<int[]>(); }
         }
         internal DArray<Color> jsq { get { return faceColors; } set { faceColors = value; } }
-        internal DArray<Color> faceColor { get { return faceColors; } set { faceColors = value; } }
         internal DArray<string> jsn { get { return colorNames; } set { colorNames = value; } }
         internal DArray<double> jso { get { return valueArray; } set { valueArray = value; } }
         internal DArray<Vector2f> jsp { get { return textureCoord; } set { textureCoord = value; } }
@@ -535,23 +402,12 @@ namespace Fenrivia.Graphics3D.Entities
         internal Color textColor { get { return vertexIndexColor; } set { vertexIndexColor = value; } }
         internal int indicatorIndex { get { return QueriedLocalIndex; } set { QueriedLocalIndex = value; } }
 
-        internal DisplayBasePolygons display { get { return meshDisplay; } set { SetDisplay(value); } }
         internal DisplayBasePolygons displayPolygons { get { return meshDisplay; } set { SetDisplay(value); } }
 
         /// <summary>
         /// The tag of the blocks that the derived classes save
         /// </summary>
         internal string version { get { return GetType().Name; } }
-
-        /// <summary>
-        /// The face display shares the mesh's polygon attribute.
-        /// </summary>
-        internal void SetDisplay(DisplayBasePolygons value)
-        {
-            meshDisplay = value;
-            if (value != null)
-                value.PolygonAttribute = faceAttribute;
-        }
         #endregion
     }
 }

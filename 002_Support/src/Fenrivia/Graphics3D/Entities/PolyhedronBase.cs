@@ -13,8 +13,10 @@ using Fenrivia.Graphics3D.Professional.Display;
 namespace Fenrivia.Graphics3D.Entities
 {
     /// <summary>
-    /// Base of the face meshes: the polygon display and its attribute, one optional colour per
-    /// face, the shading, the vertex index labels and the silhouette lines.
+    /// Base of the face meshes: the vertices, the polygon display and its attribute, one optional
+    /// colour per face, the shading and its normals, the vertex index labels and the silhouette
+    /// lines. UpdateView works out the normals; the derived classes then fill their display with
+    /// the faces.
     /// </summary>
     public class PolyhedronBase : Entity
     {
@@ -40,11 +42,22 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         internal DisplayBasePolygons meshDisplay;
         internal PolygonAttribute faceAttribute;
+        internal DArray<Vector3> vertexArray;
         /// <summary>
         /// One colour per face, created only by the classes that colour their faces.
         /// </summary>
         internal DArray<Color> faceColors;
         internal LightingModel lightModel;
+        /// <summary>
+        /// The normals worked out by CalculateNormals, and for each face and corner the index of
+        /// its normal in myNorm.
+        /// </summary>
+        internal Vector3[] myNorm;
+        internal int[,] allNormIndex;
+        /// <summary>
+        /// Set when the vertices or faces changed since the normals were worked out
+        /// </summary>
+        internal bool vertexArrayChanged;
         /// <summary>
         /// The face drawn as each display object, in the order the objects were marked.
         /// </summary>
@@ -57,8 +70,12 @@ namespace Fenrivia.Graphics3D.Entities
         public PolyhedronBase()
         {
             faceAttribute = new PolygonAttribute();
+            vertexArray = new DArray<Vector3>();
             faceColors = null;
             lightModel = LightingModel.FLAT;
+            myNorm = new Vector3[0];
+            allNormIndex = new int[0, 0];
+            vertexArrayChanged = false;
             objectTable = new List<int>();
             showVertexIndex = false;
             vertexIndexColor = Color.Black;
@@ -70,6 +87,16 @@ namespace Fenrivia.Graphics3D.Entities
         }
 
         #region Faces
+        /// <summary>
+        /// Adds a vertex
+        /// </summary>
+        public virtual void AddVertex(Vector3 v)
+        {
+            vertexArray.Add(v);
+            vertexArrayChanged = true;
+            NeedsUpdate = true;
+        }
+
         /// <summary>
         /// Number of faces
         /// </summary>
@@ -87,14 +114,6 @@ namespace Fenrivia.Graphics3D.Entities
         }
 
         /// <summary>
-        /// The position of a vertex
-        /// </summary>
-        internal virtual Vector3 GetPoint(int index)
-        {
-            return Vector3.NotValid;
-        }
-
-        /// <summary>
         /// The unit normal of a face, from the fan of triangles that share its first vertex.
         /// </summary>
         internal Vector3 ComputeFaceNormal(int face)
@@ -103,10 +122,10 @@ namespace Fenrivia.Graphics3D.Entities
             Vector3 normal = Vector3.Zero;
             if (f.Length < 3)
                 return normal;
-            Vector3 p0 = GetPoint(f[0]);
+            Vector3 p0 = vertexArray.Array[f[0]];
             for (int i = 2; i < f.Length; i++)
             {
-                normal = normal + ((GetPoint(f[i - 1]) - p0) & (GetPoint(f[i]) - p0));
+                normal = normal + ((vertexArray.Array[f[i - 1]] - p0) & (vertexArray.Array[f[i]] - p0));
             }
             if (normal.IsZero())
                 return normal;
@@ -124,38 +143,136 @@ namespace Fenrivia.Graphics3D.Entities
             while (faceColors.Count < FaceCount)
                 faceColors.Add(color);
         }
+
+        /// <summary>
+        /// Copies the face colours of the source when this instance keeps them, so each face has
+        /// one.
+        /// </summary>
+        internal void CopyFaceColors(PolyhedronBase src)
+        {
+            if (faceColors == null)
+                return;
+            if (src.faceColors != null)
+                faceColors.Copy(src.faceColors);
+            FillFaceColors(Color.Black);
+        }
+
+        /// <summary>
+        /// Trims the arrays to their counts
+        /// </summary>
+        internal virtual void ClipArray()
+        {
+            vertexArray.ClipArray();
+            if (faceColors != null)
+                faceColors.ClipArray();
+        }
+
+        /// <summary>
+        /// Brings the per-face lists in step with the faces and works out the normals.
+        /// </summary>
+        internal virtual void AdjustArrays()
+        {
+            CalculateNormals();
+        }
+
+        /// <summary>
+        /// Works out the normals. Flat lighting gives every corner its face normal; smooth
+        /// lighting leaves them to CalculateSmoothNormals.
+        /// </summary>
+        internal void CalculateNormals()
+        {
+            int n = FaceCount;
+            Vector3[] faceNormals = new Vector3[n];
+            int width = 0;
+            for (int i = 0; i < n; i++)
+            {
+                faceNormals[i] = ComputeFaceNormal(i);
+                width = Math.Max(width, GetFaceIndices(i).Length);
+            }
+
+            allNormIndex = new int[n, width];
+            if (lightModel == LightingModel.SMOOTH)
+            {
+                CalculateSmoothNormals(faceNormals);
+            }
+            else
+            {
+                myNorm = faceNormals;
+                for (int i = 0; i < n; i++)
+                {
+                    int corners = GetFaceIndices(i).Length;
+                    for (int j = 0; j < corners; j++)
+                        allNormIndex[i, j] = i;
+                }
+            }
+            vertexArrayChanged = false;
+        }
+
+        /// <summary>
+        /// Fills myNorm and allNormIndex for smooth lighting from the normals of the faces.
+        /// </summary>
+        internal virtual void CalculateSmoothNormals(Vector3[] faceNormals)
+        {
+        }
+
+        /// <summary>
+        /// Merges vertices at the same position into one. Returns the new index of every vertex;
+        /// kept receives the old index of each vertex that remains.
+        /// </summary>
+        internal int[] MergeVertices(List<int> kept)
+        {
+            Dictionary<(double, double, double), int> found = new Dictionary<(double, double, double), int>();
+            int[] map = new int[vertexArray.Count];
+            for (int i = 0; i < vertexArray.Count; i++)
+            {
+                Vector3 p = vertexArray.Array[i];
+                var key = (p.X, p.Y, p.Z);
+                int index;
+                if (!found.TryGetValue(key, out index))
+                {
+                    index = kept.Count;
+                    kept.Add(i);
+                    found.Add(key, index);
+                }
+                map[i] = index;
+            }
+            vertexArray = KeepItems(vertexArray, kept);
+            vertexArrayChanged = true;
+            NeedsUpdate = true;
+            return map;
+        }
+
+        internal static DArray<T> KeepItems<T>(DArray<T> source, List<int> kept)
+        {
+            if (source == null)
+                return null;
+            DArray<T> ret = new DArray<T>();
+            foreach (int i in kept)
+            {
+                if (i < source.Count)
+                    ret.Add(source.Array[i]);
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// Bakes the transformation into the vertices
+        /// </summary>
+        public override void ValidateTransformation()
+        {
+            if (!BakeTransformation(vertexArray))
+                return;
+            vertexArrayChanged = true;
+            base.ValidateTransformation();
+        }
+
+        public override Cube GetBoundingBox()
+        {
+            return BoundingBoxWith(base.GetBoundingBox(), vertexArray);
+        }
         #endregion
 
         #region Display
-        /// <summary>
-        /// Empties the children and the face table and sets the shading of the face display; the
-        /// derived class then adds the faces.
-        /// </summary>
-        internal void ResetDisplay()
-        {
-            ClearChildren();
-            objectTable.Clear();
-            if (meshDisplay != null)
-                meshDisplay.SmoothShade = lightModel == LightingModel.SMOOTH;
-        }
-
-        /// <summary>
-        /// Adds the vertex index labels and the silhouette lines for the current vertices.
-        /// </summary>
-        internal void AddOverlays(int vertexCount)
-        {
-            if (showVertexIndex)
-            {
-                AttachChild(vertexLabels);
-                for (int i = 0; i < vertexCount; i++)
-                    vertexLabels.AddText(i.ToString(), vertexIndexColor, GetPoint(i));
-            }
-            if (ShowSilhouette)
-            {
-                AttachChild(silhouetteLines);
-                AddSilhouetteEdges();
-            }
-        }
 
         /// <summary>
         /// Adds the child unless it is one already.
@@ -219,14 +336,53 @@ namespace Fenrivia.Graphics3D.Entities
 
             foreach (int[] e in edges)
             {
-                silhouetteLines.AddVertex(GetPoint(e[0]));
-                silhouetteLines.AddVertex(GetPoint(e[1]));
+                silhouetteLines.AddVertex(vertexArray.Array[e[0]]);
+                silhouetteLines.AddVertex(vertexArray.Array[e[1]]);
                 int id = silhouetteLines.MarkObject(SilhouetteLine.Color);
             }
         }
         #endregion
 
         #region IObject
+        /// <summary>
+        /// Trims the arrays, works out the normals, empties the displays and adds the vertex index
+        /// labels and the silhouette lines; the derived class adds the faces.
+        /// </summary>
+        public override void UpdateView(Viewport viewer)
+        {
+            base.UpdateView(viewer);
+            ClipArray();
+            AdjustArrays();
+
+            ClearChildren();
+            objectTable.Clear();
+            if (meshDisplay != null)
+                meshDisplay.SmoothShade = lightModel == LightingModel.SMOOTH;
+            if (showVertexIndex)
+            {
+                AttachChild(vertexLabels);
+                for (int i = 0; i < vertexArray.Count; i++)
+                    vertexLabels.AddText(i.ToString(), vertexIndexColor, vertexArray.Array[i]);
+            }
+            if (ShowSilhouette)
+            {
+                AttachChild(silhouetteLines);
+                AddSilhouetteEdges();
+            }
+        }
+
+        public override void Clear()
+        {
+            base.Clear();
+            vertexArray.Clear();
+            if (faceColors != null)
+                faceColors.Clear();
+            myNorm = new Vector3[0];
+            allNormIndex = new int[0, 0];
+            objectTable.Clear();
+            vertexArrayChanged = false;
+        }
+
         public override void Copy(IObject source)
         {
             base.Copy(source);
@@ -262,6 +418,29 @@ namespace Fenrivia.Graphics3D.Entities
             vertexIndexColor = GBinaryReader.ReadColor(br);
             SilhouetteLine.Restore(br);
             rb.RestoreFooter(br);
+        }
+
+        /// <summary>
+        /// Writes the face colours, only for the classes that keep them; the same classes read
+        /// them back with RestoreFaceColors.
+        /// </summary>
+        internal void SaveFaceColors(BinaryWriter bw)
+        {
+            if (faceColors == null)
+                return;
+            bw.Write(faceColors.Count);
+            for (int i = 0; i < faceColors.Count; i++)
+                GBinaryWriter.Write(faceColors.Array[i], bw);
+        }
+
+        internal void RestoreFaceColors(BinaryReader br)
+        {
+            if (faceColors == null)
+                return;
+            faceColors.Clear();
+            int n = br.ReadInt32();
+            for (int i = 0; i < n; i++)
+                faceColors.Add(GBinaryReader.ReadColor(br));
         }
         #endregion
 
@@ -330,6 +509,22 @@ namespace Fenrivia.Graphics3D.Entities
             }
         }
 
+        #endregion
+
+        #region Names used by the derived classes
+        internal DArray<Vector3> getAllPoints { get { return vertexArray; } }
+        internal DArray<Color> faceColor { get { return faceColors; } set { faceColors = value; } }
+        internal DisplayBasePolygons display { get { return meshDisplay; } set { SetDisplay(value); } }
+
+        /// <summary>
+        /// The face display shares the mesh's polygon attribute.
+        /// </summary>
+        internal void SetDisplay(DisplayBasePolygons value)
+        {
+            meshDisplay = value;
+            if (value != null)
+                value.PolygonAttribute = faceAttribute;
+        }
         #endregion
     }
 }

@@ -11,9 +11,8 @@ using Fenrivia.Graphics3D.Professional.Display;
 namespace Fenrivia.Graphics3D.Entities
 {
     /// <summary>
-    /// Triangle mesh: a vertex list and three vertex indices per face. UpdateView works out the
-    /// normals, one per face when flat and averaged over the faces that meet within SmoothAngle
-    /// when smooth, and the derived classes then fill their display with the faces.
+    /// Triangle mesh: three vertex indices per face. The normals are one per face when flat and
+    /// averaged over the faces that meet within SmoothAngle when smooth.
     /// </summary>
     public class TriMeshBase : PolyhedronBase
     {
@@ -40,53 +39,23 @@ namespace Fenrivia.Graphics3D.Entities
 
         #region Data
         /// <summary>
-        /// The vertices
-        /// </summary>
-        internal DArray<Vector3> m_Points;
-        /// <summary>
         /// Three vertex indices per face, face after face
         /// </summary>
         internal DArray<int> pIndices;
-        /// <summary>
-        /// The normals worked out by CalculateAveragedNormalsByAngle
-        /// </summary>
-        internal Vector3[] m_Normals;
-        /// <summary>
-        /// For each face and corner, the index of its normal in m_Normals
-        /// </summary>
-        internal int[,] pIndices_match;
         internal int faceCount;
         internal int smoothAngleValue;
-        /// <summary>
-        /// Set when the vertices or faces changed since the normals were worked out
-        /// </summary>
-        internal bool normalsDirty;
         internal bool bHasNormals;
         #endregion
 
         public TriMeshBase()
         {
-            m_Points = new DArray<Vector3>();
             pIndices = new DArray<int>();
-            m_Normals = new Vector3[0];
-            pIndices_match = new int[0, 3];
             faceCount = 0;
             smoothAngleValue = 0;
-            normalsDirty = false;
             bHasNormals = false;
         }
 
         #region Building
-        /// <summary>
-        /// Adds a vertex
-        /// </summary>
-        public virtual void AddVertex(Vector3 v)
-        {
-            m_Points.Add(v);
-            normalsDirty = true;
-            NeedsUpdate = true;
-        }
-
         /// <summary>
         /// Adds a triangle from three vertex indices and returns its index
         /// </summary>
@@ -96,7 +65,7 @@ namespace Fenrivia.Graphics3D.Entities
             pIndices.Add(vertex2);
             pIndices.Add(vertex3);
             faceCount++;
-            normalsDirty = true;
+            vertexArrayChanged = true;
             NeedsUpdate = true;
             return faceCount - 1;
         }
@@ -106,7 +75,7 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         public Vector3 GetVertexAt(int index)
         {
-            return m_Points.GetValue(index);
+            return vertexArray.GetValue(index);
         }
 
         /// <summary>
@@ -114,8 +83,8 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         public void SetVertexAt(int index, Vector3 v)
         {
-            m_Points.SetValue(index, v);
-            normalsDirty = true;
+            vertexArray.SetValue(index, v);
+            vertexArrayChanged = true;
             NeedsUpdate = true;
         }
 
@@ -133,7 +102,7 @@ namespace Fenrivia.Graphics3D.Entities
         public Vector3[] GetVertices(int face)
         {
             int[] t = GetTriangle(face);
-            return new Vector3[] { m_Points.Array[t[0]], m_Points.Array[t[1]], m_Points.Array[t[2]] };
+            return new Vector3[] { vertexArray.Array[t[0]], vertexArray.Array[t[1]], vertexArray.Array[t[2]] };
         }
 
         /// <summary>
@@ -223,7 +192,7 @@ namespace Fenrivia.Graphics3D.Entities
                 AddSubdividedFace(ca, bc, c, color);
                 AddSubdividedFace(ab, bc, ca, color);
             }
-            normalsDirty = true;
+            vertexArrayChanged = true;
             NeedsUpdate = true;
         }
 
@@ -234,8 +203,8 @@ namespace Fenrivia.Graphics3D.Entities
             if (!midpoints.TryGetValue(key, out index))
             {
                 // AddVertex is virtual, so a derived class keeps its per-vertex data in step.
-                index = m_Points.Count;
-                AddVertex((m_Points.Array[a] + m_Points.Array[b]) * 0.5);
+                index = vertexArray.Count;
+                AddVertex((vertexArray.Array[a] + vertexArray.Array[b]) * 0.5);
                 midpoints.Add(key, index);
             }
             return index;
@@ -256,40 +225,27 @@ namespace Fenrivia.Graphics3D.Entities
         /// <summary>
         /// Trims the arrays to their counts
         /// </summary>
-        internal void ClipArray()
+        internal override void ClipArray()
         {
-            m_Points.ClipArray();
+            base.ClipArray();
             pIndices.ClipArray();
-            if (faceColors != null)
-                faceColors.ClipArray();
         }
 
         /// <summary>
-        /// Works out the normals. Flat shading gives every corner its face normal. Smooth shading
-        /// gives each corner the average of the normals of the faces at its vertex that lie within
-        /// SmoothAngle of its own face.
+        /// Works out the normals; the name the derived classes call.
         /// </summary>
         internal void CalculateAveragedNormalsByAngle()
         {
-            Vector3[] faceNormals = new Vector3[faceCount];
-            for (int face = 0; face < faceCount; face++)
-                faceNormals[face] = ComputeFaceNormal(face);
+            CalculateNormals();
+        }
 
-            pIndices_match = new int[faceCount, 3];
-            if (lightModel != LightingModel.SMOOTH)
-            {
-                m_Normals = faceNormals;
-                for (int face = 0; face < faceCount; face++)
-                {
-                    pIndices_match[face, 0] = face;
-                    pIndices_match[face, 1] = face;
-                    pIndices_match[face, 2] = face;
-                }
-                normalsDirty = false;
-                return;
-            }
-
-            List<int>[] facesAtVertex = new List<int>[m_Points.Count];
+        /// <summary>
+        /// Gives each corner the average of the normals of the faces at its vertex that lie within
+        /// SmoothAngle of its own face.
+        /// </summary>
+        internal override void CalculateSmoothNormals(Vector3[] faceNormals)
+        {
+            List<int>[] facesAtVertex = new List<int>[vertexArray.Count];
             for (int face = 0; face < faceCount; face++)
             {
                 for (int k = 0; k < 3; k++)
@@ -302,7 +258,7 @@ namespace Fenrivia.Graphics3D.Entities
             }
 
             double limit = Math.Cos(smoothAngleValue * Math.PI / 180.0);
-            m_Normals = new Vector3[3 * faceCount];
+            myNorm = new Vector3[3 * faceCount];
             for (int face = 0; face < faceCount; face++)
             {
                 for (int k = 0; k < 3; k++)
@@ -313,11 +269,10 @@ namespace Fenrivia.Graphics3D.Entities
                         if ((faceNormals[face] | faceNormals[other]) >= limit)
                             sum = sum + faceNormals[other];
                     }
-                    m_Normals[3 * face + k] = sum.IsZero() ? faceNormals[face] : sum.Unit();
-                    pIndices_match[face, k] = 3 * face + k;
+                    myNorm[3 * face + k] = sum.IsZero() ? faceNormals[face] : sum.Unit();
+                    allNormIndex[face, k] = 3 * face + k;
                 }
             }
-            normalsDirty = false;
         }
 
         /// <summary>
@@ -325,27 +280,9 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         internal void WeldVertices()
         {
-            Dictionary<(double, double, double), int> found = new Dictionary<(double, double, double), int>();
-            int[] map = new int[m_Points.Count];
-            DArray<Vector3> welded = new DArray<Vector3>();
-            for (int i = 0; i < m_Points.Count; i++)
-            {
-                Vector3 p = m_Points.Array[i];
-                var key = (p.X, p.Y, p.Z);
-                int index;
-                if (!found.TryGetValue(key, out index))
-                {
-                    index = welded.Count;
-                    welded.Add(p);
-                    found.Add(key, index);
-                }
-                map[i] = index;
-            }
+            int[] map = MergeVertices(new List<int>());
             for (int i = 0; i < pIndices.Count; i++)
                 pIndices.Array[i] = map[pIndices.Array[i]];
-            m_Points = welded;
-            normalsDirty = true;
-            NeedsUpdate = true;
         }
 
         internal override int FaceCount
@@ -357,54 +294,14 @@ namespace Fenrivia.Graphics3D.Entities
         {
             return GetTriangle(face);
         }
-
-        internal override Vector3 GetPoint(int index)
-        {
-            return m_Points.Array[index];
-        }
-
-        /// <summary>
-        /// Bakes the transformation into the vertices
-        /// </summary>
-        public override void ValidateTransformation()
-        {
-            if (!BakeTransformation(m_Points))
-                return;
-            normalsDirty = true;
-            base.ValidateTransformation();
-        }
-
-        public override Cube GetBoundingBox()
-        {
-            return BoundingBoxWith(base.GetBoundingBox(), m_Points);
-        }
         #endregion
 
         #region IObject
-        /// <summary>
-        /// Works out the normals and clears the displays; the derived class adds the faces.
-        /// </summary>
-        public override void UpdateView(Viewport viewer)
-        {
-            base.UpdateView(viewer);
-            ClipArray();
-            CalculateAveragedNormalsByAngle();
-            ResetDisplay();
-            AddOverlays(m_Points.Count);
-        }
-
         public override void Clear()
         {
             base.Clear();
-            m_Points.Clear();
             pIndices.Clear();
             faceCount = 0;
-            if (faceColors != null)
-                faceColors.Clear();
-            m_Normals = new Vector3[0];
-            pIndices_match = new int[0, 3];
-            objectTable.Clear();
-            normalsDirty = false;
         }
 
         public override void Copy(IObject source)
@@ -413,17 +310,12 @@ namespace Fenrivia.Graphics3D.Entities
             TriMeshBase src = source as TriMeshBase;
             if (src == null)
                 return;
-            m_Points.Copy(src.m_Points);
+            vertexArray.Copy(src.vertexArray);
             pIndices.Copy(src.pIndices);
             faceCount = src.faceCount;
             smoothAngleValue = src.smoothAngleValue;
-            if (faceColors != null)
-            {
-                if (src.faceColors != null)
-                    faceColors.Copy(src.faceColors);
-                FillFaceColors(Color.Black);
-            }
-            normalsDirty = true;
+            CopyFaceColors(src);
+            vertexArrayChanged = true;
             NeedsUpdate = true;
         }
 
@@ -433,18 +325,13 @@ namespace Fenrivia.Graphics3D.Entities
             // Face colours are written only by the classes that keep them, and read back by the
             // same classes.
             SaveBlock sb = new SaveBlock(bw, MeshBaseVersion, "TriMeshBase");
-            SavePoints(m_Points, bw);
+            SavePoints(vertexArray, bw);
             bw.Write(pIndices.Count);
             for (int i = 0; i < pIndices.Count; i++)
                 bw.Write(pIndices.Array[i]);
             bw.Write(faceCount);
             bw.Write(smoothAngleValue);
-            if (faceColors != null)
-            {
-                bw.Write(faceColors.Count);
-                for (int i = 0; i < faceColors.Count; i++)
-                    IO.GBinaryWriter.Write(faceColors.Array[i], bw);
-            }
+            SaveFaceColors(bw);
             sb.SaveFooter(bw);
         }
 
@@ -452,22 +339,16 @@ namespace Fenrivia.Graphics3D.Entities
         {
             base.Restore(br);
             RestoreBlock rb = new RestoreBlock(br, MeshBaseVersion, "TriMeshBase");
-            RestorePoints(m_Points, br);
+            RestorePoints(vertexArray, br);
             pIndices.Clear();
             int n = br.ReadInt32();
             for (int i = 0; i < n; i++)
                 pIndices.Add(br.ReadInt32());
             faceCount = br.ReadInt32();
             smoothAngleValue = br.ReadInt32();
-            if (faceColors != null)
-            {
-                faceColors.Clear();
-                n = br.ReadInt32();
-                for (int i = 0; i < n; i++)
-                    faceColors.Add(IO.GBinaryReader.ReadColor(br));
-            }
+            RestoreFaceColors(br);
             rb.RestoreFooter(br);
-            normalsDirty = true;
+            vertexArrayChanged = true;
             NeedsUpdate = true;
         }
         #endregion
@@ -497,7 +378,7 @@ namespace Fenrivia.Graphics3D.Entities
                     return;
                 smoothAngleValue = value;
                 lightModel = value > 0 ? LightingModel.SMOOTH : LightingModel.FLAT;
-                normalsDirty = true;
+                vertexArrayChanged = true;
                 TriggersUpdateViewEvent();
             }
         }
@@ -508,7 +389,7 @@ namespace Fenrivia.Graphics3D.Entities
         [Browsable(false)]
         public Vector3[] Vertices
         {
-            get { m_Points.ClipArray(); return m_Points.Array; }
+            get { vertexArray.ClipArray(); return vertexArray.Array; }
         }
 
         /// <summary>
@@ -522,23 +403,23 @@ namespace Fenrivia.Graphics3D.Entities
         #endregion
 
         #region Names used by the derived classes
-        internal DArray<Vector3> pVert { get { return m_Points; } }
-        internal DArray<Vector3> array { get { return m_Points; } }
-        internal DArray<Vector3> getAllPoints { get { return m_Points; } }
+        internal DArray<Vector3> m_Points { get { return vertexArray; } }
+        internal DArray<Vector3> pVert { get { return vertexArray; } }
+        internal DArray<Vector3> array { get { return vertexArray; } }
         internal DArray<int> anPoint { get { return pIndices; } }
         internal DArray<int> indexes { get { return pIndices; } }
         internal DArray<int> vIndexTable { get { return pIndices; } }
         internal int indexCount { get { return pIndices.Count; } }
-        internal Vector3[] pVertNorm { get { return m_Normals; } }
-        internal Vector3[] normalArray { get { return m_Normals; } }
-        internal Vector3[] myNorm { get { return m_Normals; } }
-        internal int[,] anNorm { get { return pIndices_match; } }
-        internal int[,] indexColor { get { return pIndices_match; } }
-        internal int[,] allNormIndex { get { return pIndices_match; } }
+        internal Vector3[] m_Normals { get { return myNorm; } }
+        internal Vector3[] pVertNorm { get { return myNorm; } }
+        internal Vector3[] normalArray { get { return myNorm; } }
+        internal int[,] pIndices_match { get { return allNormIndex; } }
+        internal int[,] anNorm { get { return allNormIndex; } }
+        internal int[,] indexColor { get { return allNormIndex; } }
 
-        internal bool m_clipNormal { get { return normalsDirty; } set { normalsDirty = value; } }
-        internal bool dirty { get { return normalsDirty; } set { normalsDirty = value; } }
-        internal bool needUpdateDisplay { get { return normalsDirty; } set { normalsDirty = value; } }
+        internal bool m_clipNormal { get { return vertexArrayChanged; } set { vertexArrayChanged = value; } }
+        internal bool dirty { get { return vertexArrayChanged; } set { vertexArrayChanged = value; } }
+        internal bool needUpdateDisplay { get { return vertexArrayChanged; } set { vertexArrayChanged = value; } }
 
         internal ShadeMode m_shadeMode
         {
@@ -551,11 +432,8 @@ namespace Fenrivia.Graphics3D.Entities
             get { return lightModel == LightingModel.SMOOTH ? GL.TRIANGLE_FAN : GL.TRIANGLES; }
         }
 
-        internal DArray<Color> faceColor { get { return faceColors; } set { faceColors = value; } }
-
         internal DisplayBasePolygons faceDisplay { get { return meshDisplay; } set { SetDisplay(value); } }
         internal DisplayBasePolygons DisplayObject { get { return meshDisplay; } set { SetDisplay(value); } }
-        internal DisplayBasePolygons display { get { return meshDisplay; } set { SetDisplay(value); } }
 
         internal List<int> m_list_pObject { get { return objectTable; } }
         internal List<int> objectIndexes { get { return objectTable; } }
@@ -572,16 +450,6 @@ namespace Fenrivia.Graphics3D.Entities
         internal int m_queried_object { get { return QueriedLocalIndex; } set { QueriedLocalIndex = value; } }
         internal int m_nOldPick { get { return QueriedLocalIndex; } set { QueriedLocalIndex = value; } }
         internal Vector3 indicatorPoint { get { return QueriedPoint; } set { QueriedPoint = value; } }
-
-        /// <summary>
-        /// The face display shares the mesh's polygon attribute.
-        /// </summary>
-        internal void SetDisplay(DisplayBasePolygons value)
-        {
-            meshDisplay = value;
-            if (value != null)
-                value.PolygonAttribute = faceAttribute;
-        }
         #endregion
     }
 }
