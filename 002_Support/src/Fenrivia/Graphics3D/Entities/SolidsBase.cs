@@ -103,9 +103,7 @@ namespace Fenrivia.Graphics3D.Entities
         {
             base.Save(bw);
             SaveBlock sb = new SaveBlock(bw, SolidsBaseVersion, "SolidsBase");
-            bw.Write(iol.Count);
-            for (int i = 0; i < iol.Count; i++)
-                iol.Array[i].Save(bw);
+            SavePoints(iol, bw);
             bw.Write(objectEnds.Count);
             for (int i = 0; i < objectEnds.Count; i++)
                 bw.Write(objectEnds.Array[i]);
@@ -119,16 +117,9 @@ namespace Fenrivia.Graphics3D.Entities
         {
             base.Restore(br);
             RestoreBlock rb = new RestoreBlock(br, SolidsBaseVersion, "SolidsBase");
-            iol.Clear();
-            int n = br.ReadInt32();
-            for (int i = 0; i < n; i++)
-            {
-                Vector3 v = new Vector3();
-                v.Restore(br);
-                iol.Add(v);
-            }
+            RestorePoints(iol, br);
             objectEnds.Clear();
-            n = br.ReadInt32();
+            int n = br.ReadInt32();
             for (int i = 0; i < n; i++)
                 objectEnds.Add(br.ReadInt32());
             ncz.Clear();
