@@ -104,16 +104,6 @@ namespace Fenrivia.Graphics3D
 			useColorTable = src.useColorTable;
 		}
 
-		/// <summary>
-		/// Make a typesafe copy of this object
-		/// </summary>
-		public override object Clone()
-		{
-			LineAttribute at = new LineAttribute();
-			at.Copy(this);
-			return at;
-		}
-
 		public override void Save(BinaryWriter bw)
 		{
 			base.Save(bw);

@@ -79,16 +79,6 @@ namespace Fenrivia.Graphics3D
 			m_Vertex.Copy(src.m_Vertex);
 		}
 
-		/// <summary>
-		/// Make a typesafe copy of this object
-		/// </summary>
-		public override object Clone()
-		{
-			PolygonAttribute at = new PolygonAttribute();
-			at.Copy(this);
-			return at;
-		}
-
 		public override void Save(BinaryWriter bw)
 		{
 			base.Save(bw);

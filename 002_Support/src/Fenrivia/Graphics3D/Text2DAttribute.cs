@@ -62,16 +62,6 @@ namespace Fenrivia.Graphics3D
 			size = src.size;
 		}
 
-		/// <summary>
-		/// Make a typesafe copy of this object
-		/// </summary>
-		public override object Clone()
-		{
-			Text2DAttribute at = new Text2DAttribute();
-			at.Copy(this);
-			return at;
-		}
-
 		public override void Save(BinaryWriter bw)
 		{
 			base.Save(bw);

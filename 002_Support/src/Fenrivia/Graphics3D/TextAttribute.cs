@@ -101,16 +101,6 @@ namespace Fenrivia.Graphics3D
 			borderLine.Copy(src.borderLine);
 		}
 
-		/// <summary>
-		/// Make a typesafe copy of this object
-		/// </summary>
-		public override object Clone()
-		{
-			TextAttribute at = new TextAttribute();
-			at.Copy(this);
-			return at;
-		}
-
 		public override void Save(BinaryWriter bw)
 		{
 			base.Save(bw);

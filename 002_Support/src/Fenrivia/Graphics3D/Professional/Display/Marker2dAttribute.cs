@@ -128,16 +128,6 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			markColor = src.markColor;
 		}
 
-		/// <summary>
-		/// Make a typesafe copy of this object
-		/// </summary>
-		public override object Clone()
-		{
-			Marker2dAttribute at = new Marker2dAttribute();
-			at.Copy(this);
-			return at;
-		}
-
 		public override void Save(BinaryWriter bw)
 		{
 			base.Save(bw);
