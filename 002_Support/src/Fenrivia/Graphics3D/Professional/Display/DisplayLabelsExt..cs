@@ -1445,10 +1445,6 @@ namespace Fenrivia.Graphics3D.Professional.Display
             return points;
         }
         /// <summary>
-        /// The object count is the number of stored labels. DrawSelf and DrawPickable return at
-        /// once when it is zero.
-        /// </summary>
-        /// <summary>
         /// For a pick pass, gives every label the pick id pickId plus its index, stored in Colors
         /// in group order: front-most, bitmap, transformed-bitmap, then polygon. Returns the next
         /// free id; a normal pass, with pickId 0, is returned unchanged.
@@ -1477,6 +1473,10 @@ namespace Fenrivia.Graphics3D.Professional.Display
             return pickId + (uint)this.nObject;
         }
 
+        /// <summary>
+        /// The object count is the number of stored labels. DrawSelf and DrawPickable return at
+        /// once when it is zero.
+        /// </summary>
         public override int nObject
         {
             get
