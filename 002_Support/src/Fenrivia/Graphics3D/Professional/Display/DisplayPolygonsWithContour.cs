@@ -49,15 +49,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
         /// </summary>
         public virtual void AddVertex ( Vector3 pos , double value )
         {
-            base.AddVertex ( pos ) ;
-
-            NormalsPending = true ;
-
-            values.Add ( (float)value ) ;
-
-            AddColor ( Color.White ) ;
-            
-            Contour_Field.UpdateRange ( value ) ;
+            AddVertex ( pos , Color.White , value ) ;
         }
 
         /// <summary>
