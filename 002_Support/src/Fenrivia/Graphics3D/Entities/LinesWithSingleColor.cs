@@ -231,15 +231,6 @@ namespace Fenrivia.Graphics3D.Entities
         }
 
         /// <summary>
-        /// Gets the number of vertices
-        /// </summary>
-        [Description("The count of vertices of current instance")]
-        public int nVertex
-        {
-            get { return m_Points.Count; }
-        }
-
-        /// <summary>
         /// The attributes of the lines
         /// </summary>
         [Browsable(false)]
