@@ -78,18 +78,6 @@ namespace Fenrivia.Graphics3D.Entities
             vertexArrayChanged = true;
             NeedsUpdate = true;
         }
-
-        /// <summary>
-        /// Gets the vertices of a face
-        /// </summary>
-        public Vector3[] GetVertices(int face)
-        {
-            int[] f = faceArray.Array[face];
-            Vector3[] ret = new Vector3[f.Length];
-            for (int i = 0; i < f.Length; i++)
-                ret[i] = vertexArray.Array[f[i]];
-            return ret;
-        }
         #endregion
 
         #region Geometry

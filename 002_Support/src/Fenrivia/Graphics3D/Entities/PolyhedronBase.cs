@@ -114,6 +114,18 @@ namespace Fenrivia.Graphics3D.Entities
         }
 
         /// <summary>
+        /// Gets the vertices of a face
+        /// </summary>
+        public Vector3[] GetVertices(int face)
+        {
+            int[] f = GetFaceIndices(face);
+            Vector3[] ret = new Vector3[f.Length];
+            for (int i = 0; i < f.Length; i++)
+                ret[i] = vertexArray.Array[f[i]];
+            return ret;
+        }
+
+        /// <summary>
         /// The unit normal of a face, from the fan of triangles that share its first vertex.
         /// </summary>
         internal Vector3 ComputeFaceNormal(int face)

@@ -97,15 +97,6 @@ namespace Fenrivia.Graphics3D.Entities
         }
 
         /// <summary>
-        /// Gets the three vertices of a triangle
-        /// </summary>
-        public Vector3[] GetVertices(int face)
-        {
-            int[] t = GetTriangle(face);
-            return new Vector3[] { vertexArray.Array[t[0]], vertexArray.Array[t[1]], vertexArray.Array[t[2]] };
-        }
-
-        /// <summary>
         /// Gets the vertices joined to the vertex by an edge, each once, in the order the faces
         /// list them.
         /// </summary>
