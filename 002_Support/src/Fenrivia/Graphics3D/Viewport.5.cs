@@ -20,9 +20,6 @@ namespace Fenrivia.Graphics3D
     public partial class Viewport
     {
         private const int GL_PACK_ALIGNMENT = 0x0D05;
-        private const int GL_TEXTURE_2D_CAP = 0x0DE1;
-        private const int GL_LIGHTING_CAP = 0x0B50;
-        private const int GL_QUADS_MODE = 0x0007;
 
         /// <summary>
         /// Entities added before the control had an OpenGL context; they are initialized and
@@ -806,9 +803,9 @@ namespace Fenrivia.Graphics3D
             float x = this.Width;
             float near = -this.GetNearPlane();
             GLRender.PushAll();
-            GlApi.Disable(GL_LIGHTING_CAP);
-            GlApi.Disable(GL_TEXTURE_2D_CAP);
-            GlApi.Begin(GL_QUADS_MODE);
+            GlApi.Disable(GL_LIGHTING);
+            GlApi.Disable(GL_TEXTURE_2D);
+            GlApi.Begin(GL_QUADS);
             GlApi.Color3ub(160, 160, 160);
             GlApi.Vertex3f(-x, y, near);
             GlApi.Vertex3f(x, y, near);
@@ -825,7 +822,7 @@ namespace Fenrivia.Graphics3D
         internal void RenderShadow()
         {
             GLRender.PushAll();
-            GlApi.Disable(GL_LIGHTING_CAP);
+            GlApi.Disable(GL_LIGHTING);
             GlApi.Translatef(0f, -this.Height / 2f + 1f, 0f);
             GlApi.Scalef(1f, 0f, 1f);
             this.Orientation.Render();
