@@ -826,8 +826,7 @@ namespace Fenrivia.Graphics3D
             GlApi.Translatef(0f, -this.Height / 2f + 1f, 0f);
             GlApi.Scalef(1f, 0f, 1f);
             this.Orientation.Render();
-            GlApi.Scalef(this.ModelScale, this.ModelScale, this.ModelScale);
-            this.ResetEnvironment();
+            this.ApplyModelScale();
             GlApi.Color3ub(64, 64, 64);
             foreach (IEntity e in this.HudEntities)
             {
