@@ -1175,8 +1175,7 @@ namespace Fenrivia.Graphics3D
                         // The model is moved back by the distance at which the perspective view
                         // sees the whole sphere; both projections keep twice the radius in front
                         // of and behind its centre.
-                        double tangent = this.FovTangent > 0f ? this.FovTangent : Math.Tan(this.FieldOfView * Math.PI / 360.0);
-                        double distance = radius / tangent;
+                        double distance = radius / this.FovTangent;
                         this.RotationX = (float)-distance;
                         this.NearClip = (float)Math.Max(distance - 2.0 * radius, distance * 0.01);
                         this.FarClip = (float)(distance + 2.0 * radius);
