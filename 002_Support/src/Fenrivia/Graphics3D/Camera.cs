@@ -19,6 +19,11 @@ namespace Fenrivia.Graphics3D
         private const int GL_MODELVIEW = 0x1700;
 
         /// <summary>
+        /// Field of view of the camera, in degrees.
+        /// </summary>
+        internal const float FieldOfView = 35f;
+
+        /// <summary>
         /// What a mouse drag does with the camera.
         /// </summary>
         internal enum actionType
@@ -34,7 +39,6 @@ namespace Fenrivia.Graphics3D
         private Vector3 lookAt;
         private Vector3 orientation;
         private double viewRadius;
-        private float fieldOfView;
         private int width;
         private int height;
         private Point pressPoint;
@@ -47,7 +51,6 @@ namespace Fenrivia.Graphics3D
             lookAt = new Vector3(0.0, 0.0, 0.0);
             orientation = new Vector3(0.0, 90.0, 0.0);
             viewRadius = 10.0;
-            fieldOfView = 35f;
             action = actionType.Rotate;
         }
 
@@ -157,12 +160,12 @@ namespace Fenrivia.Graphics3D
             GlApi.MatrixMode(GL_PROJECTION);
             if (viewport.CurrentViewMode == GraphicsControlViewMode.ParallelModel)
             {
-                double halfHeight = viewRadius * Math.Tan(fieldOfView * Math.PI / 360.0);
+                double halfHeight = viewRadius * Math.Tan(FieldOfView * Math.PI / 360.0);
                 GlApi.Ortho(-halfHeight * aspect, halfHeight * aspect, -halfHeight, halfHeight, -far, far);
             }
             else
             {
-                glu.Perspective(fieldOfView, aspect, viewRadius / 100.0, far);
+                glu.Perspective(FieldOfView, aspect, viewRadius / 100.0, far);
             }
             GlApi.MatrixMode(GL_MODELVIEW);
             GlApi.LoadIdentity();
@@ -275,7 +278,6 @@ namespace Fenrivia.Graphics3D
             lookAt = new Vector3(source.lookAt.X, source.lookAt.Y, source.lookAt.Z);
             orientation = new Vector3(source.orientation.X, source.orientation.Y, source.orientation.Z);
             viewRadius = source.viewRadius;
-            fieldOfView = source.fieldOfView;
             width = source.width;
             height = source.height;
             OnCoordinateChanged();
@@ -288,7 +290,7 @@ namespace Fenrivia.Graphics3D
         {
             if (height <= 0)
                 return 0.0;
-            return 2.0 * viewRadius * Math.Tan(fieldOfView * Math.PI / 360.0) / height;
+            return 2.0 * viewRadius * Math.Tan(FieldOfView * Math.PI / 360.0) / height;
         }
 
         /// <summary>

@@ -1188,8 +1188,8 @@ namespace Fenrivia.Graphics3D
                 case GraphicsControlViewMode.PerspectiveModel:
                 case GraphicsControlViewMode.FirstPerson:
                     this.ActiveCamera.LookAt = centre;
-                    // The camera sees 35 degrees; at this distance the sphere fills that view.
-                    this.ActiveCamera.ViewRadius = size / 2.0 / Math.Tan(35.0 * Math.PI / 360.0);
+                    // At this distance the sphere fills the camera's field of view.
+                    this.ActiveCamera.ViewRadius = size / 2.0 / Math.Tan(Camera.FieldOfView * Math.PI / 360.0);
                     break;
             }
             this.InvalidateHost();
