@@ -981,7 +981,7 @@ namespace Fenrivia.Graphics3D
         {
             if (!this.ApplyWorldTransform())
                 return Vector3.NotValid;
-            return GLRender.UnprojectPoint(this, new Vector3(win.X, win.Y, depth));
+            return GLRender.ProjectPointWithDepth(this, win, depth);
         }
 
         /// <summary>
@@ -993,8 +993,8 @@ namespace Fenrivia.Graphics3D
             if (!this.ApplyWorldTransform())
                 return new Vector3(0.0, 0.0, 0.0);
             double depth = GLRender.ProjectToWindow(this, reference).Z;
-            Vector3 start = GLRender.UnprojectPoint(this, new Vector3(from.X, from.Y, depth));
-            Vector3 end = GLRender.UnprojectPoint(this, new Vector3(to.X, to.Y, depth));
+            Vector3 start = GLRender.ProjectPointWithDepth(this, from, depth);
+            Vector3 end = GLRender.ProjectPointWithDepth(this, to, depth);
             return end - start;
         }
 
@@ -1046,7 +1046,7 @@ namespace Fenrivia.Graphics3D
         internal Vector3 DefaultPointCalculation(Point win)
         {
             double depth = GLRender.ProjectToWindow(this, this.GetLookAt()).Z;
-            return GLRender.UnprojectPoint(this, new Vector3(win.X, win.Y, depth));
+            return GLRender.ProjectPointWithDepth(this, win, depth);
         }
 
         /// <summary>
