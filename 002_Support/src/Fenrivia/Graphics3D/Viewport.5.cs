@@ -957,8 +957,8 @@ namespace Fenrivia.Graphics3D
                     result[i] = Vector3.NotValid;
                     continue;
                 }
-                Vector3 win = GLRender.ProjectToWindow(this, world[i]);
-                result[i] = new Vector3(win.X - this.X, this.HostHeight - win.Y - this.Y, 0.0);
+                Vector3 view = GLRender.ProjectPoint(this, world[i]);
+                result[i] = new Vector3(view.X, view.Y, 0.0);
             }
             return result;
         }
