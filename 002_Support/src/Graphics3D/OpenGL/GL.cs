@@ -11,10 +11,6 @@ namespace Graphics3D.OpenGL
 		/// size, not a GL token.
 		/// </summary>
 		Bytes = 4,
-		/// <summary>
-		/// Primitive mode: a fan of triangles around the first vertex.
-		/// </summary>
-		TRIANGLE_FAN = 0x0006,
 		UnsignedByte = 0x1401,
 		Rgba = 0x1908,
 		Rgba8 = 0x8058,

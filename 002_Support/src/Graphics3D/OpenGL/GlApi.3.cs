@@ -685,14 +685,6 @@ namespace Graphics3D.OpenGL
             GlFunctionDelegates.pglTranslatef(x, y, z);
         }
 
-        /// <summary>
-        /// Translates by the values narrowed to float.
-        /// </summary>
-        public static void Translatef(double x, double y, double z)
-        {
-            Translatef((float)x, (float)y, (float)z);
-        }
-
         public static void UseProgramObjectARB(int programObj)
         {
             GlFunctionDelegates.pglUseProgramObjectARB(programObj);

@@ -40,19 +40,6 @@ namespace Fenrivia.Graphics3D.Base
 		}
 
 		/// <summary>
-		/// Construct from three double elements, each rounded to float.
-		/// </summary>
-		/// <param name="x">X element.</param>
-		/// <param name="y">Y element.</param>
-		/// <param name="z">Z element.</param>
-		public Vector3f(double x, double y, double z)
-		{
-			m_x = (float)x;
-			m_y = (float)y;
-			m_z = (float)z;
-		}
-
-		/// <summary>
 		/// [Read Only] Vector = [0,0,0]
 		/// </summary>
 		public static readonly Vector3f Zero = new Vector3f(0f, 0f, 0f);
