@@ -145,18 +145,11 @@ namespace Support
 		}
 
 		/// <summary>
-		/// Scales this point, as a vector, to unit length. The origin is left as it is.
+		/// Scales this point, as a vector, to unit length, as <see cref="Normalize"/>.
 		/// </summary>
 		internal void man()
 		{
-			double length = Math.Sqrt(this.x * this.x + this.y * this.y + this.z * this.z);
-			if (length == 0.0)
-			{
-				return;
-			}
-			this.x /= length;
-			this.y /= length;
-			this.z /= length;
+			this.Normalize();
 		}
 
 		/// <summary>
