@@ -778,16 +778,11 @@ namespace Fenrivia.Graphics3D
                 {
                     using (Bitmap part = viewport.GetImage())
                     {
-                        graphics.DrawImage(part, viewport.X, ViewportTop(viewport), part.Width, part.Height);
+                        graphics.DrawImage(part, viewport.X, viewport.ViewTop, part.Width, part.Height);
                     }
                 }
             }
             return image;
-        }
-
-        private int ViewportTop(Viewport viewport)
-        {
-            return Height - viewport.Y - viewport.Height;
         }
 
         /// <summary>
@@ -885,9 +880,8 @@ namespace Fenrivia.Graphics3D
         {
             foreach (Viewport viewport in vxd)
             {
-                int top = ViewportTop(viewport);
                 if (location.X >= viewport.X && location.X < viewport.X + viewport.Width
-                    && location.Y >= top && location.Y < top + viewport.Height)
+                    && location.Y >= viewport.ViewTop && location.Y < viewport.ViewTop + viewport.Height)
                     return viewport;
             }
             return null;
