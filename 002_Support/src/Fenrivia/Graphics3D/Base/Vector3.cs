@@ -159,7 +159,7 @@ namespace Fenrivia.Graphics3D.Base
         /// <returns>Dot product</returns>
         public double Dot(Vector3 v)
         {
-            return m_x * v.m_x + m_y * v.m_y + m_z * v.m_z;
+            return this | v;
         }
         /// <summary>
         /// Operator ==
@@ -259,7 +259,7 @@ namespace Fenrivia.Graphics3D.Base
         /// <returns>Length of the vector</returns>
         public double Length()
         {
-            return Math.Sqrt(Mag2());
+            return Mag();
         }
         /// <summary>
         /// Vector algebra: squared length
