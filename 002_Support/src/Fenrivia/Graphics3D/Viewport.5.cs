@@ -1213,8 +1213,6 @@ namespace Fenrivia.Graphics3D
         /// </summary>
         internal double jyk(Vector3 point)
         {
-            if ((object)this.sortDirection == null)
-                this.kae();
             return (point - this.sortOrigin) | this.sortDirection;
         }
 
