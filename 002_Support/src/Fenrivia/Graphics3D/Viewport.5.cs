@@ -134,7 +134,7 @@ namespace Fenrivia.Graphics3D
             this.ViewHeight = (int)(this.RelativeHeight * this.Host.Height);
             if (this.HasContext)
             {
-                this.Host.MakeCurrent();
+                this.MakeContextCurrent();
                 this.ResizeScene();
             }
             this.Host.Invalidate();
@@ -195,8 +195,7 @@ namespace Fenrivia.Graphics3D
         internal void FlashTimer_OnTimedEvent(object sender, System.Timers.ElapsedEventArgs e)
         {
             this.IsHidden = !this.IsHidden;
-            if (this.Host != null)
-                this.Host.Invalidate();
+            this.InvalidateHost();
         }
 
         #endregion
@@ -218,11 +217,10 @@ namespace Fenrivia.Graphics3D
                 this.IsLoaded = false;
                 if (this.HasContext)
                 {
-                    this.Host.MakeCurrent();
+                    this.MakeContextCurrent();
                     this.ResizeScene();
                 }
-                if (this.Host != null)
-                    this.Host.Invalidate();
+                this.InvalidateHost();
             }
         }
 
@@ -550,7 +548,7 @@ namespace Fenrivia.Graphics3D
                     this.pendingEntities.Add(e);
                 return;
             }
-            this.Host.MakeCurrent();
+            this.MakeContextCurrent();
             if (initialize)
                 e.Initialize(this);
             e.UpdateView(this);
