@@ -746,7 +746,7 @@ namespace Fenrivia.Graphics3D
         /// </summary>
         internal void DrawForPickingFlying(Viewport vp)
         {
-            GLRender.SetViewport(vp.ComputeContextBound());
+            vp.ApplyViewport();
             vp.InitializeRendering(GraphicsControl.RenderPass.Normal);
             vp.ApplyViewTransform(GraphicsControl.RenderPass.Draw);
             vp.RenderBackground(GraphicsControl.RenderPass.Draw);
@@ -914,7 +914,7 @@ namespace Fenrivia.Graphics3D
             if (!this.HasContext)
                 return false;
             this.MakeContextCurrent();
-            GLRender.SetViewport(this.ComputeContextBound());
+            this.ApplyViewport();
             this.ApplyViewTransform(GraphicsControl.RenderPass.Pick);
             this.ApplyModelScale();
             return true;
@@ -1224,7 +1224,7 @@ namespace Fenrivia.Graphics3D
         /// </summary>
         internal void PrepareSelection(List<IEntity> eList, GraphicsControl.RenderPass pass)
         {
-            GLRender.SetViewport(this.ComputeContextBound());
+            this.ApplyViewport();
             this.InitializeRendering(pass);
             this.ApplyViewTransform(pass);
             this.ApplyModelScale();
@@ -1285,7 +1285,7 @@ namespace Fenrivia.Graphics3D
         /// </summary>
         internal void SetPickRegion(Point begin, Point end)
         {
-            GLRender.SetViewport(this.ComputeContextBound());
+            this.ApplyViewport();
             this.ApplyPickMatrix(begin, end);
         }
 
