@@ -63,7 +63,7 @@ namespace Fenrivia.Graphics3D.Geometry
                 if (da == 0.0)
                     points.Add(a);
                 else if ((da < 0.0 && db > 0.0) || (da > 0.0 && db < 0.0))
-                    points.Add(a + (b - a) * (da / (da - db)));
+                    points.Add(new Vector3(a, b, da / (da - db)));
             }
             if (points.Count < 2)
                 return false;
@@ -106,7 +106,7 @@ namespace Fenrivia.Graphics3D.Geometry
                 return new Vector3[] { a, b };
             if (da < 0.0 && db < 0.0)
                 return null;
-            Vector3 cut = a + (b - a) * (da / (da - db));
+            Vector3 cut = new Vector3(a, b, da / (da - db));
             if (da >= 0.0)
                 return new Vector3[] { a, cut };
             return new Vector3[] { cut, b };
