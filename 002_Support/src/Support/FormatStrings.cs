@@ -1,5 +1,3 @@
-using System;
-
 namespace Support
 {
     /// <summary>
@@ -27,7 +25,7 @@ namespace Support
         /// </summary>
         internal static bool NearlyEqual(double a, double b)
         {
-            return Math.Abs(a - b) <= Epsilon;
+            return Fenrivia.Graphics3D.Math3.DoubleEqualityTest(a, b, Epsilon);
         }
     }
 }
