@@ -13,10 +13,6 @@ namespace Fenrivia.Graphics3D
         /// </summary>
         internal Size PickBox;
 
-        public SelectionTool()
-        {
-        }
-
         /// <summary>
         /// Sets the pick box back to its default of 5 by 5 pixels.
         /// </summary>
