@@ -1071,7 +1071,7 @@ namespace Fenrivia.Graphics3D
             List<IEntity> candidates = this.RenderEntitiesForPass(GraphicsControl.RenderPass.Pick);
             if (candidates == null)
                 return false;
-            return this.TryPickWorld(candidates, win, out world, out entity, out index) && entity != null;
+            return this.TryPickWorld(candidates, win, out world, out entity, out index);
         }
 
         /// <summary>
