@@ -565,10 +565,7 @@ namespace Fenrivia.Graphics3D
             List<IEntity> waiting = new List<IEntity>(this.pendingEntities);
             this.pendingEntities.Clear();
             foreach (IEntity e in waiting)
-            {
-                e.Initialize(this);
-                e.UpdateView(this);
-            }
+                this.PrepareEntity(e, true);
         }
 
         /// <summary>
