@@ -20,9 +20,6 @@ namespace Fenrivia.Graphics3D
     public partial class Viewport
     {
         private const int GL_PACK_ALIGNMENT = 0x0D05;
-        private const int GL_TEXTURE_2D_CAP = 0x0DE1;
-        private const int GL_LIGHTING_CAP = 0x0B50;
-        private const int GL_QUADS_MODE = 0x0007;
 
         /// <summary>
         /// Entities added before the control had an OpenGL context; they are initialized and
@@ -137,7 +134,7 @@ namespace Fenrivia.Graphics3D
             this.ViewHeight = (int)(this.RelativeHeight * this.Host.Height);
             if (this.HasContext)
             {
-                this.Host.MakeCurrent();
+                this.MakeContextCurrent();
                 this.ResizeScene();
             }
             this.Host.Invalidate();
@@ -198,8 +195,7 @@ namespace Fenrivia.Graphics3D
         internal void FlashTimer_OnTimedEvent(object sender, System.Timers.ElapsedEventArgs e)
         {
             this.IsHidden = !this.IsHidden;
-            if (this.Host != null)
-                this.Host.Invalidate();
+            this.InvalidateHost();
         }
 
         #endregion
@@ -221,11 +217,10 @@ namespace Fenrivia.Graphics3D
                 this.IsLoaded = false;
                 if (this.HasContext)
                 {
-                    this.Host.MakeCurrent();
+                    this.MakeContextCurrent();
                     this.ResizeScene();
                 }
-                if (this.Host != null)
-                    this.Host.Invalidate();
+                this.InvalidateHost();
             }
         }
 
@@ -553,7 +548,7 @@ namespace Fenrivia.Graphics3D
                     this.pendingEntities.Add(e);
                 return;
             }
-            this.Host.MakeCurrent();
+            this.MakeContextCurrent();
             if (initialize)
                 e.Initialize(this);
             e.UpdateView(this);
@@ -570,10 +565,7 @@ namespace Fenrivia.Graphics3D
             List<IEntity> waiting = new List<IEntity>(this.pendingEntities);
             this.pendingEntities.Clear();
             foreach (IEntity e in waiting)
-            {
-                e.Initialize(this);
-                e.UpdateView(this);
-            }
+                this.PrepareEntity(e, true);
         }
 
         /// <summary>
@@ -751,7 +743,7 @@ namespace Fenrivia.Graphics3D
         /// </summary>
         internal void DrawForPickingFlying(Viewport vp)
         {
-            GLRender.SetViewport(vp.ComputeContextBound());
+            vp.ApplyViewport();
             vp.InitializeRendering(GraphicsControl.RenderPass.Normal);
             vp.ApplyViewTransform(GraphicsControl.RenderPass.Draw);
             vp.RenderBackground(GraphicsControl.RenderPass.Draw);
@@ -806,9 +798,9 @@ namespace Fenrivia.Graphics3D
             float x = this.Width;
             float near = -this.GetNearPlane();
             GLRender.PushAll();
-            GlApi.Disable(GL_LIGHTING_CAP);
-            GlApi.Disable(GL_TEXTURE_2D_CAP);
-            GlApi.Begin(GL_QUADS_MODE);
+            GlApi.Disable(GL_LIGHTING);
+            GlApi.Disable(GL_TEXTURE_2D);
+            GlApi.Begin(GL_QUADS);
             GlApi.Color3ub(160, 160, 160);
             GlApi.Vertex3f(-x, y, near);
             GlApi.Vertex3f(x, y, near);
@@ -825,12 +817,11 @@ namespace Fenrivia.Graphics3D
         internal void RenderShadow()
         {
             GLRender.PushAll();
-            GlApi.Disable(GL_LIGHTING_CAP);
+            GlApi.Disable(GL_LIGHTING);
             GlApi.Translatef(0f, -this.Height / 2f + 1f, 0f);
             GlApi.Scalef(1f, 0f, 1f);
             this.Orientation.Render();
-            GlApi.Scalef(this.ModelScale, this.ModelScale, this.ModelScale);
-            this.ResetEnvironment();
+            this.ApplyModelScale();
             GlApi.Color3ub(64, 64, 64);
             foreach (IEntity e in this.HudEntities)
             {
@@ -920,7 +911,7 @@ namespace Fenrivia.Graphics3D
             if (!this.HasContext)
                 return false;
             this.MakeContextCurrent();
-            GLRender.SetViewport(this.ComputeContextBound());
+            this.ApplyViewport();
             this.ApplyViewTransform(GraphicsControl.RenderPass.Pick);
             this.ApplyModelScale();
             return true;
@@ -961,8 +952,8 @@ namespace Fenrivia.Graphics3D
                     result[i] = Vector3.NotValid;
                     continue;
                 }
-                Vector3 win = GLRender.ProjectToWindow(this, world[i]);
-                result[i] = new Vector3(win.X - this.X, this.HostHeight - win.Y - this.Y, 0.0);
+                Vector3 view = GLRender.ProjectPoint(this, world[i]);
+                result[i] = new Vector3(view.X, view.Y, 0.0);
             }
             return result;
         }
@@ -985,7 +976,7 @@ namespace Fenrivia.Graphics3D
         {
             if (!this.ApplyWorldTransform())
                 return Vector3.NotValid;
-            return GLRender.UnprojectPoint(this, new Vector3(win.X, win.Y, depth));
+            return GLRender.ProjectPointWithDepth(this, win, depth);
         }
 
         /// <summary>
@@ -997,8 +988,8 @@ namespace Fenrivia.Graphics3D
             if (!this.ApplyWorldTransform())
                 return new Vector3(0.0, 0.0, 0.0);
             double depth = GLRender.ProjectToWindow(this, reference).Z;
-            Vector3 start = GLRender.UnprojectPoint(this, new Vector3(from.X, from.Y, depth));
-            Vector3 end = GLRender.UnprojectPoint(this, new Vector3(to.X, to.Y, depth));
+            Vector3 start = GLRender.ProjectPointWithDepth(this, from, depth);
+            Vector3 end = GLRender.ProjectPointWithDepth(this, to, depth);
             return end - start;
         }
 
@@ -1050,7 +1041,7 @@ namespace Fenrivia.Graphics3D
         internal Vector3 DefaultPointCalculation(Point win)
         {
             double depth = GLRender.ProjectToWindow(this, this.GetLookAt()).Z;
-            return GLRender.UnprojectPoint(this, new Vector3(win.X, win.Y, depth));
+            return GLRender.ProjectPointWithDepth(this, win, depth);
         }
 
         /// <summary>
@@ -1077,7 +1068,7 @@ namespace Fenrivia.Graphics3D
             List<IEntity> candidates = this.RenderEntitiesForPass(GraphicsControl.RenderPass.Pick);
             if (candidates == null)
                 return false;
-            return this.TryPickWorld(candidates, win, out world, out entity, out index) && entity != null;
+            return this.TryPickWorld(candidates, win, out world, out entity, out index);
         }
 
         /// <summary>
@@ -1179,8 +1170,7 @@ namespace Fenrivia.Graphics3D
                         // The model is moved back by the distance at which the perspective view
                         // sees the whole sphere; both projections keep twice the radius in front
                         // of and behind its centre.
-                        double tangent = this.FovTangent > 0f ? this.FovTangent : Math.Tan(this.FieldOfView * Math.PI / 360.0);
-                        double distance = radius / tangent;
+                        double distance = radius / this.FovTangent;
                         this.RotationX = (float)-distance;
                         this.NearClip = (float)Math.Max(distance - 2.0 * radius, distance * 0.01);
                         this.FarClip = (float)(distance + 2.0 * radius);
@@ -1193,8 +1183,8 @@ namespace Fenrivia.Graphics3D
                 case GraphicsControlViewMode.PerspectiveModel:
                 case GraphicsControlViewMode.FirstPerson:
                     this.ActiveCamera.LookAt = centre;
-                    // The camera sees 35 degrees; at this distance the sphere fills that view.
-                    this.ActiveCamera.ViewRadius = size / 2.0 / Math.Tan(35.0 * Math.PI / 360.0);
+                    // At this distance the sphere fills the camera's field of view.
+                    this.ActiveCamera.ViewRadius = size / 2.0 / Math.Tan(Camera.FieldOfView * Math.PI / 360.0);
                     break;
             }
             this.InvalidateHost();
@@ -1218,8 +1208,6 @@ namespace Fenrivia.Graphics3D
         /// </summary>
         internal double jyk(Vector3 point)
         {
-            if ((object)this.sortDirection == null)
-                this.kae();
             return (point - this.sortOrigin) | this.sortDirection;
         }
 
@@ -1233,7 +1221,7 @@ namespace Fenrivia.Graphics3D
         /// </summary>
         internal void PrepareSelection(List<IEntity> eList, GraphicsControl.RenderPass pass)
         {
-            GLRender.SetViewport(this.ComputeContextBound());
+            this.ApplyViewport();
             this.InitializeRendering(pass);
             this.ApplyViewTransform(pass);
             this.ApplyModelScale();
@@ -1294,7 +1282,7 @@ namespace Fenrivia.Graphics3D
         /// </summary>
         internal void SetPickRegion(Point begin, Point end)
         {
-            GLRender.SetViewport(this.ComputeContextBound());
+            this.ApplyViewport();
             this.ApplyPickMatrix(begin, end);
         }
 
