@@ -98,7 +98,7 @@ namespace PolygonsExample
             ofd.RestoreDirectory = true;
             if (ofd.ShowDialog(this) == DialogResult.OK)
             {              
-                BinaryWriter writer = new BinaryWriter(File.OpenWrite(ofd.FileName));
+                BinaryWriter writer = new BinaryWriter(File.Create(ofd.FileName));
                 graphicsControl1.Save(writer);
                 writer.Close();
             }
