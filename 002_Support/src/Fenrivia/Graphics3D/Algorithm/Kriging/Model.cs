@@ -176,7 +176,8 @@ namespace Fenrivia.Graphics3D.Algorithm.Kriging
             {
                 int count = 0;
 
-                System.IO.StreamReader readstream = new System.IO.StreamReader(pathName);
+                using (System.IO.StreamReader readstream = new System.IO.StreamReader(pathName))
+                {
                 string linebuf = "";
 
                 while (!string.IsNullOrEmpty(linebuf = readstream.ReadLine()))
@@ -193,6 +194,7 @@ namespace Fenrivia.Graphics3D.Algorithm.Kriging
                         break;
                     }
 
+                }
                 }
                 // SampleCount, not Samples.Length, marks how many entries hold data; later loops
                 // go only up to it.
@@ -246,14 +248,14 @@ namespace Fenrivia.Graphics3D.Algorithm.Kriging
             }
 
             // triangle is assigned to pairs of points
-            for (int i = 0; i < ResolutionX; i += 2)
+            for (int i = 0; i < ResolutionX; i += 1)
             {
                 // Nodes are stored x-major: node (i, j) sits at (ResolutionY + 1) * i + j, so
                 // nextIndex is the same j in column i + 1.
                 int startIndex = (ResolutionY + 1) * i;
                 int nextIndex = startIndex + ResolutionY + 1;
 
-                for (int j = 0; j < ResolutionY; j += 2)
+                for (int j = 0; j < ResolutionY; j += 1)
                 {
                     // The two triangles split the cell whose corners are (i, j), (i+1, j), (i+1,
                     // j+1) and (i, j+1).
@@ -280,12 +282,12 @@ namespace Fenrivia.Graphics3D.Algorithm.Kriging
             }
 
             // triangle is assigned to pairs of points
-            for (int i = 0; i < ResolutionX; i += 2)
+            for (int i = 0; i < ResolutionX; i += 1)
             {
                 int startIndex = (ResolutionY + 1) * i;
                 int nextIndex = startIndex + ResolutionY + 1;
 
-                for (int j = 0; j < ResolutionY; j += 2)
+                for (int j = 0; j < ResolutionY; j += 1)
                 {
                     int triID = tr.AddTriangle(startIndex + j, nextIndex + j, nextIndex + j + 1);
                     int triID2 = tr.AddTriangle(startIndex + j, nextIndex + j + 1, startIndex + j + 1);
@@ -306,12 +308,12 @@ namespace Fenrivia.Graphics3D.Algorithm.Kriging
             }
 
             // triangle is assigned to pairs of points
-            for (int i = 0; i < ResolutionX; i += 2)
+            for (int i = 0; i < ResolutionX; i += 1)
             {
                 int startIndex = (ResolutionY + 1) * i;
                 int nextIndex = startIndex + ResolutionY + 1;
 
-                for (int j = 0; j < ResolutionY; j += 2)
+                for (int j = 0; j < ResolutionY; j += 1)
                 {
                     int triID = ret.AddTriangle(startIndex + j, nextIndex + j, nextIndex + j + 1);
                     int triID2 = ret.AddTriangle(startIndex + j, nextIndex + j + 1, startIndex + j + 1);
