@@ -48,12 +48,16 @@ namespace Fenrivia.Graphics3D.Base
 		{
 			// Only UnitNormal is compared. InputNormal and DipFixedFlag do not affect equality,
 			// which matches GetHashCode.
-			return ((Orientation2)o1).UnitNormal == o2.UnitNormal;
+			if(ReferenceEquals(o1,o2))
+				return true;
+			if(ReferenceEquals(o1,null) || ReferenceEquals(o2,null))
+				return false;
+			return o1.UnitNormal == o2.UnitNormal;
 		}
 
 		public static bool operator!=(Orientation2 o1,Orientation2 o2)
 		{
-			return ((Orientation2)o1).UnitNormal != o2.UnitNormal;
+			return !(o1 == o2);
 		}
 
 		public override bool Equals(object obj)
@@ -89,7 +93,7 @@ namespace Fenrivia.Graphics3D.Base
 				return(0);
 			double a;
 			if(n.X == 0)
-				a = Math.PI/2;
+				a = (n.Y > 0) ? Math.PI/2 : -Math.PI/2;
 			else
 				a = Math.Atan2(n.Y,n.X);
 			// Turns the angle from +X into one from +Y. Example: (1,1) has atan2 π/4, which gives
