@@ -140,8 +140,8 @@ namespace Fenrivia.Graphics3D.Base
                 else
                     DipDDVector.Y = -dir;        // positive plunge
             }
-            // The degree values are passed to GetNormFromDipDD, which takes radians.
-            UserNormalVector = NormalVector = GetNormFromDipDD(DipDDVector.X, DipDDVector.Y);
+            // The degree values are converted to radians for GetNormFromDipDD.
+            UserNormalVector = NormalVector = GetNormFromDipDD(DegToRad(DipDDVector.X), DegToRad(DipDDVector.Y));
             IsCached =false;
         }
         #endregion
@@ -152,9 +152,10 @@ namespace Fenrivia.Graphics3D.Base
         /// <returns>A copy of the <see cref="Orientation3"/></returns>
         public Orientation3 Clone()
         {
-            // DipDDVector is not copied; the clone keeps the default (0,0,0).
+            // All instance fields are copied, including DipDDVector.
             Orientation3 o3 = new Orientation3();
             o3.NormalVector = this.NormalVector;
+            o3.DipDDVector = this.DipDDVector;
             o3.UserNormalVector = this.UserNormalVector;
             o3.IsCached = this.IsCached;
             return o3;
@@ -168,7 +169,9 @@ namespace Fenrivia.Graphics3D.Base
         /// <returns></returns>
         public static bool operator ==(Orientation3 o1, Orientation3 o2)
         {
-            // Compares the unit normals exactly; null operands throw.
+            // Compares the unit normals exactly; two nulls are equal, one null is not.
+            if (ReferenceEquals(o1, o2)) return true;
+            if (ReferenceEquals(o1, null) || ReferenceEquals(o2, null)) return false;
             return o1.NormalVector == o2.NormalVector;
         }
         /// <summary>
@@ -179,6 +182,8 @@ namespace Fenrivia.Graphics3D.Base
         /// <returns></returns>
         public static bool operator !=(Orientation3 o1, Orientation3 o2)
         {
+            if (ReferenceEquals(o1, o2)) return false;
+            if (ReferenceEquals(o1, null) || ReferenceEquals(o2, null)) return true;
             return o1.NormalVector != o2.NormalVector;
         }
         /// <summary>
