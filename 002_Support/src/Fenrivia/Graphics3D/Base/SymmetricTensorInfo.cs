@@ -80,9 +80,9 @@ namespace Fenrivia.Graphics3D.Base
 			uint col1 = 1;
 			uint col2 = 2;
 
-			// The threshold starts tiny so that only a near-zero diagonal element moves the column
-			// choice away from columns 1 and 2.
-			absolutePivot = 1e-30;
+			// The threshold starts at the largest value so that the column of the smallest diagonal
+			// element is the one left out of the cross product.
+			absolutePivot = double.MaxValue;
 
 			tensorElement = Math.Abs(a[0, 0]);
 			if (tensorElement <= absolutePivot) 
