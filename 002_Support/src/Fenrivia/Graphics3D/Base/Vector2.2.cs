@@ -325,10 +325,10 @@ namespace Fenrivia.Graphics3D.Base
 				a = a.Unit();
 			if (!b.IsUnit())
 				b = b.Unit();
-			// Rounding can push the dot product of unit vectors slightly past +/-1, and Acos then
-			// returns NaN. The result is in 0..pi.
-			float dprod = (float)System.Math.Acos(a | b);
-			// NaN is mapped to 0, so a zero-vector input reports an angle of 0.
+			// Rounding can push the dot product of unit vectors slightly past +/-1, so it is
+			// clamped to -1..1 before Acos. The result is in 0..pi.
+			float dprod = (float)System.Math.Acos(System.Math.Max(-1f, System.Math.Min(1f, a | b)));
+			// NaN, from NaN components only, is mapped to 0.
 			if (float.IsNaN(dprod))
 				dprod = 0f;
 			return dprod;
@@ -447,7 +447,7 @@ namespace Fenrivia.Graphics3D.Base
 				if (value is Vector2f)
 				{
 					Vector2f v = (Vector2f)value;
-					return (v.X).ToString() + ", " + v.Y.ToString();
+					return (v.X).ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + v.Y.ToString(System.Globalization.CultureInfo.InvariantCulture);
 				}
 			return base.ConvertTo(context, culture, value, destinationType);
 		}
@@ -495,10 +495,10 @@ namespace Fenrivia.Graphics3D.Base
 			try
 			{
 				Vector2f v = new Vector2f();
-				// Convert.ToSingle uses the current culture and tolerates the surrounding spaces
+				// Convert.ToSingle uses the invariant culture and tolerates the surrounding spaces
 				// left by Split.
-				v.X = Convert.ToSingle(strvalues[0]);
-				v.Y = Convert.ToSingle(strvalues[1]);
+				v.X = Convert.ToSingle(strvalues[0], System.Globalization.CultureInfo.InvariantCulture);
+				v.Y = Convert.ToSingle(strvalues[1], System.Globalization.CultureInfo.InvariantCulture);
 				return v;
 			}
 			catch (Exception o)

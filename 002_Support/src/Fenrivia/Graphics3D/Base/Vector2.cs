@@ -365,9 +365,9 @@ namespace Fenrivia.Graphics3D.Base
             // Both inputs are normalized so the dot product is the cosine.
             a = a.IsUnit() ? a : a.Unit();
             b = b.IsUnit() ? b : b.Unit();
-            double angle = (double)Math.Acos(a | b);
-            // Acos gives NaN when rounding pushes the dot product just past ±1, or when either
-            // vector is zero. Both cases report 0.
+            // The dot product is clamped to ±1, so rounding cannot make Acos give NaN; NaN from
+            // NaN components reports 0.
+            double angle = (double)Math.Acos(Math.Max(-1.0, Math.Min(1.0, a | b)));
             if (double.IsNaN(angle))
                 angle = 0;
             return angle;

@@ -296,8 +296,9 @@ namespace Fenrivia.Graphics3D.Base
             // Unlike Vector2, the result is in degrees; callers convert with PI / 180.
             a = a.IsUnit() ? a : a.Unit();
             b = b.IsUnit() ? b : b.Unit();
-            double angle = Math.Acos(a | b);
-            // Rounding past ±1 and zero vectors give NaN, reported as 0.
+            // The dot product is clamped to ±1, so rounding cannot give NaN; NaN from NaN
+            // components is reported as 0.
+            double angle = Math.Acos(Math.Max(-1.0, Math.Min(1.0, a | b)));
             if (double.IsNaN(angle))
                 angle = 0;
             return angle * 180.0 / Math.PI;
