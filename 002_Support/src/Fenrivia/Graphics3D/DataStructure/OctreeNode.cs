@@ -34,7 +34,7 @@ namespace Fenrivia.Graphics3D.DataStructure
         /// <param name="zMin">The minimum z.</param>
         /// <param name="maximumItems">The maximum items.</param>
  public OctreeNode(double xMax, double xMin, double yMax, double yMin, double zMax, double zMin, int maximumItems)
-            : this(xMax, xMin, yMax, yMin, zMax, zMin, maximumItems, NoSplitSize)
+            : this(xMax, xMin, yMax, yMin, zMax, zMin, maximumItems, DefaultMinimumSize)
         {
 
         }
@@ -136,8 +136,8 @@ namespace Fenrivia.Graphics3D.DataStructure
                 if (Branches != null)
                     for (int i = 0; i < Branches.Length; i++)
                     {
-                        // Only the children's AllMyNodes results are gathered. The children
-                        // themselves are never added, so every node yields an empty array.
+                        // Each child is added, followed by its own AllMyNodes results.
+                        al.Add(Branches[i]);
                         IOctreeNode[] rf = Branches[i].AllMyNodes;
                         foreach (IOctreeNode n in rf)
                         {
@@ -227,17 +227,16 @@ namespace Fenrivia.Graphics3D.DataStructure
             double thirdX = Region.MaximumX - (Region.MaximumX - Region.MinimumX) / 3;
             double thirdY = Region.MaximumY - (Region.MaximumY - Region.MinimumY) / 3;
 
-            // The eight children use the three-argument constructor, so they get NoSplitSize and
-            // never stop splitting by size.
+            // The eight children get this node's MinimumSize.
             Branches = new OctreeNode[8];
-            Branches[0] = new OctreeNode(thirdX, Region.MinimumX, Region.MaximumY, thirdY, Region.MaximumZ, thirdZ, ChildItemLimit);
-            Branches[1] = new OctreeNode(Region.MaximumX, thirdX, Region.MaximumY, thirdY, Region.MaximumZ, thirdZ, ChildItemLimit);
-            Branches[2] = new OctreeNode(thirdX, Region.MinimumX, Region.MaximumY, thirdY, thirdZ, Region.MinimumZ, ChildItemLimit);
-            Branches[3] = new OctreeNode(Region.MaximumX, thirdX, Region.MaximumY, thirdY, thirdZ, Region.MinimumZ, ChildItemLimit);
-            Branches[4] = new OctreeNode(thirdX, Region.MinimumX, thirdY, Region.MinimumY, Region.MaximumZ, thirdZ, ChildItemLimit);
-            Branches[5] = new OctreeNode(Region.MaximumX, thirdX, thirdY, Region.MinimumY, Region.MaximumZ, thirdZ, ChildItemLimit);
-            Branches[6] = new OctreeNode(thirdX, Region.MinimumX, thirdY, Region.MinimumY, thirdZ, Region.MinimumZ, ChildItemLimit);
-            Branches[7] = new OctreeNode(Region.MaximumX, thirdX, thirdY, Region.MinimumY, thirdZ, Region.MinimumZ, ChildItemLimit);
+            Branches[0] = new OctreeNode(thirdX, Region.MinimumX, Region.MaximumY, thirdY, Region.MaximumZ, thirdZ, ChildItemLimit, MinimumSize);
+            Branches[1] = new OctreeNode(Region.MaximumX, thirdX, Region.MaximumY, thirdY, Region.MaximumZ, thirdZ, ChildItemLimit, MinimumSize);
+            Branches[2] = new OctreeNode(thirdX, Region.MinimumX, Region.MaximumY, thirdY, thirdZ, Region.MinimumZ, ChildItemLimit, MinimumSize);
+            Branches[3] = new OctreeNode(Region.MaximumX, thirdX, Region.MaximumY, thirdY, thirdZ, Region.MinimumZ, ChildItemLimit, MinimumSize);
+            Branches[4] = new OctreeNode(thirdX, Region.MinimumX, thirdY, Region.MinimumY, Region.MaximumZ, thirdZ, ChildItemLimit, MinimumSize);
+            Branches[5] = new OctreeNode(Region.MaximumX, thirdX, thirdY, Region.MinimumY, Region.MaximumZ, thirdZ, ChildItemLimit, MinimumSize);
+            Branches[6] = new OctreeNode(thirdX, Region.MinimumX, thirdY, Region.MinimumY, thirdZ, Region.MinimumZ, ChildItemLimit, MinimumSize);
+            Branches[7] = new OctreeNode(Region.MaximumX, thirdX, thirdY, Region.MinimumY, thirdZ, Region.MinimumZ, ChildItemLimit, MinimumSize);
 
             IOctreeLeaf[] leafs = Leaves.ToArray();
             // Leaves are moved out of this node. Leaves not claimed by a child return to this
