@@ -96,7 +96,7 @@ namespace Fenrivia.Graphics3D.Entities
                 this.radius = radius;
                 this.startAngle = startAngle;
                 this.endAngle = endAngle;
-                direction = new Vector3(0, 1, 0);
+                direction = zNorm;
                 Color = color;
             }
             #endregion
@@ -229,11 +229,11 @@ namespace Fenrivia.Graphics3D.Entities
                     Vector3 newZ, tmp;
 			
 			
-                    // When direction is almost parallel to Z (X and Y both below 0.0001), X is
-                    // used as the helper axis. Otherwise Y is used. This keeps the helper from
+                    // When direction is almost parallel to Z or to Y (X below 0.0001 and Y or Z
+                    // below 0.0001), X is used as the helper axis. Otherwise Y is used. This keeps the helper from
                     // being parallel to direction, because a cross product of parallel vectors
                     // would be zero.
-                    if ( (Math.Abs( direction.X ) < 0.0001) && (Math.Abs( direction.Y ) < 0.0001))
+                    if ( (Math.Abs( direction.X ) < 0.0001) && ((Math.Abs( direction.Y ) < 0.0001) || (Math.Abs( direction.Z ) < 0.0001)))
                     {
                         tmp = Vector3.Cross( newX, direction );
                     }
@@ -304,6 +304,7 @@ namespace Fenrivia.Graphics3D.Entities
                 this.endAngle = br.ReadDouble();
                 this.chordalError = br.ReadDouble();
                 this.direction.Restore(br);
+                myCon.RestoreFooter(br);
 
                 Vector3[] myPoints = Tessellate(this.chordalError);
             }
@@ -625,7 +626,9 @@ namespace Fenrivia.Graphics3D.Entities
             for (int i = 0; i < this.Count  ; i++)
             {
                 this[i].center = this.Transformation.TransformCoordinate(this[i].center);
-                this[i].direction = this.Transformation.TransformCoordinate(this[i].direction);
+                Vector3 tip = this.Transformation.TransformCoordinate(this[i].direction);
+                Vector3 origin = this.Transformation.TransformCoordinate(Vector3.Zero);
+                this[i].direction = new Vector3(tip.X - origin.X, tip.Y - origin.Y, tip.Z - origin.Z);
             }
             this.entity.ValidateTransformation();            
         }
@@ -645,9 +648,11 @@ namespace Fenrivia.Graphics3D.Entities
             {
                 // Every call re-tessellates all arcs, so edits to any arc property show up here.
                 Vector3[] myPoints = temp.Tessellate(temp.ChordalError );
-                foreach (Vector3 point in myPoints)
+                // Each chord is a separate segment k to k+1, so the arc is continuous.
+                for (int k = 0; k < myPoints.Length - 1; k++)
                 {
-                    this.displayLines.AddVertex(point, temp.Color);
+                    this.displayLines.AddVertex(myPoints[k], temp.Color);
+                    this.displayLines.AddVertex(myPoints[k + 1], temp.Color);
                 }
 
                 // Ends one object per arc in the display lines, so object i is arc i. Query relies
@@ -1081,9 +1086,10 @@ namespace Fenrivia.Graphics3D.Entities
             {
                 // Assigning the current name again raises no event.
                 if(entity.Name==value) return;
+                string oldName = entity.Name;
                 entity.Name = value;
                 if(onNameChanged!=null) 
-                    onNameChanged(this, new NameChangedEventArgs(entity.Name, value));
+                    onNameChanged(this, new NameChangedEventArgs(oldName, value));
             }
         }
 
