@@ -554,11 +554,11 @@ namespace Fenrivia.Graphics3D.Entities
             m_pickedID = 32;
             int systemID = -1;
             int childID = -1;
-            // Only a picked child with index below 8 becomes the picked face. Anything else leaves
+            // Only a picked child with index below 6 becomes the picked face. Anything else leaves
             // m_pickedID at 32, and the drag is then ignored.
             if (GetPickedChildObject((int)localPick, out systemID, out childID) != null)
             {
-                if (childID < 8)
+                if (childID < 6)
                 {
                     m_pickedID = childID;
                 }
@@ -802,27 +802,27 @@ namespace Fenrivia.Graphics3D.Entities
                 this.m_thisMoveVectorOfCenter = normal6 + this.m_lastMoveVectorOfCenter;
                 if (this.m_pickedID == 0)
                 {
-                    this.m_thisMoveAlongAxis[1] = this.MoveAlongAxisAtStart[1] + this.m_thisMoveAlongAxis[1];
+                    this.m_thisMoveAlongAxis[1] = this.MoveAlongAxisAtStart[1] + this.m_thisMoveAlongAxis[this.m_pickedID];
                 }
                 if (this.m_pickedID == 1)
                 {
-                    this.m_thisMoveAlongAxis[0] = this.MoveAlongAxisAtStart[0] + this.m_thisMoveAlongAxis[0];
+                    this.m_thisMoveAlongAxis[0] = this.MoveAlongAxisAtStart[0] + this.m_thisMoveAlongAxis[this.m_pickedID];
                 }
                 if (this.m_pickedID == 2)
                 {
-                    this.m_thisMoveAlongAxis[3] = this.MoveAlongAxisAtStart[3] + this.m_thisMoveAlongAxis[3];
+                    this.m_thisMoveAlongAxis[3] = this.MoveAlongAxisAtStart[3] + this.m_thisMoveAlongAxis[this.m_pickedID];
                 }
                 if (this.m_pickedID == 3)
                 {
-                    this.m_thisMoveAlongAxis[2] = this.MoveAlongAxisAtStart[2] + this.m_thisMoveAlongAxis[2];
+                    this.m_thisMoveAlongAxis[2] = this.MoveAlongAxisAtStart[2] + this.m_thisMoveAlongAxis[this.m_pickedID];
                 }
                 if (this.m_pickedID == 4)
                 {
-                    this.m_thisMoveAlongAxis[5] = this.MoveAlongAxisAtStart[5] + this.m_thisMoveAlongAxis[5];
+                    this.m_thisMoveAlongAxis[5] = this.MoveAlongAxisAtStart[5] + this.m_thisMoveAlongAxis[this.m_pickedID];
                 }
                 if (this.m_pickedID == 5)
                 {
-                    this.m_thisMoveAlongAxis[4] = this.MoveAlongAxisAtStart[4] + this.m_thisMoveAlongAxis[4];
+                    this.m_thisMoveAlongAxis[4] = this.MoveAlongAxisAtStart[4] + this.m_thisMoveAlongAxis[this.m_pickedID];
                 }
                 // The picked face keeps the start value plus this drag, the same rule as in
                 // resize.
