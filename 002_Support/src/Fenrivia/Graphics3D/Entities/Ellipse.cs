@@ -35,7 +35,7 @@ namespace Fenrivia.Graphics3D.Entities
         protected internal double m_chordalError = 0.0888;
         /// <summary>
         /// Null means no orientation: Tessellate then skips the rotation step, but
-        /// ApplyTransformation, Save and Restore call into it without a null check.
+        /// Restore calls into it without a null check.
         /// </summary>
         protected internal Transformer3 Orientation = null;
         // start angle when x-axis is right horizontal
@@ -143,13 +143,13 @@ namespace Fenrivia.Graphics3D.Entities
 
         /// <summary>
         /// Builds the arbitrary axis frame for extrusion direction N: when N lies within 1/64 of
-        /// the Z axis in X and Y, X' is W cross N, otherwise A cross N, and Y' is N cross X'. The
-        /// axes are not normalised, so a short N also scales the tessellated points.
+        /// the Z axis in X and Y, X' is W cross N, otherwise A cross N, and Y' is N cross X'.
+        /// Transformer3 normalises the axes, so the length of N does not matter.
         /// </summary>
         protected internal Transformer3 AutocadECS(Vector3 N)
         {
-            Vector3 W = new Vector3(0, 0, 1);
-            Vector3 A = new Vector3(0.000001, 0.000001, 0.000001);
+            Vector3 W = new Vector3(0, 1, 0);
+            Vector3 A = new Vector3(0, 0, 1);
             Vector3 As = new Vector3();
             Vector3 Bs = new Vector3();
 
@@ -283,8 +283,10 @@ namespace Fenrivia.Graphics3D.Entities
         /// <param name="t">transformation</param>
         public virtual void ApplyTransformation(Transformer3 t)
         {
-            // Orientation must be non-null here; the new transform is combined with it and the
-            // points are rebuilt.
+            // A null Orientation starts from the identity frame; the new transform is combined
+            // with it and the points are rebuilt.
+            if (Orientation == null)
+                Orientation = this.AutocadECS(new Vector3(0, 0, 1));
             Orientation.Add(t);
             this.Tessellate(this.m_chordalError);
         }
@@ -310,14 +312,15 @@ namespace Fenrivia.Graphics3D.Entities
             this.m_startAngle = iSrc.StartAngle;
             this.m_endAngle = iSrc.EndAngle;
             // Clones, so the copies do not share one Transformer3.
-            this.Orientation = iSrc.Transformation.Clone();
+            this.Orientation = iSrc.Transformation == null ? null : iSrc.Transformation.Clone();
             this.m_chordalError = iSrc.ChordalError;
             Attributes.Copy(iSrc.Attributes);
 
             this.Tessellate(m_chordalError);
         }
         /// <summary>
-        /// The field order here must match Restore exactly. Orientation must be non-null for both.
+        /// The field order here must match Restore exactly. A null Orientation is saved as the
+        /// identity frame; Restore needs a non-null Orientation.
         /// </summary>
         public override void Save(System.IO.BinaryWriter bw)
         {
@@ -332,7 +335,7 @@ namespace Fenrivia.Graphics3D.Entities
             bw.Write(m_startAngle);
             bw.Write(m_endAngle);
             bw.Write(m_chordalError);
-            Orientation.Save(bw);
+            (Orientation ?? this.AutocadECS(new Vector3(0, 0, 1))).Save(bw);
             Attributes.Save(bw);
 
             mSave.SaveFooter(bw);
@@ -472,7 +475,7 @@ namespace Fenrivia.Graphics3D.Entities
             {
                 // Stores a clone, so later changes to the caller's object have no effect.
                 // NeedsUpdate is cleared and the points are not re-tessellated.
-                this.Orientation = value.Clone();
+                this.Orientation = value == null ? null : value.Clone();
                 this.NeedsUpdate = false;
             }
         }
@@ -543,9 +546,8 @@ namespace Fenrivia.Graphics3D.Entities
             base.UpdateView(viewer);
             this.Tessellate(this.m_chordalError);
             this.LineDisplay.Clear();
-            // Pairs the vertices as separate segments 0-1, 2-3 and so on; with an odd count the
-            // last point is dropped.
-            for (int i = 0; i < this.VertexCount - 1; i += 2)
+            // Adds each chord as a separate segment 0-1, 1-2 and so on, so the arc is continuous.
+            for (int i = 0; i < this.VertexCount - 1; ++i)
             {
                 this.LineDisplay.AddVertex(this.Vertices[i]);
                 this.LineDisplay.AddVertex(this.Vertices[i + 1]);
