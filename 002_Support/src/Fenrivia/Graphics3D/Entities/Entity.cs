@@ -349,7 +349,7 @@ namespace Fenrivia.Graphics3D.Entities
                     // (scaled alpha 255) are drawn when drawOpaque is true, all others when it is
                     // false. Any child Transparency above 0 makes it translucent, and a child with
                     // Transparency 0 is translucent whenever the incoming alpha is below 255.
-                    if (drawOpaque != ((transparency < 255) ? false : true))
+                    if (drawOpaque == ((transparency < 255) ? false : true))
                     {
                         // Children get a picking start of 0, so they take the plain drawing path
                         // and not the picking path.
@@ -440,21 +440,22 @@ namespace Fenrivia.Graphics3D.Entities
                 Entity ent1 = (Entity)source;
                 this.TransparencyLevel = ent1.TransparencyLevel;
                 this.AlphaByte = ent1.AlphaByte;
-                // The clip settings and SilhouetteShown are copied only when this instance already
-                // has a clip. Otherwise all of them keep their current values.
-                if (this.ClipArea != null)
+                // The clip settings and SilhouetteShown are copied only when the source has a
+                // clip. Otherwise all of them keep their current values.
+                if (ent1.ClipArea != null)
                 {
                     this.ClipEnabled = ent1.ClipEnabled;
-                    if (this.ClipEnabled)
+                    if (this.ClipEnabled && this.ClipArea != null)
                     {
                         // The clip contents are copied into this instance's existing clip object,
                         // so the source's clip object is not shared. When the source's clipping is
-                        // off, the source's clip reference itself is assigned.
+                        // off, or this instance has no clip object yet, the source's clip reference
+                        // itself is assigned.
                         this.ClipArea.Copy(ent1.ClipArea);
                     }
                     else
                     {
-                        this.Clip = ent1.Clip;
+                        this.ClipArea = ent1.ClipArea;
                     }
                     this.SilhouetteShown = ent1.SilhouetteShown;
                 }
