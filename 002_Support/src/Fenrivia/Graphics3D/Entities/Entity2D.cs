@@ -293,10 +293,9 @@ namespace Fenrivia.Graphics3D.Entities {
 
 			GLRender.SetOrthoDepthRange(viewer.GetNearPlane(), viewer.GetFarPlane());
 
+			// GetScreenRect already includes the viewport offset, so the vertices are in window
+			// space, not viewport space.
 			Rect r = GetScreenRect(viewer);
-			// The translation is applied to the outline only; the vertices are in window space,
-			// not viewport space.
-			r.Translate(viewer.X, viewer.Y);
 
 			viewer.Container.DrawHighlightBox(
 				new Vector2(r.Left, r.Top),
@@ -462,14 +461,15 @@ namespace Fenrivia.Graphics3D.Entities {
 			get {
 				return baseEntity.Name;
 			}
-			// The event is raised only when the name actually changes. Both arguments carry the
-			// new name, because it is read after the assignment.
+			// The event is raised only when the name actually changes. The old name is read
+			// before the assignment.
 			set {
 				if (baseEntity.Name == value)
 					return;
+				string oldName = baseEntity.Name;
 				baseEntity.Name = value;
 				if (NameChanged != null)
-					NameChanged(this, new NameChangedEventArgs(baseEntity.Name, value));
+					NameChanged(this, new NameChangedEventArgs(oldName, value));
 			}
 		}
 
