@@ -819,9 +819,9 @@ namespace Fenrivia.Graphics3D.Entities
         internal bool OperationSkipped
         {
             get { return SkipOperation(Operations.SimplePick); }
-            // Set true clears SimplePick and set false sets it, so the setter is the inverse of
-            // the getter: reading back after setting returns the opposite value.
-            set { SetSkipOperation(Operations.SimplePick, value == true ? false : true); }
+            // Set true sets SimplePick and set false clears it, so reading back after setting
+            // returns the same value.
+            set { SetSkipOperation(Operations.SimplePick, value); }
         }
 
         [Browsable(false)]
