@@ -601,9 +601,10 @@ namespace Fenrivia.Graphics3D.Entities
                 if (entity.Name == value)
                     return;
 
+                string oldName = entity.Name;
                 entity.Name = value;
                 if (NameChanged != null)
-                    NameChanged(this, new NameChangedEventArgs(entity.Name, value));
+                    NameChanged(this, new NameChangedEventArgs(oldName, value));
             }
         }
         /// <summary>
