@@ -109,10 +109,9 @@ namespace Fenrivia.Graphics3D.Entities
 
 			if (text == "")
 			{
-				// Once filled in here, text is no longer empty, so later updates reuse this string
-				// and it does not follow further changes in length.
-				text = length.ToString(format) + unitSuffix;
-				labels.AddText(length.ToString() + unitSuffix, labels.TextAttribute.Color, vmid1);
+				// Built on each update and not stored in text, so it follows changes in length.
+				string autoText = length.ToString(format) + unitSuffix;
+				labels.AddText(autoText, labels.TextAttribute.Color, vmid1);
 			}
 			else
 				labels.AddText(text, labels.TextAttribute.Color, vmid1);
