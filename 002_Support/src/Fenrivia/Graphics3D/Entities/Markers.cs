@@ -478,7 +478,7 @@ namespace Fenrivia.Graphics3D.Entities
             // colour as well would add a second colour entry for the same marker, putting Colors
             // out of step with Positions.
             base.AddMarker(pos, size);
-            this.Colors.Add(color);
+            this.Colors.Value[ this.Colors.Count - 1 ] = color;
 
             this.NeedsUpdate = true;
         }
