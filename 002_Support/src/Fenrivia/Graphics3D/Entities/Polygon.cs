@@ -100,10 +100,9 @@ namespace Fenrivia.Graphics3D.Entities
 		/// <returns>The center of current instance</returns>
 		public virtual Vector3 GetCenter()
 		{
-			// Returns NotValid unless there are more than three vertices, so a triangle never gets
-			// a computed center.
+			// Returns NotValid unless there are at least three vertices.
 			Vector3 center = Vector3.NotValid;
-			if (vertexArray.Count > 3)
+			if (vertexArray.Count > 2)
 			{
 				center = new Vector3(0, 0, 0);
 				for (int i = 0; i < vertexArray.Count; i += 1)
@@ -150,6 +149,7 @@ namespace Fenrivia.Graphics3D.Entities
 		{
 			// Polygons that fail validation are not drawn at all: a zero normal or fewer than
 			// three vertices.
+			CalculateNormal();
 			if (!this.Validate()) return;
 			base.UpdateView(viewer);
 			// calculate normal
@@ -537,8 +537,8 @@ namespace Fenrivia.Graphics3D.Entities
 			base.Restore(br);
 			RestoreBlock block = new RestoreBlock(br, (uint)0x00000000, "Geometry.Entities.Triangle");
 			// Restoring appends to the three vertices the constructor already made. Removing the
-			// range from index 3 drops the restored copies so that only the defaults remain.
-			this.vertexArray.RemoveRange(3, 3);
+			// first three drops the defaults so that only the restored vertices remain.
+			this.vertexArray.RemoveRange(0, 3);
 			this.vertexArray.ClipArray();
 			block.RestoreFooter(br);
 		}
