@@ -57,8 +57,8 @@ namespace Fenrivia.Graphics3D.Entities {
 				
 				float width=r.Width; // width
 				float height=r.Height; // height
-				// In horizontal mode the spacing stays height/100 for every segment, so all quads
-				// share the same y position. Only vertical mode steps by 3 px each time.
+				// The spacing steps by 3 px for each segment, along x in horizontal mode and along
+				// y in vertical mode.
 				double SegmentSpacing = height / 100.0f;
 				float RectangleWidth=3.0f;				
 				// Segments are 3 px long. Example: 90 px across gives 30 segments.
@@ -78,21 +78,26 @@ namespace Fenrivia.Graphics3D.Entities {
 				// The loop runs from 0 to numSegments inclusive, so numSegments+1 quads are drawn.
 				// Segments up to extent are drawn in red, and the rest in yellow.
 				for (int i = 0; i <= numSegments; i += 1) {
-					if (orientation == Orientation.Vertical) {
-						SegmentSpacing = RectangleWidth * i;
-					}
+					SegmentSpacing = RectangleWidth * i;
 
 					if (i <= extent)
 						GLRender.SetColorWithAlpha(System.Drawing.Color.Red, 255);
 					else
 						GLRender.SetColorWithAlpha(System.Drawing.Color.Yellow, 255);
 
-					GLRender.SubmitVertexXYZ(0.0f, SegmentSpacing, Depth);
-					GLRender.SubmitVertexXYZ(width, SegmentSpacing, Depth);
-					// Each quad is RectangleWidth-1 tall, which leaves a 1 px gap between
-					// segments.
-					GLRender.SubmitVertexXYZ(width, SegmentSpacing + RectangleWidth - 1, Depth);
-					GLRender.SubmitVertexXYZ(0f, SegmentSpacing + RectangleWidth - 1, Depth);
+					if (orientation == Orientation.Vertical) {
+						GLRender.SubmitVertexXYZ(0.0f, SegmentSpacing, Depth);
+						GLRender.SubmitVertexXYZ(width, SegmentSpacing, Depth);
+						// Each quad is RectangleWidth-1 tall, which leaves a 1 px gap between
+						// segments.
+						GLRender.SubmitVertexXYZ(width, SegmentSpacing + RectangleWidth - 1, Depth);
+						GLRender.SubmitVertexXYZ(0f, SegmentSpacing + RectangleWidth - 1, Depth);
+					} else {
+						GLRender.SubmitVertexXYZ(SegmentSpacing, 0.0f, Depth);
+						GLRender.SubmitVertexXYZ(SegmentSpacing + RectangleWidth - 1, 0.0f, Depth);
+						GLRender.SubmitVertexXYZ(SegmentSpacing + RectangleWidth - 1, height, Depth);
+						GLRender.SubmitVertexXYZ(SegmentSpacing, height, Depth);
+					}
 				}
 
 				GLRender.EndPrimitive();
