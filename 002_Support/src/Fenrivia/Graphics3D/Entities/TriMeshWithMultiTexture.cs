@@ -186,12 +186,15 @@ namespace Fenrivia.Graphics3D.Entities
                     myTxt.Add(new Vector2f());
                 }
             }
-            // This resets every face back to texture id 0, so ids set earlier through
-            // SetFaceTextureID do not survive a rebuild.
-            FaceTextureIds.Clear();
-            for (i = 0; i < nFace; i++)
+            // If the id array has fallen out of step with the faces, every face is reset to
+            // texture id 0; otherwise ids set through SetFaceTextureID are kept.
+            if (FaceTextureIds.Count != nFace)
             {
-                FaceTextureIds.Add(0);
+                FaceTextureIds.Clear();
+                for (i = 0; i < nFace; i++)
+                {
+                    FaceTextureIds.Add(0);
+                }
             }
 
             // A zero width or height would divide by zero below; the coordinates stay as they are
