@@ -337,9 +337,8 @@ namespace Fenrivia.Graphics3D
                 }
                 if (entities[index] is IClip)
                 {
-                    // Takes the clip from this collection's list at the same index rather than
-                    // from the list being saved, so the two lists must line up.
-                    clips.Add((IClip)this[index]);
+                    // Takes the clip from the list being saved at the same index.
+                    clips.Add((IClip)entities[index]);
                 }
                 if (entities[index] is Legend)
                 {
@@ -374,10 +373,8 @@ namespace Fenrivia.Graphics3D
                         }
                     }
                 }
-                // The type tests here also use this collection at the index, not the list being
-                // saved, so a viewport list in a different order writes fields for the wrong
-                // entity.
-                if (this[index] is IContourable)
+                // The type tests here also use the list being saved at the index.
+                if (entities[index] is IContourable)
                 {
                     IContourable contourable = entities[index] as IContourable;
                     if (contourable.Contour == null)
@@ -394,7 +391,7 @@ namespace Fenrivia.Graphics3D
                         writer.Write(Graphics3DManifestLoader.hyd(128021));
                     }
                 }
-                if (this[index] is IMultiColored)
+                if (entities[index] is IMultiColored)
                 {
                     IMultiColored colored = entities[index] as IMultiColored;
                     if (colored.ColorTable == null)
@@ -411,7 +408,7 @@ namespace Fenrivia.Graphics3D
                         writer.Write(Graphics3DManifestLoader.hyd(128029));
                     }
                 }
-                if (this[index] is IClippable)
+                if (entities[index] is IClippable)
                 {
                     IClippable clippable = entities[index] as IClippable;
                     if (clippable.Clip == null)
@@ -499,15 +496,14 @@ namespace Fenrivia.Graphics3D
                 {
                     int viewportIndex = viewport.Entities.Add(entity);
                 }
-                // Later checks read the entity back through this collection at position i, so they
-                // match the entity just read only when the main list is laid out the same way.
-                if (this[i] is IClip)
+                // Later checks use the entity just read.
+                if (entity is IClip)
                 {
-                    clips.Add((IClip)this[i]);
+                    clips.Add((IClip)entity);
                 }
-                if (this[i] is Legend)
+                if (entity is Legend)
                 {
-                    Legend legend = this[i] as Legend;
+                    Legend legend = entity as Legend;
                     int itemIndex = Graphics3DManifestLoader.hyd(128073);
                     foreach (object obj2 in legend.Items)
                     {
@@ -540,9 +536,9 @@ namespace Fenrivia.Graphics3D
                         itemIndex += Graphics3DManifestLoader.hyd(128089);
                     }
                 }
-                if (this[i] is IContourable)
+                if (entity is IContourable)
                 {
-                    IContourable contourable = this[i] as IContourable;
+                    IContourable contourable = entity as IContourable;
                     marker = reader.ReadInt32();
                     if (marker != Graphics3DManifestLoader.hyd(128093))
                     {
@@ -558,9 +554,9 @@ namespace Fenrivia.Graphics3D
                         }
                     }
                 }
-                if (this[i] is IMultiColored)
+                if (entity is IMultiColored)
                 {
-                    IMultiColored colored = this[i] as IMultiColored;
+                    IMultiColored colored = entity as IMultiColored;
                     marker = reader.ReadInt32();
                     if (marker != Graphics3DManifestLoader.hyd(128101))
                     {
@@ -574,9 +570,9 @@ namespace Fenrivia.Graphics3D
                         }
                     }
                 }
-                if (this[i] is IClippable)
+                if (entity is IClippable)
                 {
-                    IClippable clippable = this[i] as IClippable;
+                    IClippable clippable = entity as IClippable;
                     marker = reader.ReadInt32();
                     if (marker != Graphics3DManifestLoader.hyd(128109))
                     {
@@ -590,9 +586,9 @@ namespace Fenrivia.Graphics3D
                         }
                     }
                 }
-                if (this[i] is ITextureable)
+                if (entity is ITextureable)
                 {
-                    ITextureable textureable = this[i] as ITextureable;
+                    ITextureable textureable = entity as ITextureable;
                     marker = reader.ReadInt32();
                     for (int j = Graphics3DManifestLoader.hyd(128117); j < marker; j += Graphics3DManifestLoader.hyd(128129))
                     {
