@@ -281,6 +281,11 @@ namespace Fenrivia.Graphics3D
 		/// </summary>
 		internal void UploadToGpu()
 		{
+			UploadToGpu( Width, Height );
+		}
+
+		private void UploadToGpu( int width, int height )
+		{
 			if( this.textureId == 0 ) {
 				GlApi.GenTextures( 1, ref this.textureId );
 			}
@@ -289,10 +294,10 @@ namespace Fenrivia.Graphics3D
 
 			// Check if using Build2DMipmaps
 			if( this.useMipmaps ) {
-				int result = glu.Build2DMipmaps( (int)GLTarget.Texture2D, (int)GL.Rgba, (int)Width, (int)Height, (int)GL.Bgra, (int)GL.UnsignedByte, this.pixelData );
+				int result = glu.Build2DMipmaps( (int)GLTarget.Texture2D, (int)GL.Rgba, width, height, (int)GL.Bgra, (int)GL.UnsignedByte, this.pixelData );
 			}
 			else {
-				GlApi.TexImage2D( (int)GLTarget.Texture2D, 0, (int)GL.Rgba8, (int)Width, (int)Height, 0, (int)GL.Bgra, (int)GL.UnsignedByte, this.pixelData );
+				GlApi.TexImage2D( (int)GLTarget.Texture2D, 0, (int)GL.Rgba8, width, height, 0, (int)GL.Bgra, (int)GL.UnsignedByte, this.pixelData );
 			}
 			GlApi.TexParameteri( (int)GLTarget.Texture2D, (int)GLOption.TextureMagFilter, (int)GL.Linear );
 			GlApi.TexParameteri( (int)GLTarget.Texture2D, (int)GLOption.TextureMinFilter, (int)GL.Linear );
@@ -320,8 +325,8 @@ namespace Fenrivia.Graphics3D
 		internal void SetLinearFilter()
 		{
 			GlApi.BindTexture( (int)GLTarget.Texture2D, this.textureId );
-			GlApi.TexParameteri( (int)GLTarget.Texture2D, (int)GLOption.TextureMagFilter, (int)GL.MipmapNearest );
-			GlApi.TexParameteri( (int)GLTarget.Texture2D, (int)GLOption.TextureMinFilter, (int)GL.MipmapNearest );
+			GlApi.TexParameteri( (int)GLTarget.Texture2D, (int)GLOption.TextureMagFilter, (int)GL.Linear );
+			GlApi.TexParameteri( (int)GLTarget.Texture2D, (int)GLOption.TextureMinFilter, this.useMipmaps ? (int)GL.MipmapNearest : (int)GL.Linear );
 			GlApi.BindTexture( (int)GLTarget.Texture2D, 0 );
 		}
 
@@ -346,8 +351,9 @@ namespace Fenrivia.Graphics3D
 			}
 
 			try {
-				// Reads from whatever texture is bound at the time; errors are swallowed and
+				// Reads from this texture; errors are swallowed and
 				// pixelData keeps its old contents.
+				GlApi.BindTexture( (int)GLTarget.Texture2D, this.textureId );
 				GlApi.GetTexImage( (int)GLTarget.Texture2D, 0, (int)GL.Bgra, (int)GL.UnsignedByte, this.pixelData );
 			}
 			catch {
@@ -382,7 +388,7 @@ namespace Fenrivia.Graphics3D
 				dataptr = dataptr + 4;
 			}
 
-			UploadToGpu();
+			UploadToGpu( w, h );
 		}
 
 		internal void FillCheckerboard( int w, int h )
@@ -419,7 +425,7 @@ namespace Fenrivia.Graphics3D
 				}
 			}
 
-			UploadToGpu();
+			UploadToGpu( w, h );
 		}
 
 		internal bool LoadBitmapWithMipmaps( System.Drawing.Bitmap bitmap, bool enable_mipmaps )
@@ -505,9 +511,9 @@ namespace Fenrivia.Graphics3D
 				return false;
 			}
 
-			// Loading keeps a reference to this bitmap in this.bitmap, which is disposed right
-			// after, so later Width or Height reads reach a disposed object.
-			bool result = LoadBitmapWithMipmaps( bitmap, enable_mipmaps );
+			// Loading keeps a copy of this bitmap in this.bitmap, so the loaded one can be
+			// disposed right after.
+			bool result = LoadBitmapWithMipmaps( new System.Drawing.Bitmap( bitmap ), enable_mipmaps );
 			bitmap.Dispose();
 
 			if( result == false ) {
