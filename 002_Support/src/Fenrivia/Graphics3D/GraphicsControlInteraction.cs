@@ -223,7 +223,10 @@ namespace Fenrivia.Graphics3D
             {
                 if (viewer.DrawViewAxis)
                 {
-                    viewer.PointToViewer(viewer.defLastMouseDownLocation, viewer.currentViewer.AscendSorting == true);
+                    if (viewer.currentViewer != null)
+                    {
+                        viewer.PointToViewer(viewer.defLastMouseDownLocation, viewer.currentViewer.AscendSorting == true);
+                    }
                     viewer.Invalidate();
                 }
             }
@@ -575,13 +578,14 @@ namespace Fenrivia.Graphics3D
                     GlApi.PushName(0);
                     List<int> depth = new List<int>();
                     viewer.HighPerformanceOpenGL[4].Pick(eList, depth);
+                        // back to render mode, collect the hits
+                    int hits = GlApi.RenderMode(0x1C00);
+                    handle.Free();
                         // check for objects
                     if (depth.Count > 0)
                     {
-                            // back to render mode, collect the hits
-                        int hits = GlApi.RenderMode(0x1C00);
                         List<int> position = new List<int>();
-                        int pre = 0;
+                        int pre = -1;
                         for (int c = 0; c < hits; c++)
                         {
                             // Each hit record is read as four values: name count, minimum depth,
