@@ -283,7 +283,7 @@ namespace Fenrivia.Graphics3D.IO {
 				Vector3f center, float rad, Vector3f nor, Color col,
 				TextWriter tw) {
 			tw.WriteLine("0");
-			tw.WriteLine("ARC");
+			tw.WriteLine("CIRCLE");
 			tw.WriteLine("8");
 			tw.WriteLine(DXFExporter.LayerName);
 			tw.WriteLine("62");
