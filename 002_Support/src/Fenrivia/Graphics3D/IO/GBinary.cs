@@ -203,7 +203,7 @@ namespace Fenrivia.Graphics3D.IO
             {
                 // After a failed read the stream position is undefined, so later reads from the
                 // same reader may be out of step.
-                DialogResult result = MessageBox.Show(obj.ToString() + "Error occures when object reading " + e.Message);
+                DialogResult result = MessageBox.Show(Convert.ToString(obj) + "Error occures when object reading " + e.Message);
             }
 
             // On failure this returns whatever obj held, which may be null or an instance whose
