@@ -142,10 +142,19 @@ namespace Fenrivia.Graphics3D.IO
                                     if (materials[i].DiffuseTexture.Name != null &&
                                         materials[i].DiffuseTexture.Name.Length > 0)
                                     {
-                                        materials[i].DiffuseTexture.Bitmap = new Bitmap(materials[i].DiffuseTexture.Name);
-                                        mesh.SetTexture(materials[i].DiffuseTexture);
+                                        string texFile = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(file)), materials[i].DiffuseTexture.Name);
+                                        if (File.Exists(texFile))
+                                        {
+                                            materials[i].DiffuseTexture.Bitmap = new Bitmap(texFile);
+                                            mesh.SetTexture(materials[i].DiffuseTexture);
+                                        }
                                     }
                                     break;
+                                }
+
+                                while (numFaces-- > 0)
+                                {
+                                    reader.ReadInt16();
                                 }
                             }
                             break;
@@ -617,7 +626,7 @@ namespace Fenrivia.Graphics3D.IO
 
             if (chunk.ChunkId == IntensityChunkId)
             {
-                val = reader.ReadInt16() / 255.0f;
+                val = reader.ReadInt16();
             }
             else if (chunk.ChunkId == IntensityPercentChunkId)
             {
