@@ -556,9 +556,10 @@ namespace Fenrivia.Graphics3D
 			this.Outline =	src.Outline;
 			this.SideCountValue =		src.SideCountValue;
 			this.SmoothEdges =		src.SmoothEdges;
-			// The compiled list and CacheValid are not copied, so this instance keeps its own GL
-			// list.
+			// The compiled list is not copied, so this instance keeps its own GL list and
+			// recompiles it on the next draw.
 			this.PointDiameter = src.PointSize;
+			this.CacheValid = false;
 		} // end of Copy()
 
 		#endregion
