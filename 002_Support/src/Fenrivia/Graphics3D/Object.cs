@@ -271,9 +271,10 @@ namespace Fenrivia.Graphics3D {
 			set {
 				// Assigning the same name raises no event.
 				if (name == value) return;
+				string oldName = name;
 				name = value;
 				if (nameChanged != null)
-					OnNameChanged(this, new NameChangedEventArgs(name, value));
+					OnNameChanged(this, new NameChangedEventArgs(oldName, value));
 			}
 		}
 
