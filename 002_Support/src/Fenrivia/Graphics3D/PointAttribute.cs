@@ -37,10 +37,10 @@ namespace Fenrivia.Graphics3D
                 return phase_space ;
 
             // The color is only applied in phases 0 and 1 and only when enabled, and the inner
-            // test makes it apply only while picking.
+            // test makes it apply only when not picking.
             if ( phase_space <= 1 && colorEnabled == true )
             {
-                if ( is_pick == true )
+                if ( is_pick == false )
                 GLRender.SetColorWithAlpha ( Color , opacity ) ;
             }
 
