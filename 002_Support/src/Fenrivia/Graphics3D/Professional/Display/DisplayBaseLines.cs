@@ -65,10 +65,10 @@ namespace Fenrivia.Graphics3D.Professional.Display {
         internal virtual int MarkObject() {
             int localObj = base.MarkObject();
 
-            // base.MarkObject returns -1 when it closes no object, and the batching mode is left
+            // base.MarkObject returns 0 when it closes no object, and the batching mode is left
             // alone in that case.
-            if (localObj != -1) {
-                batchAllVertices = true;
+            if (localObj > 0) {
+                batchAllVertices = false;
             }
             return localObj;
         }
