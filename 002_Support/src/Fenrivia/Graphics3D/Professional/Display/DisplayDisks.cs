@@ -87,7 +87,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			{
 				_isChange = true;
 			}
-			if(!_isChange)
+			if(_isChange)
 			{
 				ApplyColors(b);
 			}
@@ -121,7 +121,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				GLRender.SetCapabilityEnabled(GLRender.Capability.GL_POLYGON_OFFSET_FILL , false);
 			}
 
-			int pick = 0;
+			int pick = 1;
 			int time = System.Environment.TickCount;
 
 			Cursor cc = a.Container.Cursor;
@@ -142,6 +142,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 					{
 						a.Container.Cursor = Cursors.WaitCursor;
 					}
+					pick *= 2;
 				}
 				c = RenderDisk(a , _position.Array[i].ToDouble() , _glColor.Array[i] , diskRadii.Array[i] , diskOrientations.Array[i].X , diskOrientations.Array[i].Y , c , d);
 			}
