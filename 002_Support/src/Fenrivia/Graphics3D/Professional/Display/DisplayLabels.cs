@@ -1100,8 +1100,8 @@ namespace Fenrivia.Graphics3D.Professional.Display
 					GlApi.PushMatrix();
 
 					// Only Y carries scalefactor here. X is already scaled by the earlier Scalef
-					// (scalefactor * WidthFactor), so the 0.5 on X and Z applies on top of that.
-					GlApi.Scalef( 0.5f, scalefactor, 0.5f );
+					// (scalefactor * WidthFactor), so X and Z stay at 1 here.
+					GlApi.Scalef( 1.00f, scalefactor, 1.00f );
 					GlApi.RasterPos3f( 0f, 0f, 0f);
 
 					GlApi.ListBase( (int)listBases[j] );
@@ -1111,11 +1111,10 @@ namespace Fenrivia.Graphics3D.Professional.Display
 						GlApi.CallList( (uint)(listBases[j] + k));
 					}
 
-					// Deletes only the first list of each line's range. The other lists created
-					// for the remaining characters of that line are not freed here.
+					// Deletes the whole range of lists created for the characters of this line.
 					GlApi.DeleteLists(
 						listBases[j],
-						1);
+						lines[j].Length);
 
 					GlApi.PopMatrix();
 				}
@@ -1577,8 +1576,9 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
 			for (int j = 0 ; j < nLines ; j++)
 			{
-                pixelWidth =
-                    measure.MeasureWidth(lines[j]);
+                RectangleF lineBounds = measure.MeasureBounds(lines[j]);
+                lineBounds.Size = lineBounds.Size + (SizeF) new Size(2, 2);
+                pixelWidth = textHeight / lineBounds.Height * lineBounds.Width;
 
 				maxPixelwidth = Math.Max(
 					maxPixelwidth,
@@ -1603,12 +1603,12 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			switch( m_attText.HorizontalAlignment )
 			{
 				case TextHorizontalAlignment.Right:
-					// Alignment offsets here use the width in pixels of the temporary font, while
-					// the quads are sized in model units.
-					GlApi.Translatef( -maxPixelwidth, 0f, 0f);
+					// Alignment offsets here use the widest quad width in model units, like the
+					// quads themselves.
+					GlApi.Translatef( -maxPixelwidth * m_attText.WidthFactor, 0f, 0f);
 					break;
 				case TextHorizontalAlignment.Center:
-					GlApi.Translatef( -maxPixelwidth * 0.5f, 0f, 0f);
+					GlApi.Translatef( -maxPixelwidth * m_attText.WidthFactor * 0.5f, 0f, 0f);
 					break;
 				case TextHorizontalAlignment.Left:
 					break;
