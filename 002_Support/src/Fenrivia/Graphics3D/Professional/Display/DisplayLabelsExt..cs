@@ -126,7 +126,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             if (this.nObject == 1)
             {
                 Vector3 center = this.Positions.Array[0].ToDouble();
-                Vector3 lower = center - (center / 0.1);
+                Vector3 lower = center - (center / 10f);
                 Vector3 upper = center + (center / 10f);
                 this.BoundingCube.ResizeToInclude(lower);
                 this.BoundingCube.ResizeToInclude(upper);
@@ -194,7 +194,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             int offset = this.FrontMostAttributes.Count;
             if (offset > 0)
             {
-                Vector2f[] screenPoints = new Vector2f[offset];
+                Vector2f[] screenPoints = new Vector2f[this.Positions.Count];
                 GLRender.ProjectPointsToScreen(viewport, this.Positions, ref screenPoints);
                 int[] pixelHeights = new int[offset];
                 for (int i = 0; i < offset; i++)
@@ -252,7 +252,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     {
                         GLRender.SetColor(this.Colors[i]);
                     }
-                    else if (useHighlight)
+                    else if (!useHighlight)
                     {
                         Color color = this.FrontMostAttributes[i].Color;
                         // Only the alpha is replaced by the pass alpha. Red, green and blue come
@@ -260,7 +260,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                         GlApi.Color4ub(color.R, this.FrontMostAttributes[i].Color.G, this.FrontMostAttributes[i].Color.B, alpha);
                     }
                     int index = this.FrontMostIndices[i];
-                    this.RenderLabel(viewport, this.LabelTexts.Array[index], new Vector3f(screenPoints[i].X, screenPoints[i].Y, depth), pixelHeights[i], this.FrontMostAttributes[i], this.Transforms[i]);
+                    this.RenderLabel(viewport, this.LabelTexts.Array[index], new Vector3f(screenPoints[index].X, screenPoints[index].Y, depth), pixelHeights[i], this.FrontMostAttributes[i], this.Transforms[index]);
                 }
                 GLRender.PopAll();
             }
@@ -276,7 +276,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     GLRender.SetColorWithAlpha(viewport.Container.PickedIndicator, viewport.Container.PickedIndicator.A);
                     useHighlight = true;
                 }
-                this.RenderLabelGroup(viewport, pickId, alpha, offset, this.BitmapAttributes, this.BitmapIndices, useHighlight);
+                this.RenderLabelGroup(viewport, pickId, alpha, offset, this.BitmapAttributes, this.BitmapIndices, !useHighlight);
                 GLRender.PopAll();
             }
             offset += groupCount;
@@ -320,7 +320,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                         GLRender.SetColorWithAlpha(viewport.Container.PickedIndicator, viewport.Container.PickedIndicator.A);
                         useHighlight = true;
                     }
-                    this.RenderLabelGroup(viewport, pickId, alpha, offset, this.PolygonAttributes, this.PolygonIndices, useHighlight);
+                    this.RenderLabelGroup(viewport, pickId, alpha, offset, this.PolygonAttributes, this.PolygonIndices, !useHighlight);
                 }
                 if (this.PolygonStyle.lwx)
                 {
@@ -414,7 +414,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             int i = 0;
             while (i < attributes.Count)
             {
-                Matrix4 transform = this.Transforms[i];
+                Matrix4 transform = this.Transforms[indices[i]];
                 Vector3 world = transform.TransformCoordinate(this.Positions.Array[indices[i]].ToDouble());
                 Vector3 windowPoint = GLRender.ProjectToWindow(viewport, world);
                 Point point = viewport.ClientToViewport(new Point((int)windowPoint.X, (int)windowPoint.Y));
@@ -435,11 +435,11 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     // RenderLabel measure the height itself.
                     if (attributes[i].FontMode != TextAttributeFontMode.TransformedBitmap)
                     {
-                        this.RenderLabel(viewport, this.LabelTexts.Array[index], this.Positions.Array[index], 1, attributes[i], this.Transforms[i]);
+                        this.RenderLabel(viewport, this.LabelTexts.Array[index], this.Positions.Array[index], 1, attributes[i], this.Transforms[index]);
                     }
                     else
                     {
-                        this.RenderBitmapLabel(viewport, this.LabelTexts.Array[index], this.Positions.Array[index], attributes[i], this.Transforms[i]);
+                        this.RenderBitmapLabel(viewport, this.LabelTexts.Array[index], this.Positions.Array[index], attributes[i], this.Transforms[index]);
                     }
                 }
                 i += 1;
@@ -465,7 +465,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 GLRender.SetColorWithAlpha(viewport.Container.PickedIndicator, viewport.Container.PickedIndicator.A);
                 useHighlight = true;
             }
-            this.RenderLabelGroup(viewport, pickId, alpha, offset, this.TransformedBitmapAttributes, this.TransformedBitmapIndices, useHighlight);
+            this.RenderLabelGroup(viewport, pickId, alpha, offset, this.TransformedBitmapAttributes, this.TransformedBitmapIndices, !useHighlight);
             GLRender.PopAll();
         }
 
@@ -489,7 +489,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             int count = this.FrontMostAttributes.Count;
             if (count > 0)
             {
-                Vector2f[] screenPoints = new Vector2f[count];
+                Vector2f[] screenPoints = new Vector2f[this.Positions.Count];
                 GLRender.ProjectPointsToScreen(viewport, this.Positions, ref screenPoints);
                 int[] pixelHeights = new int[count];
                 for (int i = 0; i < count; i++)
@@ -526,7 +526,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 for (int i = 0; i < count; i++)
                 {
                     int index = this.FrontMostIndices[i];
-                    this.RenderLabel(viewport, this.LabelTexts.Array[index], new Vector3f(screenPoints[i].X, screenPoints[i].Y, depth), pixelHeights[i], this.FrontMostAttributes[i], this.Transforms[i]);
+                    this.RenderLabel(viewport, this.LabelTexts.Array[index], new Vector3f(screenPoints[index].X, screenPoints[index].Y, depth), pixelHeights[i], this.FrontMostAttributes[i], this.Transforms[index]);
                 }
                 GLRender.PopAll();
             }
@@ -545,7 +545,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     Point point = viewport.ClientToViewport(new Point((int)windowPoint.X, (int)windowPoint.Y));
                     if (point.X >= 0 && point.X <= viewport.Width && point.Y >= 0 && point.Y <= viewport.Height)
                     {
-                        this.RenderLabel(viewport, this.LabelTexts.Array[index], this.Positions.Array[index], 0, this.BitmapAttributes[i], this.Transforms[i]);
+                        this.RenderLabel(viewport, this.LabelTexts.Array[index], this.Positions.Array[index], 1, this.BitmapAttributes[i], this.Transforms[index]);
                     }
                     i += 1;
                 }
@@ -583,7 +583,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                         Point point = viewport.ClientToViewport(new Point((int)windowPoint.X, (int)windowPoint.Y));
                         if (point.X >= 0 && point.X <= viewport.Width && point.Y >= 0 && point.Y <= viewport.Height)
                         {
-                            this.RenderLabel(viewport, this.LabelTexts.Array[index], this.Positions.Array[index], 0, this.PolygonAttributes[i], this.Transforms[i]);
+                            this.RenderLabel(viewport, this.LabelTexts.Array[index], this.Positions.Array[index], 1, this.PolygonAttributes[i], this.Transforms[index]);
                         }
                         i += 1;
                     }
@@ -613,7 +613,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                         Point point = viewport.ClientToViewport(new Point((int)windowPoint.X, (int)windowPoint.Y));
                         if (point.X >= 0 && point.X <= viewport.Width && point.Y >= 0 && point.Y <= viewport.Height)
                         {
-                            this.RenderLabel(viewport, this.LabelTexts.Array[index], this.Positions.Array[index], 1, this.PolygonAttributes[i], this.Transforms[i]);
+                            this.RenderLabel(viewport, this.LabelTexts.Array[index], this.Positions.Array[index], 1, this.PolygonAttributes[i], this.Transforms[index]);
                         }
                         i += 1;
                     }
@@ -641,7 +641,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     while (i < count)
                     {
                         int index = PolygonIndices[i];
-                        this.RenderLabel(viewport, this.LabelTexts.Array[index], this.Positions.Array[index], 2, this.PolygonAttributes[i], this.Transforms[i]);
+                        this.RenderLabel(viewport, this.LabelTexts.Array[index], this.Positions.Array[index], 2, this.PolygonAttributes[i], this.Transforms[index]);
                         i += 1;
                     }
                 }
@@ -748,11 +748,11 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 switch (attribute.HorizontalAlignment)
                 {
                     case TextHorizontalAlignment.Right:
-                        GlApi.Translatef(-maxWidth * scale, 0f, 0f);
+                        GlApi.Translatef(-maxWidth * scale * attribute.WidthFactor, 0f, 0f);
                         break;
 
                     case TextHorizontalAlignment.Center:
-                        GlApi.Translatef((-maxWidth * 0.5f) * scale, 0f, 0f);
+                        GlApi.Translatef((-maxWidth * 0.5f) * scale * attribute.WidthFactor, 0f, 0f);
                         break;
 
                     case TextHorizontalAlignment.Left:
@@ -802,7 +802,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     {
                         GlApi.CallList((uint)(lists[line] + ch));
                     }
-                    GlApi.DeleteLists(lists[line], 1);
+                    GlApi.DeleteLists(lists[line], lines[line].Length);
                     GlApi.PopMatrix();
                 }
                 GlApi.PopMatrix();
@@ -827,7 +827,8 @@ namespace Fenrivia.Graphics3D.Professional.Display
             // by geometry.
             GlApi.Disable(GlApi.DEPTH_TEST);
             Font font = new Font(attribute.Font.FontFamily, pixelHeight, attribute.Font.Style);
-            IntPtr previousFont = windows.GDI32_SelectObject(viewport.Container.xfw(), font.ToHfont());
+            IntPtr fontHandle = font.ToHfont();
+            IntPtr previousFont = windows.GDI32_SelectObject(viewport.Container.xfw(), fontHandle);
             uint listId = GlApi.GenLists(1);
             TextMeasure measure = new TextMeasure(viewport, font);
             // Starting at 1 keeps box widths above zero when every line measures empty.
@@ -897,9 +898,9 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     }
                 }
             }
-            // Both the new font handle and the font that SelectObject replaced are deleted here.
-            int deletedFont = windows.GDI32_DeleteObject(font.ToHfont());
-            int deletedPrevious = windows.GDI32_DeleteObject(previousFont);
+            // Reselects the previous font, then deletes the temporary one.
+            windows.GDI32_SelectObject(viewport.Container.xfw(), previousFont);
+            int deletedFont = windows.GDI32_DeleteObject(fontHandle);
             GlApi.DeleteLists(listId, 1);
             // Everything below draws an optional background box, along with an outline and a
             // frame.
@@ -1050,7 +1051,9 @@ namespace Fenrivia.Graphics3D.Professional.Display
             float lineWidth = 0f;
             for (int line = 0; line < lineCount; line++)
             {
-                lineWidth = measure.qrj(lines[line]);
+                RectangleF lineBounds = measure.xub(lines[line]);
+                lineBounds.Size = lineBounds.Size + new Size(2, -1);
+                lineWidth = (float)((double)height / (double)(lineBounds.Height) * (double)(lineBounds.Width));
                 maxWidth = Math.Max(maxWidth, lineWidth);
             }
             GlApi.PushMatrix();
@@ -1066,10 +1069,10 @@ namespace Fenrivia.Graphics3D.Professional.Display
             switch (attribute.HorizontalAlignment)
             {
                 case TextHorizontalAlignment.Right:
-                    GlApi.Translatef(-(float)maxWidth, 0f, 0f);
+                    GlApi.Translatef(-(float)maxWidth * attribute.WidthFactor, 0f, 0f);
                     break;
                 case TextHorizontalAlignment.Center:
-                    GlApi.Translatef(-(float)(maxWidth * 0.5f), 0f, 0f);
+                    GlApi.Translatef(-(float)(maxWidth * attribute.WidthFactor * 0.5f), 0f, 0f);
                     break;
                 case TextHorizontalAlignment.Left:
                     break;
@@ -1240,7 +1243,9 @@ namespace Fenrivia.Graphics3D.Professional.Display
             float lineWidth = 0f;
             for (int line = 0; line < lineCount; line++)
             {
-                lineWidth = measure.qrj(lines[line]);
+                RectangleF lineBounds = measure.xub(lines[line]);
+                lineBounds.Size = lineBounds.Size + new Size(2, -1);
+                lineWidth = (float)((double)height / (double)(lineBounds.Height) * (double)(lineBounds.Width));
                 maxWidth = Math.Max(maxWidth, lineWidth);
             }
             GlApi.PushMatrix();
@@ -1256,10 +1261,10 @@ namespace Fenrivia.Graphics3D.Professional.Display
             switch (attribute.HorizontalAlignment)
             {
                 case TextHorizontalAlignment.Right:
-                    GlApi.Translatef(-(float)maxWidth, 0f, 0f);
+                    GlApi.Translatef(-(float)maxWidth * attribute.WidthFactor, 0f, 0f);
                     break;
                 case TextHorizontalAlignment.Center:
-                    GlApi.Translatef(-(float)(maxWidth * 0.5f), 0f, 0f);
+                    GlApi.Translatef(-(float)(maxWidth * attribute.WidthFactor * 0.5f), 0f, 0f);
                     break;
                 case TextHorizontalAlignment.Left:
                     break;
@@ -1372,7 +1377,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     // When the new character pushes the width over the limit, the text before it
                     // is emitted and that character starts the next piece. A single character
                     // wider than the limit therefore still gets a line of its own.
-                    if (width > attribute.mpx)
+                    if (width > attribute.mpx && current.Length > 1)
                     {
                         result.Add(current.Remove(current.Length - 1));
                         current = character;
@@ -1411,7 +1416,14 @@ namespace Fenrivia.Graphics3D.Professional.Display
         public override void Copy(Interfaces.IObject source)
         {
             base.Copy(source);
-            // The source is expected to be a DisplayLabels. Any other type leaves labels null.
+            // The source is expected to be a DisplayLabelsExt or a DisplayLabels. Any other type
+            // leaves labels null.
+            DisplayLabelsExt extLabels = source as DisplayLabelsExt;
+            if (extLabels != null)
+            {
+                this.PolygonStyle.Copy(extLabels.PolygonStyle);
+                return;
+            }
             DisplayLabels labels = source as DisplayLabels;
             this.PolygonStyle.Copy(labels.PolygonStyle);
         }
