@@ -210,6 +210,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 colorTable = value;
                 colorTable.PropertyValueChanged += new EventHandler(OnColorTableChanged);
                 colorTableDirty = true;
+                this.MarkColorsDirty();
             }
         }
 
