@@ -107,6 +107,7 @@ namespace Fenrivia.Graphics3D.Professional.Display {
             activeContour.PropertyValueChanged += this.OnContourPropertyChanged;
             // The shared contour is not cleared along with this object.
             ownsContour = false;
+            ResetColorState();
         }
         public Contour GetContour() {
             return activeContour;
@@ -120,6 +121,7 @@ namespace Fenrivia.Graphics3D.Professional.Display {
         }
         internal void ResetColorState() {
             ColorsDirty = false;
+            contourValid = false;
         }
         internal void ApplyAlpha(byte alpha) {
             // A changed alpha invalidates the cached colours, and otherwise the loop is skipped.
@@ -233,6 +235,7 @@ namespace Fenrivia.Graphics3D.Professional.Display {
                 activeContour = value;
                 activeContour.PropertyValueChanged += this.OnContourPropertyChanged;
                 ownsContour = true;
+                ResetColorState();
             }
         }
         internal bool OwnsContour {
