@@ -46,6 +46,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			}
 			base.AddPoint(p);
 			colorIndices.Add(index);
+			_isChange = true;
 		}
 
 		public virtual void AddPoint(Vector3 p , string str)
@@ -56,6 +57,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			}
 			base.AddPoint(p);
 			colorNames.Add(str);
+			_isChange = true;
 		}
 
 		public String GetColorIndex(uint index)
@@ -76,7 +78,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			{
 				_isChange = true;
 			}
-			if (!_isChange)
+			if (_isChange)
 			{
 				ApplyColors(b);
 			}
@@ -100,6 +102,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				colorTable = value;
 				colorTable.PropertyValueChanged += new EventHandler(OnColorTableChanged);;
 				colorTableDirty = true;
+				InvalidateColors();
 			}
 		}
 
@@ -120,7 +123,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			{
 				_isChange = true;
 			}
-			if(_isChange)
+			if(!_isChange)
 			{
 				return;
 			}
