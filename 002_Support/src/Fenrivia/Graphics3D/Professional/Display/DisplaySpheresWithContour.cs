@@ -90,7 +90,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			{
 				_isChange = true;
 			}
-			if(!_isChange)
+			if(_isChange)
 			{
 				ApplyColors(b);
 			}
@@ -124,7 +124,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				GLRender.SetCapabilityEnabled(GLRender.Capability.GL_POLYGON_OFFSET_FILL , false);
 			}
 
-			int pick = 0;
+			int pick = 1;
 			int time = System.Environment.TickCount;
 
 			Cursor cc = a.Container.Cursor;
@@ -145,6 +145,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 					{
 						a.Container.Cursor = Cursors.WaitCursor;
 					}
+					pick *= 2;
 				}
 				c = RenderSphere(a , _position.Array[i].ToDouble() , _glColor.Array[i] , sphereRadii.Array[i] , c , d);
 			}
