@@ -173,6 +173,8 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
             // add new tensor
             tensors.Add ( new TensorEntry ( pos.ToFloat () , d.ToFloat () , sti ) ) ;
+            geometryBuilt = false ;
+            ColorsDirty = false ;
 
             // update ranges which apply to vector and scale terms
             maxMagnitude = Math.Max ( maxMagnitude , Math.Abs ( d.X ) ) ;
