@@ -320,6 +320,10 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				// product through Acos gives the angle in degrees. For a direction along -Z or +Z
 				// the axis is zero.
 				Vector3 axis = new Vector3 (0.0, 0.0, 1.0) & direction;
+				if (axis.Mag () == 0.0)
+				{
+					axis = new Vector3 (1.0, 0.0, 0.0);
+				}
 				double angle = Math.Acos (new Vector3 (0.0, 0.0, 1.0) | direction) / DegreesToRadians;
 				GLRender.PushMatrixState ();
 				GLRender.TranslateBy (start);
