@@ -583,12 +583,12 @@ namespace Fenrivia.Graphics3D.Professional.Display
 		}
 
 		/// <summary>
-		/// Marking the nodes stale makes every later UpdateGeometry in precise mode rebuild them
-		/// from the voxels again.
+		/// Clearing the stale flag lets later UpdateGeometry calls in precise mode reuse these
+		/// nodes until new voxel values are set.
 		/// </summary>
 		public void VoxelValueToNodeValue()
 		{
-			nodeValuesStale = true;
+			nodeValuesStale = false;
 
 			nodeValueGrid = new double[nUCells + 1, nVCells + 1, nWCells + 1];
 
@@ -780,6 +780,10 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			origin			= a.origin;
 
 			Create(origin, directU,uCellCount, directV,vCellCount, directW,wCellCount, cellSizes);
+
+			voxelValueGrid	= (double[,,])a.voxelValueGrid.Clone();
+			nodeValueGrid	= (double[,,])a.nodeValueGrid.Clone();
+			nodeValuesStale	= a.nodeValuesStale;
 
 			planeUEnabled			= a.planeUEnabled;
 			planeVEnabled			= a.planeVEnabled;
@@ -1491,6 +1495,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			set
 			{
 				voxelValueGrid = value;
+				nodeValuesStale = true;
 			}
 			get { return voxelValueGrid; }
 		}
