@@ -453,9 +453,12 @@ namespace Fenrivia.Graphics3D
             WindowLine.Style = DashStyle.Dash;
             // The add order defines the layer indices: 0 is points, 1 is polyline, 2 is circle.
             // ActiveLayer = 1 therefore selects the polyline.
-            AllEntities.Add(PointsLayer);
-            AllEntities.Add(PolylineLayer);
-            AllEntities.Add(CircleLayer);
+            if (!AllEntities.Contains(PointsLayer))
+                AllEntities.Add(PointsLayer);
+            if (!AllEntities.Contains(PolylineLayer))
+                AllEntities.Add(PolylineLayer);
+            if (!AllEntities.Contains(CircleLayer))
+                AllEntities.Add(CircleLayer);
             ActiveLayer = 1;
             Selector = new SelectionTool();
             Selector.Initialize();
@@ -463,6 +466,7 @@ namespace Fenrivia.Graphics3D
             ZoomMin = 0.01;
             ZoomMax = 100.0;
             ZoomStep = 1.2;
+            AnimationTimer.Elapsed -= new System.Timers.ElapsedEventHandler(FlashTimer_OnTimedEvent);
             AnimationTimer.Elapsed += new System.Timers.ElapsedEventHandler(FlashTimer_OnTimedEvent);
         }
 
