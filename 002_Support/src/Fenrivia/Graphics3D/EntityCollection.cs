@@ -102,7 +102,8 @@ namespace Fenrivia.Graphics3D
         public void Add(EntityCollection targetSet)
         {
             int i = Graphics3DManifestLoader.hyd(127977);
-            while (i < targetSet.Count)
+            int count = targetSet.Count;
+            while (i < count)
             {
                 int index = this.Add(targetSet[i]);
                 i += Graphics3DManifestLoader.hyd(127981);

@@ -76,9 +76,10 @@ namespace Fenrivia.Graphics3D {
 		/// Add's a collection of Viewport's to the end of the collection.
 		/// </summary>
 		public void Add(ViewportCollection targetSet) {
-			// Count and the indexer are read on every pass, so adding a collection to itself keeps
-			// growing it and never ends.
-			for (int i = 0; i < targetSet.Count; i++) {
+			// Count is read once before the loop, so adding a collection to itself appends each
+			// existing item once.
+			int count = targetSet.Count;
+			for (int i = 0; i < count; i++) {
 				targetSet[i].OwnerSet((GraphicsControl) this.OwnerControl);
 				Add(targetSet[i]);
 			}
