@@ -1212,11 +1212,11 @@ namespace Graphics3D.OpenGL
 			uint list = GLRender.CreateDisplayList();
 			GLRender.BeginDisplayList(list, true);
 
-			GLRender.BeginPrimitive(GLRender.PrimitiveMode.TriangleStrip);
+			GLRender.BeginPrimitive(GLRender.PrimitiveMode.TriangleFan);
 
-			// The first strip starts at the +Z pole. Following the +Z pole, the ring at j = 1 is
+			// The first fan starts at the -Z pole. Following the -Z pole, the ring at j = 1 is
 			// emitted in reverse i order so the winding matches the middle bands.
-			Vector3 r = new Vector3(0, 0, 1);
+			Vector3 r = new Vector3(0, 0, -1);
 			SubmitNormal(ref r);
 			SubmitVertex3Ref(ref r);
 
@@ -1248,11 +1248,11 @@ namespace Graphics3D.OpenGL
 				}
 				GLRender.EndPrimitive();
 			}
-			BeginPrimitive(PrimitiveMode.TriangleStrip);
+			BeginPrimitive(PrimitiveMode.TriangleFan);
 
-			// The closing strip starts at the -Z pole and uses ring size-1. ComputeSpherePoint's
+			// The closing fan starts at the +Z pole and uses ring size-1. ComputeSpherePoint's
 			// cy is -cos, so at j = 0 the ring lies at z = -1.
-			r = new Vector3(0, 0, -1);
+			r = new Vector3(0, 0, 1);
 			SubmitNormal(ref r);
 			SubmitVertex3Ref(ref r);
 
@@ -1402,7 +1402,8 @@ namespace Graphics3D.OpenGL
 		{
 			if (text == null) return;
 
-			IntPtr oldFont = windows.GDI32_SelectObject(viewer.Container.h_dc, font.ToHfont());
+			IntPtr hFont = font.ToHfont();
+			IntPtr oldFont = windows.GDI32_SelectObject(viewer.Container.h_dc, hFont);
 
 			// 128 list names are reserved, but only base_list is used. Each character is rebuilt
 			// into it and called straight away.
@@ -1451,8 +1452,8 @@ namespace Graphics3D.OpenGL
 				}
 			}
 			catch { }
-			windows.GDI32_DeleteObject(font.ToHfont());
-			windows.GDI32_DeleteObject(oldFont);
+			windows.GDI32_SelectObject(viewer.Container.h_dc, oldFont);
+			windows.GDI32_DeleteObject(hFont);
 			GlApi.DeleteLists(base_list, 128);
 		}
 
@@ -1460,7 +1461,8 @@ namespace Graphics3D.OpenGL
 		{
 			if (text == null) return;
 
-			IntPtr oldFont = windows.GDI32_SelectObject(viewer.Container.h_dc, font.ToHfont());
+			IntPtr hFont = font.ToHfont();
+			IntPtr oldFont = windows.GDI32_SelectObject(viewer.Container.h_dc, hFont);
 
 			uint base_list = GlApi.GenLists(128);
 			/////////////////////
@@ -1511,8 +1513,8 @@ namespace Graphics3D.OpenGL
 				}
 				catch { }
 			}
-			windows.GDI32_DeleteObject(font.ToHfont());
-			windows.GDI32_DeleteObject(oldFont);
+			windows.GDI32_SelectObject(viewer.Container.h_dc, oldFont);
+			windows.GDI32_DeleteObject(hFont);
 			GlApi.DeleteLists(base_list, 128);
 		}
 
@@ -1714,8 +1716,14 @@ namespace Graphics3D.OpenGL
 						Vector3 o = ProjectToWindow(viewer, pos + t * size);
 						int ss = (int)Math.Round((o - org).Mag(), 0);
 
-						// Unlike the overload above, this one has no range check, so an on-screen
-						// size that rounds to 0 makes the Font constructor throw.
+						// Unlike the overload above, large sizes are not skipped; a size that
+						// rounds to 0 or below pops the pushed state and returns.
+						if (ss <= 0)
+						{
+							PopAttributesAndMatrix();
+							return;
+						}
+
 						font = new Font(font.FontFamily, ss, font.Style);
 					}
 
