@@ -6,6 +6,7 @@ using Support;
  {
   public partial class GlApi
        {
+        private static GCHandle vertexPointerArrayPin;
         /// <summary>
         /// Overload for any managed array, such as float[] or a multi-dimensional array. The array
         /// is pinned so the garbage collector cannot move it while its address is handed to the
@@ -20,12 +21,16 @@ using Support;
           {
             VertexPointer(size, type, stride, hnd.AddrOfPinnedObject());
           }
-          finally
+          catch
           {
-            // The pin is released in finally, so the handle is freed even when the driver call
-            // throws.
+            // The pin is released when the driver call throws; otherwise it is kept until the
+            // next array is set here, since the driver reads the array at draw time.
             hnd.Free();
+            throw;
           }
+          if (vertexPointerArrayPin.IsAllocated)
+            vertexPointerArrayPin.Free();
+          vertexPointerArrayPin = hnd;
         }
         /// <summary>
         /// The caller owns the memory behind pointer. It must hold data laid out as size, itype and

@@ -225,10 +225,10 @@ namespace Graphics3D.OpenGL
             GlFunctionDelegates.pglColorMaterial(face, mode);
         }
 
+        private static GCHandle colorPointerArrayPin;
         /// <summary>
-        /// OpenGL keeps the address and reads the colours at draw time, but the array is pinned
-        /// only for this call; use the IntPtr form with memory that stays put for as long as the
-        /// colour array is enabled.
+        /// OpenGL keeps the address and reads the colours at draw time, so the array stays pinned
+        /// until the next array is set here.
         /// </summary>
         public static void ColorPointer(int size, int type, int stride, Array pointer)
         {
@@ -237,10 +237,14 @@ namespace Graphics3D.OpenGL
             {
                 ColorPointer(size, type, stride, hnd.AddrOfPinnedObject());
             }
-            finally
+            catch
             {
                 hnd.Free();
+                throw;
             }
+            if (colorPointerArrayPin.IsAllocated)
+                colorPointerArrayPin.Free();
+            colorPointerArrayPin = hnd;
         }
 
         public static void ColorPointer(int size, int type, int stride, IntPtr pointer)
@@ -322,7 +326,7 @@ namespace Graphics3D.OpenGL
         }
 
         /// <summary>
-        /// As with ColorPointer, the array is pinned only for this call.
+        /// The array is pinned only for this call.
         /// </summary>
         public static void EdgeFlagPointer(int stride, byte[] pointer)
         {
@@ -504,8 +508,9 @@ namespace Graphics3D.OpenGL
             GlFunctionDelegates.pglNormal3dv(ref v);
         }
 
+        private static GCHandle normalPointerArrayPin;
         /// <summary>
-        /// As with ColorPointer, the array is pinned only for this call.
+        /// As with ColorPointer, the array stays pinned until the next array is set here.
         /// </summary>
         public static void NormalPointer(int type, int stride, Array pointer)
         {
@@ -514,10 +519,14 @@ namespace Graphics3D.OpenGL
             {
                 NormalPointer(type, stride, hnd.AddrOfPinnedObject());
             }
-            finally
+            catch
             {
                 hnd.Free();
+                throw;
             }
+            if (normalPointerArrayPin.IsAllocated)
+                normalPointerArrayPin.Free();
+            normalPointerArrayPin = hnd;
         }
 
         public static void NormalPointer(int type, int stride, IntPtr pointer)
@@ -601,6 +610,7 @@ namespace Graphics3D.OpenGL
             GlFunctionDelegates.pglTexCoordPointer(size, type, stride, pointer);
         }
 
+        private static GCHandle texCoordPointerArrayPin;
         public static void TexCoordPointer(int size, int type, int stride, Array pointer)
         {
             GCHandle hnd = GCHandle.Alloc(pointer, GCHandleType.Pinned);
@@ -608,10 +618,14 @@ namespace Graphics3D.OpenGL
             {
                 TexCoordPointer(size, type, stride, hnd.AddrOfPinnedObject());
             }
-            finally
+            catch
             {
                 hnd.Free();
+                throw;
             }
+            if (texCoordPointerArrayPin.IsAllocated)
+                texCoordPointerArrayPin.Free();
+            texCoordPointerArrayPin = hnd;
         }
 
         public static void TexCoordPointer(int size, int type, int stride, IntPtr pointer)
