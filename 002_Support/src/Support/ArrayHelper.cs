@@ -31,11 +31,11 @@ namespace Support
 			}
 			if (oldLen == 0)
 			{
-				ChangeSize(s_DefaultCapacity, ref pt);
+				ChangeSize(Math.Max(s_DefaultCapacity, n), ref pt);
 			}
 			else
 			{
-				ChangeSize((int)(oldLen * Graphics3DManifestLoader.xgh(96453)), ref pt);
+				ChangeSize(Math.Max((int)(oldLen * Graphics3DManifestLoader.xgh(96453)), n), ref pt);
 			}
 		}
 
@@ -74,11 +74,11 @@ namespace Support
 			}
 			if (oldLen == 0)
 			{
-				ChangeSize(s_DefaultCapacity, ref pt);
+				ChangeSize(Math.Max(s_DefaultCapacity, n), ref pt);
 			}
 			else
 			{
-				ChangeSize((int)(oldLen * Graphics3DManifestLoader.xgh(96477)), ref pt);
+				ChangeSize(Math.Max((int)(oldLen * Graphics3DManifestLoader.xgh(96477)), n), ref pt);
 			}
 		}
 
