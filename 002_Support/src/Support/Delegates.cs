@@ -1,6 +1,7 @@
 using System;
 using System.Security;
 using System.Security.Permissions;
+using System.Text;
 using Microsoft.Win32;
 
 namespace Support
@@ -137,7 +138,7 @@ namespace Support
   /// <summary>
   /// Info-log signatures pass length by ref so the callee can report how many characters it wrote.
   /// </summary>
-  internal delegate void ObjectInfoLog(int obj, int maxLength, ref int length, string infoLog);
+  internal delegate void ObjectInfoLog(int obj, int maxLength, ref int length, StringBuilder infoLog);
   internal delegate int ReadIntResult();
   internal delegate void PnameIntParameters(int pname, int[] riparams);
   internal delegate void PnamePointerParameters2(int pname, IntPtr riparams);
@@ -238,7 +239,7 @@ namespace Support
   internal delegate void TargetIndexDoublePointer(int target, int index, IntPtr rdparams);
   internal delegate void TargetIndexFloats(int target, int index, float[] rfparams);
   internal delegate void TargetIndexFloatPointer(int target, int index, IntPtr rfparams);
-  internal delegate void ProgramInfoLog(int program, int bufSize, ref int length, string infoLog);
+  internal delegate void ProgramInfoLog(int program, int bufSize, ref int length, StringBuilder infoLog);
   internal delegate void ProgramIntParameters(int program, int pname, int[] riparams);
   internal delegate void ProgramPointerParameters(int program, int pname, IntPtr riparams);
   internal delegate void TargetIntArrayParams(int target, int pname, int[] riparams);
@@ -294,11 +295,11 @@ namespace Support
   /// <summary>
   /// Shader log and source signatures pass length by ref, as the info-log ones do.
   /// </summary>
-  internal delegate void ShaderInfoLog(int shader, int bufSize, ref int length, string infoLog);
+  internal delegate void ShaderInfoLog(int shader, int bufSize, ref int length, StringBuilder infoLog);
   internal delegate void ShaderIntParameters(int shader, int pname, int[] riparams);
   internal delegate void ShaderPointerParameters(int shader, int pname, IntPtr riparams);
-  internal delegate void ShaderSource(int shader, int bufSize, ref int length, string source);
-  internal delegate void ObjectSource(int obj, int maxLength, ref int length, string source);
+  internal delegate void ShaderSource(int shader, int bufSize, ref int length, StringBuilder source);
+  internal delegate void ObjectSource(int obj, int maxLength, ref int length, StringBuilder source);
   internal delegate void TargetFloatPoints(int target, float[] points);
   internal delegate void TargetPointerPoints(int target, IntPtr points);
   /// <summary>

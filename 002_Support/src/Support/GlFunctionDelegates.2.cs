@@ -221,7 +221,7 @@ namespace Support {
         public delegate void GetImageTransformParameterFloatsPointer(int target, int pname, IntPtr rfparams);
         public delegate void GetImageTransformParameterInts(int target, int pname, int[] riparams);
         public delegate void GetImageTransformParameterIntsPointer(int target, int pname, IntPtr riparams);
-        public delegate void GetInfoLog(int obj, int maxLength, ref int length, string infoLog);
+        public delegate void GetInfoLog(int obj, int maxLength, ref int length, System.Text.StringBuilder infoLog);
         public delegate int GetInstrumentsValue();
         public delegate void GetIntegersArray(int pname, int[] riparams);
         public delegate void GetIntegersPointer(int pname, IntPtr riparams);
@@ -323,7 +323,7 @@ namespace Support {
         public delegate void GetProgramEnvParameterDoublesPointer(int target, int index, IntPtr rdparams);
         public delegate void GetProgramEnvParameterFloats(int target, int index, float[] rfparams);
         public delegate void GetProgramEnvParameterFloatsPointer(int target, int index, IntPtr rfparams);
-        public delegate void GetProgramInfoLogDelegate(int program, int bufSize, ref int length, string infoLog);
+        public delegate void GetProgramInfoLogDelegate(int program, int bufSize, ref int length, System.Text.StringBuilder infoLog);
         public delegate void GetProgramInts(int program, int pname, int[] riparams);
         public delegate void GetProgramIntsPointer(int program, int pname, IntPtr riparams);
         public delegate void GetProgramTargetInts(int target, int pname, int[] riparams);
@@ -370,11 +370,11 @@ namespace Support {
         public delegate void GetSeparableFilterIntsAlt(int target, int format, int itype, int[] row, int[] column, int[] span);
         public delegate void GetSeparableFilterFloatsAlt(int target, int format, int itype, float[] row, float[] column, float[] span);
         public delegate void GetSeparableFilterPointerAlt(int target, int format, int itype, IntPtr row, IntPtr column, IntPtr span);
-        public delegate void GetShaderInfoLogDelegate(int shader, int bufSize, ref int length, string infoLog);
+        public delegate void GetShaderInfoLogDelegate(int shader, int bufSize, ref int length, System.Text.StringBuilder infoLog);
         public delegate void GetShaderInts(int shader, int pname, int[] riparams);
         public delegate void GetShaderIntsPointer(int shader, int pname, IntPtr riparams);
-        public delegate void GetShaderSourceDelegate(int shader, int bufSize, ref int length, string source);
-        public delegate void GetShaderSourceObject(int obj, int maxLength, ref int length, string source);
+        public delegate void GetShaderSourceDelegate(int shader, int bufSize, ref int length, System.Text.StringBuilder source);
+        public delegate void GetShaderSourceObject(int obj, int maxLength, ref int length, System.Text.StringBuilder source);
         public delegate void GetSharpenTexFuncArray(int target, float[] points);
         public delegate void GetSharpenTexFuncPointer(int target, IntPtr points);
         /// <summary>

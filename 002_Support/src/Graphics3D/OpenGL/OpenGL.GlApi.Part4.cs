@@ -239,11 +239,10 @@ namespace Graphics3D.OpenGL
       }
 
       /// <summary>
-      /// The log is passed as a string that the native side is expected to fill; maxLength gives
-      /// the room the caller claims, and length comes back through the ref with the count actually
-      /// written.
+      /// The log is written into the StringBuilder; maxLength gives the room it holds, and
+      /// length comes back through the ref with the count actually written.
       /// </summary>
-      public static void GetInfoLogARB(int obj, int maxLength, ref int length, string infoLog) {
+      public static void GetInfoLogARB(int obj, int maxLength, ref int length, System.Text.StringBuilder infoLog) {
          Support.GlFunctionDelegates.GetInfoLogARB(obj, maxLength, ref length, infoLog);
       }
 
@@ -648,7 +647,7 @@ namespace Graphics3D.OpenGL
       /// Uses the same buffer convention as GetInfoLogARB: bufSize bounds the write into infoLog,
       /// and length reports how many characters came back.
       /// </summary>
-      public static void GetProgramInfoLog(int program, int bufSize, ref int length, string infoLog) {
+      public static void GetProgramInfoLog(int program, int bufSize, ref int length, System.Text.StringBuilder infoLog) {
          Support.GlFunctionDelegates.GetProgramInfoLog(program, bufSize, ref length, infoLog);
       }
 
@@ -860,7 +859,7 @@ namespace Graphics3D.OpenGL
       /// Same length and buffer convention as the other info-log readers: bufSize bounds the write,
       /// and length returns the count.
       /// </summary>
-      public static void GetShaderInfoLog(int shader, int bufSize, ref int length, string infoLog) {
+      public static void GetShaderInfoLog(int shader, int bufSize, ref int length, System.Text.StringBuilder infoLog) {
          Support.GlFunctionDelegates.GetShaderInfoLog(shader, bufSize, ref length, infoLog);
       }
 
@@ -873,14 +872,14 @@ namespace Graphics3D.OpenGL
       }
 
       /// <summary>
-      /// Returns shader source through the same string-plus-length convention, so bufSize must
+      /// Returns shader source through the same buffer-plus-length convention, so bufSize must
       /// cover the full source to avoid truncation.
       /// </summary>
-      public static void GetShaderSource(int shader, int bufSize, ref int length, string source) {
+      public static void GetShaderSource(int shader, int bufSize, ref int length, System.Text.StringBuilder source) {
          Support.GlFunctionDelegates.GetShaderSource(shader, bufSize, ref length, source);
       }
 
-      public static void GetShaderSourceARB(int obj, int maxLength, ref int length, string source) {
+      public static void GetShaderSourceARB(int obj, int maxLength, ref int length, System.Text.StringBuilder source) {
          Support.GlFunctionDelegates.GetShaderSourceARB(obj, maxLength, ref length, source);
       }
 
