@@ -962,7 +962,8 @@ namespace Support
 				count += weightedRecords.Count;
 				count += triangleRecords.Count;
 				count += surfaceRecords.Count;
-				return count + solidRecords.Count;
+				count += solidRecords.Count;
+				return count + shapeRecords.Count;
 			}
 		}
 
