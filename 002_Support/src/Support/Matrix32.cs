@@ -463,12 +463,11 @@ namespace Support {
 				}
 
 				double[] ret = new double[3];
-				// Multiplying by 0.0001 does not undo the 1,000,000 scale, so the returned values
-				// are 100 times the diagonal of the converged matrix; a matrix diag(2,3,4) yields
-				// 200, 300, 400.
-				ret[0] = num2 * U_00;
-				ret[1] = num2 * U_11;
-				ret[2] = num2 * U_22;
+				// Dividing by tScale undoes the 1,000,000 scale, so the returned values are the
+				// diagonal of the converged matrix; a matrix diag(2,3,4) yields 2, 3, 4.
+				ret[0] = U_00 / tScale;
+				ret[1] = U_11 / tScale;
+				ret[2] = U_22 / tScale;
 
 				return ret;
 			}
