@@ -91,7 +91,7 @@ namespace Support
 				first = left;
 				second = right;
 				if (left > right)
-					Swap(ref left, ref right);
+					Swap(ref first, ref second);
 			}
 		}
 	}
