@@ -124,7 +124,6 @@ namespace Support
 		public void Dispose()
 		{
 			int makeCurrentResult	= Graphics3D.OpenGL.wgl.MakeCurrent(deviceContext, System.IntPtr.Zero);
-			int deleteResult	= Graphics3D.OpenGL.wgl.DeleteContext(glContext);
 			{
 				if (glContext != System.IntPtr.Zero)
 				{
