@@ -429,10 +429,12 @@ namespace Support
 		//-----------------------------------------------------------------------
 		public override string ToString()
 		{
-			// ToString calls ZAxisIntercept, so it throws for planes whose normal has a near-zero
-			// Z.
+			// ZAxisIntercept is only used when the normal has a non-negligible Z; otherwise the
+			// z-form coefficients are shown as NaN.
 			Coordinate3 TempNormal = OrientedNormal;
-			Coordinate3 TempNormalAZ = ZAxisIntercept;
+			Coordinate3 TempNormalAZ = Math.Abs(normal.Z) < Graphics3DManifestLoader.xgi(110953)
+				? new Coordinate3(double.NaN, double.NaN, double.NaN)
+				: ZAxisIntercept;
 
 			return (Graphics3DManifestLoaderAlt.hyh(33101) + this.GetHashCode().ToString() + Graphics3DManifestLoaderAlt.hyh(5946) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(5949) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + this.Origin.ToString() + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33125) + this.FirstEdge.ToString() + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33148) + this.SecondEdge.ToString() + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33171) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + this.Normal.X.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33208) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + this.Normal.Y.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33223) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + this.Normal.Z.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33238) + this.Offset.ToString(FormatStrings.nff) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33253) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + TempNormal.X.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33208) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + TempNormal.Y.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33223) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + TempNormal.Z.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33238) + this.DistanceFromOrigin.ToString(FormatStrings.nff) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33316) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33349) + TempNormalAZ.X.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33208) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33368) + TempNormalAZ.Y.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33223) + TempNormalAZ.Z.ToString(FormatStrings.nff));
 
