@@ -112,6 +112,22 @@ public class EntityEditTests
         Assert.Equal(new Vector3(0, 0, 0), polygons.GetVertexAt(0));
     }
 
+    // Curves lie on their radius about the centre; a polygon has its normal and its display at
+    // its first UpdateView.
+    [Fact]
+    public void CurvesAndPolygonBuildTheirGeometry()
+    {
+        var ellipse = new Ellipse();
+        Assert.All(ellipse.Vertices, v => Assert.Equal(30, v.Mag(), 6));
+        Assert.All(ellipse.Vertices, v => Assert.Equal(0, v.Z, 9));
+        var centre = new Vector3(1, 2, 3);
+        Assert.All(new ArcSet.Arc(centre, 1, 0, 90, Color.Red).Tessellate(0.1), p => Assert.Equal(1, (p - centre).Mag(), 6));
+
+        var polygon = new Polygon { Vertices = new[] { new Vector3(0, 0, 0), new Vector3(1, 0, 0), new Vector3(0, 1, 0) } };
+        polygon.UpdateView(null);
+        Assert.Equal(new Vector3(0, 0, 1), polygon.Normal);
+    }
+
     // Job 10: the picked face's corners, the vertices around one, and moving it.
     [Fact]
     public void MoveVertex()

@@ -262,6 +262,20 @@ public class ImportExportTests : IDisposable
         Assert.Equal(polygons.GetVertices(1), back.GetVertices(1));
         Assert.Equal(Color.Red.ToArgb(), back.GetColor(0).ToArgb());
         Assert.Equal(Color.FromArgb(128, 10, 20, 30).ToArgb(), back.GetColor(1).ToArgb());
+
+        // A triangle keeps its own corners and an arc set its arcs.
+        var triangle = new Triangle(new Vector3(5, 0, 0), new Vector3(6, 0, 0), new Vector3(5, 2, 0), Color.Red);
+        var arcs = new ArcSet();
+        arcs.Add(new ArcSet.Arc(new Vector3(0, 0, 0), 1, 0, 90, Color.Red));
+        arcs.Add(new ArcSet.Arc(new Vector3(1, 0, 0), 2, 0, 180, Color.Blue));
+        ms = new MemoryStream();
+        var writer = new BinaryWriter(ms);
+        GBinaryWriter.Write(triangle, writer);
+        GBinaryWriter.Write(arcs, writer);
+        ms.Position = 0;
+        var reader = new BinaryReader(ms);
+        Assert.Equal(triangle.Vertices, Assert.IsType<Triangle>(GBinaryReader.ReadObject(reader)).Vertices);
+        Assert.Equal(2, Assert.IsType<ArcSet>(GBinaryReader.ReadObject(reader)).Count);
     }
 
     // Job 24: frames written by VideoExporter make an uncompressed AVI whose header counts them;

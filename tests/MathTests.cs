@@ -29,6 +29,8 @@ public class KrigingTests
         model.getPerdictivePoint(Methods.IDW);
         var mesh = model.GetResults();
 
+        // Every cell of the 2 x 2 grid gets its two triangles.
+        Assert.Equal(8, mesh.nFace);
         // Node (i, j) is vertex 3i + j at (i, j).
         Assert.Equal(new Vector3(1, 0, mesh.GetVertexAt(3).Z), mesh.GetVertexAt(3));
         Assert.Equal(0, mesh.GetVertexAt(0).Z, 9);
@@ -192,6 +194,12 @@ public class OctreeTests
         small.AddNode(new PointLeaf(8, 8, 8));
         Assert.False(small.HasBranch());
         Assert.Equal(2, small.MyLeaves.Length);
+
+        // Points that no split can part stop at the default minimum size.
+        var same = new OctreeNode(9, 0, 9, 0, 9, 0, 1);
+        for (int k = 0; k < 3; k++)
+            same.AddNode(new PointLeaf(1, 1, 1));
+        Assert.Equal(3, same.GetAllLeafs().Length);
     }
 }
 
