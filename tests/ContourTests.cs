@@ -6,7 +6,7 @@ using Fenrivia.Graphics3D.Entities;
 using Graphics3D.OpenGL;
 using Xunit;
 
-// Job 26: colour ramps, the contour's value-to-colour rule and the colours contoured entities
+// Colour ramps, the contour's value-to-colour rule and the colours contoured entities
 // get from their values. A Contour keeps its colour table in a GL texture, so these tests need
 // a current context.
 public class ContourTests

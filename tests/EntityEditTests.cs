@@ -29,7 +29,7 @@ public class EntityEditTests
         return colors.Select(c => c.ToArgb() & 0xFFFFFF).ToArray();
     }
 
-    // Job 3: the polygons become triangles (a fan per polygon) over welded vertices, each
+    // The polygons become triangles (a fan per polygon) over welded vertices, each
     // triangle with the colour of its polygon.
     [Fact]
     public void PolygonsToTriMesh()
@@ -41,7 +41,7 @@ public class EntityEditTests
         Assert.Equal(new[] { new Vector3(1, 0, 0), new Vector3(2, 0, 0), new Vector3(2, 1, 0) }, tri.GetVertices(1));
     }
 
-    // Job 11: every triangle splits in four; neighbours share the midpoint of their common edge.
+    // Every triangle splits in four; neighbours share the midpoint of their common edge.
     [Fact]
     public void SubdivideTriMesh()
     {
@@ -54,7 +54,7 @@ public class EntityEditTests
         Assert.Contains(new Vector3(0.5, 0.5, 0), tri.Vertices);
     }
 
-    // Job 6: a face's new colour is kept and reaches that face's vertices in the display that
+    // A face's new colour is kept and reaches that face's vertices in the display that
     // UpdateView builds, and only them.
     [Fact]
     public void SetColorAtRecoloursOneFace()
@@ -79,7 +79,7 @@ public class EntityEditTests
             DisplayColors(mesh.display));
     }
 
-    // Jobs 8 and 9: the copy equals the original; moving it (Translate, then
+    // The copy equals the original; moving it (Translate, then
     // ValidateTransformation) shifts its vertices and leaves the original; the move copied back
     // into the original (as MoveObject does) moves the original.
     [Fact]
@@ -128,7 +128,7 @@ public class EntityEditTests
         Assert.Equal(new Vector3(0, 0, 1), polygon.Normal);
     }
 
-    // Job 10: the picked face's corners, the vertices around one, and moving it.
+    // The picked face's corners, the vertices around one, and moving it.
     [Fact]
     public void MoveVertex()
     {

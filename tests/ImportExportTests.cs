@@ -9,7 +9,7 @@ using Fenrivia.Graphics3D.IO;
 using Support;
 using Xunit;
 
-// Jobs 20-24: the importers, DXF export, binary save/restore and video export. Each test but the
+// The importers, DXF export, binary save/restore and video export. Each test but the
 // first begins behind the licence gate, which the constructor opens and Dispose closes again.
 public class ImportExportTests : IDisposable
 {
@@ -45,7 +45,7 @@ public class ImportExportTests : IDisposable
         Assert.Null(GBinaryReader.ReadObject(new BinaryReader(new MemoryStream(new byte[16]))));
     }
 
-    // Job 22: a Polygons entity exported as a program would export it; faces of more than four
+    // A Polygons entity exported as a program would export it; faces of more than four
     // corners are written as a fan of triangles.
     [Fact]
     public void DxfExportThenImportKeepsFaces()
@@ -77,7 +77,7 @@ public class ImportExportTests : IDisposable
         Assert.Equal(Color.Blue.ToArgb(), back.GetColor(4).ToArgb());
     }
 
-    // Jobs 1 and 3: the shipped model read as Form1.LoadModel reads it, then converted to a TriMesh.
+    // The shipped model read as Form1.LoadModel reads it, then converted to a TriMesh.
     [Fact]
     public void HeartModelLoadsAndConvertsToTriMesh()
     {
@@ -148,7 +148,7 @@ public class ImportExportTests : IDisposable
         Assert.Contains("line 3", e.Message);
     }
 
-    // Job 20: the meshes of an OBJ file, each group a mesh with its own vertex numbering and the
+    // The meshes of an OBJ file, each group a mesh with its own vertex numbering and the
     // ambient colour of its material. Without a GL texture the meshes are single-coloured.
     [Fact]
     public void ObjImportsGroupsWithMaterialColour()
@@ -206,7 +206,7 @@ public class ImportExportTests : IDisposable
         return Encoding.ASCII.GetBytes(s + "\0");
     }
 
-    // Job 21: a 3DS file with one material and one object: its vertices, its faces and the
+    // A 3DS file with one material and one object: its vertices, its faces and the
     // material's ambient colour on the faces that the face-material chunk lists.
     [Fact]
     public void Max3DSImportsMeshWithMaterialColour()
@@ -241,7 +241,7 @@ public class ImportExportTests : IDisposable
         Assert.Equal(Color.Lime.ToArgb(), mesh.GetColor(1).ToArgb());
     }
 
-    // Job 23: an entity stored with GBinaryWriter is read back by GBinaryReader.ReadObject, as the
+    // An entity stored with GBinaryWriter is read back by GBinaryReader.ReadObject, as the
     // control's Save and Restore store their entities.
     [Fact]
     public void BinarySaveAndRestoreGiveEqualEntity()
@@ -278,7 +278,7 @@ public class ImportExportTests : IDisposable
         Assert.Equal(2, Assert.IsType<ArcSet>(GBinaryReader.ReadObject(reader)).Count);
     }
 
-    // Job 24: frames written by VideoExporter make an uncompressed AVI whose header counts them;
+    // Frames written by VideoExporter make an uncompressed AVI whose header counts them;
     // a frame of another size is scaled to the first frame's size.
     [Fact]
     public void VideoExportWritesAviFrames()
