@@ -43,7 +43,7 @@ namespace Support
             weight = DimensionStyle.wmx;
             lineType = LayerRef.xay;
             transparency = DataSeries.EmptySeries;
-            material = Point3D.wpd;
+            material = Point3D.DefaultScale;
         }
 
         public ArcEntity2()
@@ -57,7 +57,7 @@ namespace Support
             weight = DimensionStyle.wmx;
             lineType = LayerRef.xay;
             transparency = DataSeries.EmptySeries;
-            material = Point3D.wpd;
+            material = Point3D.DefaultScale;
         }
 
         #endregion

@@ -127,7 +127,7 @@ namespace Support
 			this.pen = new Pen( Brushes.Black );
 			this.fillBrush = Brushes.White;
 			this.font = new Font( Graphics3DManifestLoaderAlt.hyh( 9732 ), Graphics3DManifestLoader.xgh( 107511 ) );
-			this.Mode = ColorPalette.psq;
+			this.Mode = ColorPalette.DefaultMode;
 			// Session events are wired before the canvas is assigned to the model.
 			this.Model.Progressed += new ChangeHandler( this.OnProgressed );
 			this.Model.Stopped += new ChangeHandler( this.OnStopped );

@@ -27,7 +27,7 @@ namespace Support
             this.lineType3 = DimensionStyle.wmx;
             this.normal = LayerRef.xay;
             this.lineWeight = DataSeries.EmptySeries;
-            this.color2 = Point3D.wpd;
+            this.color2 = Point3D.DefaultScale;
         }
 
         public CircleEntity2(Point3D a, double b) : base(Graphics3DManifestLoaderAlt.hyh(15679))
@@ -38,7 +38,7 @@ namespace Support
             this.lineType3 = DimensionStyle.wmx;
             this.normal = LayerRef.xay;
             this.lineWeight = DataSeries.EmptySeries;
-            this.color2 = Point3D.wpd;
+            this.color2 = Point3D.DefaultScale;
         }
 
         public Point3D Layer3

@@ -11,7 +11,7 @@ namespace Support
 		/// <summary>
 		/// Shared by every session; Session sets its decimal separator.
 		/// </summary>
-		public static readonly NumberFormatInfo psw = new NumberFormatInfo();
+		public static readonly NumberFormatInfo SharedNumberFormat = new NumberFormatInfo();
 
 		public static Color DefaultColor
 		{
@@ -23,7 +23,7 @@ namespace Support
 			get { return Color.Black; }
 		}
 
-		public static Color pso
+		public static Color DefaultFillColor
 		{
 			get { return Color.White; }
 		}
@@ -33,47 +33,47 @@ namespace Support
 			get { return 1; }
 		}
 
-		public static double pst
+		public static double DefaultScale
 		{
 			get { return 1.0; }
 		}
 
-		public static byte psq
+		public static byte DefaultMode
 		{
 			get { return 0; }
 		}
 
-		public static int pss
+		public static int DefaultMajor
 		{
 			get { return 1; }
 		}
 
-		public static int psr
+		public static int DefaultMinor
 		{
 			get { return 0; }
 		}
 
-		public static string pta
+		public static string AlternateLabel
 		{
 			get { return ""; }
 		}
 
-		public static string ptb
+		public static string DefaultLabel
 		{
 			get { return ""; }
 		}
 
-		public static string ptc
+		public static string DefaultCaption
 		{
 			get { return ""; }
 		}
 
-		public static string ptd
+		public static string AlternateCaption
 		{
 			get { return ""; }
 		}
 
-		public static string ptf
+		public static string DefaultLayoutCaption
 		{
 			get { return ""; }
 		}

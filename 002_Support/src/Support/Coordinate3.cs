@@ -85,7 +85,7 @@ namespace Support
         /// <summary>
         /// Cross product a × b.
         /// </summary>
-        internal static Coordinate3 qme(Coordinate3 a, Coordinate3 b)
+        internal static Coordinate3 Cross(Coordinate3 a, Coordinate3 b)
         {
             return new Coordinate3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
         }
@@ -109,7 +109,7 @@ namespace Support
         /// <summary>
         /// Sum a + b.
         /// </summary>
-        internal static Coordinate3 qlt(Coordinate3 a, Coordinate3 b)
+        internal static Coordinate3 Add(Coordinate3 a, Coordinate3 b)
         {
             return new Coordinate3(a.x + b.x, a.y + b.y, a.z + b.z);
         }
@@ -117,7 +117,7 @@ namespace Support
         /// <summary>
         /// The vector scaled by s.
         /// </summary>
-        internal static Coordinate3 qls(double s, Coordinate3 v)
+        internal static Coordinate3 Scale(double s, Coordinate3 v)
         {
             return new Coordinate3(s * v.x, s * v.y, s * v.z);
         }
@@ -126,17 +126,17 @@ namespace Support
         /// True when this vector and other do not span a plane: they are parallel within
         /// FormatStrings.Epsilon (sine of the angle), or either is zero.
         /// </summary>
-        internal bool qlt(Coordinate3 other)
+        internal bool IsParallelTo(Coordinate3 other)
         {
             double lengths = Length * other.Length;
             if (lengths == 0.0) return true;
-            return qme(this, other).Length <= FormatStrings.Epsilon * lengths;
+            return Cross(this, other).Length <= FormatStrings.Epsilon * lengths;
         }
 
         /// <summary>
         /// This vector scaled to unit length; the zero vector stays zero.
         /// </summary>
-        internal Coordinate3 qmd()
+        internal Coordinate3 Normalized()
         {
             double len = Length;
             if (len == 0.0) return new Coordinate3(x, y, z);
@@ -147,31 +147,31 @@ namespace Support
         /// A unit vector perpendicular to this one, taken from the cross product with the axis
         /// this vector has the smallest component along.
         /// </summary>
-        internal Coordinate3 qmj()
+        internal Coordinate3 Perpendicular()
         {
             Coordinate3 axis;
             double ax = Math.Abs(x), ay = Math.Abs(y), az = Math.Abs(z);
             if (ax <= ay && ax <= az) axis = new Coordinate3(1.0, 0.0, 0.0);
             else if (ay <= az) axis = new Coordinate3(0.0, 1.0, 0.0);
             else axis = new Coordinate3(0.0, 0.0, 1.0);
-            return qme(this, axis).qmd();
+            return Cross(this, axis).Normalized();
         }
 
         /// <summary>
         /// The unit direction with its sign chosen so that the first nonzero component is
         /// positive, so opposite vectors give the same result.
         /// </summary>
-        internal Coordinate3 xth()
+        internal Coordinate3 CanonicalDirection()
         {
-            Coordinate3 u = qmd();
+            Coordinate3 u = Normalized();
             bool flip = u.x != 0.0 ? u.x < 0.0 : (u.y != 0.0 ? u.y < 0.0 : u.z < 0.0);
-            return flip ? qls(-1.0, u) : u;
+            return flip ? Scale(-1.0, u) : u;
         }
 
         /// <summary>
         /// A copy of this vector.
         /// </summary>
-        internal Coordinate3 qmi()
+        internal Coordinate3 Copy()
         {
             return new Coordinate3(x, y, z);
         }

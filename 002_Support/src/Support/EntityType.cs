@@ -61,7 +61,7 @@ namespace Support {
             this.position = position;
             this.normal = new Point3D(Graphics3DManifestLoader.xgi(124713), Graphics3DManifestLoader.xgi(124721), Graphics3DManifestLoader.xgi(124729));
             this.rotation = Graphics3DManifestLoader.xgi(124737);
-            this.scale = Point3D.wpd;
+            this.scale = Point3D.DefaultScale;
             this.lineType = DimensionStyle.wmx;
             this.layer = LayerRef.xay;
             this.lineWeight = DataSeries.EmptySeries;
@@ -82,7 +82,7 @@ namespace Support {
             this.position = Point3D.wpa;
             this.normal = new Point3D(Graphics3DManifestLoader.xgi(124745), Graphics3DManifestLoader.xgi(124753), Graphics3DManifestLoader.xgi(124761));
             this.rotation = Graphics3DManifestLoader.xgi(124769);
-            this.scale = Point3D.wpd;
+            this.scale = Point3D.DefaultScale;
             this.lineType = DimensionStyle.wmx;
             this.layer = LayerRef.xay;
             this.lineWeight = DataSeries.EmptySeries;

@@ -34,7 +34,7 @@ namespace Support
 			{
 				foreach (Point3D q in theirs)
 				{
-					if (Point3D.jhr(p, q))
+					if (Point3D.AreExactlyEqual(p, q))
 					{
 						return true;
 					}

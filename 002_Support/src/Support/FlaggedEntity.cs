@@ -16,7 +16,7 @@ namespace Support
         /// </summary>
         public FlaggedEntity()
         {
-            this.Pen.Color = ColorPalette.pso;
+            this.Pen.Color = ColorPalette.DefaultFillColor;
             this.isSealed = true;
             this.isLocked = true;
         }

@@ -23,7 +23,7 @@ namespace Support
 		/// </summary>
 		public LayoutSettings()
 		{
-			this.Caption = ColorPalette.ptf;
+			this.Caption = ColorPalette.DefaultLayoutCaption;
 			this.Left = 1f;
 			this.Width = 1f;
 			this.Top = 1f;

@@ -23,7 +23,7 @@ namespace Support
         public Line3D(Point3D first, Point3D second)
         {
             this.origin = first;
-            this.direction = new Coordinate3(Point3D.jhs(second, first));
+            this.direction = new Coordinate3(Point3D.Subtract(second, first));
         }
 
         /// <summary>

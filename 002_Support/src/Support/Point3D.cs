@@ -42,7 +42,7 @@ namespace Support
 		{
 			// The cast throws when obj is a different type, so comparing a point with any other
 			// kind of object fails instead of returning false.
-			return jhr(this, (Point3D)obj);
+			return AreExactlyEqual(this, (Point3D)obj);
 		}
 
 		public double X
@@ -99,15 +99,15 @@ namespace Support
 		/// <summary>
 		/// A new point at (1, 1, 1), the default scale.
 		/// </summary>
-		internal static Point3D wpd
+		internal static Point3D DefaultScale
 		{
 			get { return new Point3D(1.0, 1.0, 1.0); }
 		}
 
 		/// <summary>
-		/// The difference a - b as a point: jhs(p2, p1) is the edge from p1 to p2.
+		/// The difference a - b as a point: Subtract(p2, p1) is the edge from p1 to p2.
 		/// </summary>
-		internal static Point3D jhs(Point3D a, Point3D b)
+		internal static Point3D Subtract(Point3D a, Point3D b)
 		{
 			return new Point3D(a.x - b.x, a.y - b.y, a.z - b.z);
 		}
@@ -115,7 +115,7 @@ namespace Support
 		/// <summary>
 		/// Exact equality of the three coordinates; two nulls are equal, one null is not.
 		/// </summary>
-		internal static bool jhr(Point3D a, Point3D b)
+		internal static bool AreExactlyEqual(Point3D a, Point3D b)
 		{
 			if (ReferenceEquals(a, b))
 			{
@@ -131,17 +131,17 @@ namespace Support
 		/// <summary>
 		/// The position vector of this point.
 		/// </summary>
-		internal Coordinate3 jhr()
+		internal Coordinate3 ToCoordinate()
 		{
 			return new Coordinate3(this.x, this.y, this.z);
 		}
 
 		/// <summary>
-		/// Exact equality, as <see cref="jhr(Point3D, Point3D)"/>.
+		/// Exact equality, as <see cref="AreExactlyEqual(Point3D, Point3D)"/>.
 		/// </summary>
 		internal static bool man(Point3D a, Point3D b)
 		{
-			return jhr(a, b);
+			return AreExactlyEqual(a, b);
 		}
 
 		/// <summary>
@@ -195,14 +195,14 @@ namespace Support
 		/// </summary>
 		public bool IsOnLine(Line3D line)
 		{
-			Coordinate3 offset = new Coordinate3(jhs(this, line.Origin));
+			Coordinate3 offset = new Coordinate3(Subtract(this, line.Origin));
 			double length = line.Direction.Length;
 			if (length == 0.0)
 			{
 				return offset.Length <= FormatStrings.Epsilon;
 			}
 			// The distance to the line is |offset × direction| / |direction|.
-			return Coordinate3.qme(offset, line.Direction).Length / length <= FormatStrings.Epsilon;
+			return Coordinate3.Cross(offset, line.Direction).Length / length <= FormatStrings.Epsilon;
 		}
 
 		/// <summary>

@@ -34,10 +34,10 @@ namespace Support
 		{
 			this.Extent = ColorPalette.pti();
 			this.isLocked = false;
-			this.Label3 = ColorPalette.ptb;
+			this.Label3 = ColorPalette.DefaultLabel;
 			Order = 0;
 			this.Options = null;
-			this.Caption = ColorPalette.ptc;
+			this.Caption = ColorPalette.DefaultCaption;
 			this.Kind = ItemKind.SolidColor;
 			this.Matrix = new CoordinateTable();
 			this.Matrix.kvy();
@@ -49,8 +49,8 @@ namespace Support
 			// Passing false swaps in the alternate label and caption pair.
 			if( !ist_Rahmenpinsel )
 			{
-				this.Label3 = ColorPalette.pta;
-				this.Caption = ColorPalette.ptd;
+				this.Label3 = ColorPalette.AlternateLabel;
+				this.Caption = ColorPalette.AlternateCaption;
 			}
 
 		}
@@ -69,8 +69,8 @@ namespace Support
 					Order = 16776960;
 					return;
 				case 1:
-					this.Label3 = ColorPalette.pta;
-					this.Caption = ColorPalette.ptd;
+					this.Label3 = ColorPalette.AlternateLabel;
+					this.Caption = ColorPalette.AlternateCaption;
 					Order = -1;
 					return;
 				default:

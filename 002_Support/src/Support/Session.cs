@@ -79,8 +79,8 @@ namespace Support
             Buckets = new LabeledAttributeCopy();
             Extras = new LabeledAttributeCopy();
             Precision = Graphics3DManifestLoader.hyd(83563);
-            Major = ColorPalette.pss;
-            Minor = ColorPalette.psr;
+            Major = ColorPalette.DefaultMajor;
+            Minor = ColorPalette.DefaultMinor;
             mode = Graphics3DManifestLoader.hyd(83567);
             ItemList = new ArrayList();
             entries = new ArrayList();
@@ -93,7 +93,7 @@ namespace Support
             renderer.kvy();
             // Sets the shared decimal separator that RawSingle parses with, so it applies to every
             // session, not just this one.
-            ColorPalette.psw.NumberDecimalSeparator = Graphics3DManifestLoaderAlt.hyh(9729);
+            ColorPalette.SharedNumberFormat.NumberDecimalSeparator = Graphics3DManifestLoaderAlt.hyh(9729);
             Converter = new RenderState();
             IsStrict = Graphics3DManifestLoader.hyd(83583) != 0;
         }
@@ -142,7 +142,7 @@ namespace Support
         /// Parsed with the shared format set in the constructor, unlike RawByte and RawInt, which
         /// use the current culture.
         /// </summary>
-        public float RawSingle => Convert.ToSingle(RawValue, ColorPalette.psw);
+        public float RawSingle => Convert.ToSingle(RawValue, ColorPalette.SharedNumberFormat);
 
         public int RawInt => Convert.ToInt32(RawValue);
 

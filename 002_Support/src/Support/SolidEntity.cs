@@ -51,7 +51,7 @@ namespace Support
 		/// </summary>
 		internal Coordinate3 xcc
 		{
-			get { return Coordinate3.qme(firstEdge, secondEdge); }
+			get { return Coordinate3.Cross(firstEdge, secondEdge); }
 		}
 
 		/// <summary>

@@ -26,7 +26,7 @@ namespace Support
     public SpanConstraint(SolidEntity from, double length)
     {
       start = from;
-      Coordinate3 c = start.xcc.qmi();
+      Coordinate3 c = start.xcc.Copy();
       c.Length = length;
       end = start.qtu(c);
     }

@@ -9,7 +9,7 @@ namespace Support
         public bool IsVisible = false;
         public bool IsHidden = false;
         public Extents Style2;
-        public System.Drawing.Color FillColor = ColorPalette.pso;
+        public System.Drawing.Color FillColor = ColorPalette.DefaultFillColor;
         public Fenrivia.Graphics3D.Base.Vector3f Offset;
         public string Caption = "";
         public byte Thickness = 0;
@@ -102,9 +102,9 @@ namespace Support
         public StyledItem()
         {
             this.Caption = "Point Light";
-            this.FillColor = ColorPalette.pso;
+            this.FillColor = ColorPalette.DefaultFillColor;
             this.Range = 100.0f;
-            this.Scaling = new Fenrivia.Graphics3D.Base.Vector3f((float)ColorPalette.pst, (float)ColorPalette.pst, 0);
+            this.Scaling = new Fenrivia.Graphics3D.Base.Vector3f((float)ColorPalette.DefaultScale, (float)ColorPalette.DefaultScale, 0);
             this.Offset = new Fenrivia.Graphics3D.Base.Vector3f(0.3f, 0.4f, 0.6f);
             this.Sampler = null;
             this.initialRange = this.Range;

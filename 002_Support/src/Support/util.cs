@@ -27,19 +27,19 @@ namespace Support
 		public Plane(Point3D point1, Point3D point2, Point3D point3)
 		{
 			origin = point1;
-			firstEdge = new Coordinate3(Point3D.jhs(point2, point1));
-			secondEdge = new Coordinate3(Point3D.jhs(point3, point1));
+			firstEdge = new Coordinate3(Point3D.Subtract(point2, point1));
+			secondEdge = new Coordinate3(Point3D.Subtract(point3, point1));
 
-			// Rejects edge pairs that qlt reports as degenerate; without this the cross product
+			// Rejects edge pairs that IsParallelTo reports as degenerate; without this the cross product
 			// would give a zero normal and every later division by a normal component or length
 			// would fail.
-			if (firstEdge.qlt(secondEdge))
+			if (firstEdge.IsParallelTo(secondEdge))
 			{
 				throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(33387));
 			}
 			// The normal is the cross product of the two edges and is not normalized, so its
 			// length scales with the edges and offset scales with it.
-			normal = Coordinate3.qme(firstEdge, secondEdge);
+			normal = Coordinate3.Cross(firstEdge, secondEdge);
 			offset =
 			origin.X * normal.X +
 			origin.Y * normal.Y +
@@ -51,12 +51,12 @@ namespace Support
 			origin = point;
 			firstEdge = edge1;
 			secondEdge = edge2;
-			if (firstEdge.qlt(secondEdge))
+			if (firstEdge.IsParallelTo(secondEdge))
 			{
 				throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(32477));
 			}
 
-			normal = Coordinate3.qme(firstEdge, secondEdge);
+			normal = Coordinate3.Cross(firstEdge, secondEdge);
 			offset =
 				origin.X * normal.X +
 				origin.Y * normal.Y +
@@ -77,8 +77,8 @@ namespace Support
 				origin.X * normal.X +
 				origin.Y * normal.Y +
 				origin.Z * normal.Z;
-			firstEdge = normal.qmj();
-			secondEdge = Coordinate3.qme(normal, firstEdge).qmd();
+			firstEdge = normal.Perpendicular();
+			secondEdge = Coordinate3.Cross(normal, firstEdge).Normalized();
 		}
 		//-----------------------------------------------------------------------
 		public Plane(Coordinate3 planeNormal, double distance)
@@ -90,10 +90,10 @@ namespace Support
 			}
 
 			offset = distance;
-			firstEdge = normal.qmj();
+			firstEdge = normal.Perpendicular();
 			// Unlike the point-and-normal constructor, the second edge here is not passed through
-			// qmd.
-			secondEdge = Coordinate3.qme(normal, firstEdge);
+			// Normalized.
+			secondEdge = Coordinate3.Cross(normal, firstEdge);
 
 			Point3D tmp = new Point3D();
 			tmp.X = Graphics3DManifestLoader.xgi(111425);
@@ -116,7 +116,7 @@ namespace Support
 
 			// The origin is then shifted by a combination of the two edges, which keeps it in the
 			// plane because both edges are perpendicular to the normal.
-			origin = Point3D.jhs(tmp, new Point3D(Coordinate3.qlt(firstEdge, secondEdge)));
+			origin = Point3D.Subtract(tmp, new Point3D(Coordinate3.Add(firstEdge, secondEdge)));
 		}
 		//-----------------------------------------------------------------------
 		public Plane(double slopeX, double slopeY, double intercept)
@@ -130,14 +130,14 @@ namespace Support
 			Point3D t3 = new Point3D(Graphics3DManifestLoader.xgi(111537), Graphics3DManifestLoader.xgi(111545), 
 				slopeX * Graphics3DManifestLoader.xgi(111553) + slopeY * Graphics3DManifestLoader.xgi(111561) + intercept);
 			origin = t1;
-			firstEdge = new Coordinate3(Point3D.jhs(t2, t1));
-			secondEdge = new Coordinate3(Point3D.jhs(t3, t1));
-			if (firstEdge.qlt(secondEdge))
+			firstEdge = new Coordinate3(Point3D.Subtract(t2, t1));
+			secondEdge = new Coordinate3(Point3D.Subtract(t3, t1));
+			if (firstEdge.IsParallelTo(secondEdge))
 			{
 				throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(32477));
 			}
 
-			normal = Coordinate3.qme(firstEdge, secondEdge);
+			normal = Coordinate3.Cross(firstEdge, secondEdge);
 			offset =
 				origin.X * normal.X +
 				origin.Y * normal.Y +
@@ -148,10 +148,10 @@ namespace Support
 		internal Plane(Fenrivia.Graphics3D.Geometry.Triangle Triangle)
 		{	
 			origin = Triangle.Vertex1;
-			firstEdge = new Coordinate3(Point3D.jhs(Triangle.Vertex2, Triangle.Vertex1)); 
-			secondEdge = new Coordinate3(Point3D.jhs(Triangle.Vertex3, Triangle.Vertex1)); 
+			firstEdge = new Coordinate3(Point3D.Subtract(Triangle.Vertex2, Triangle.Vertex1)); 
+			secondEdge = new Coordinate3(Point3D.Subtract(Triangle.Vertex3, Triangle.Vertex1)); 
 
-			normal = Coordinate3.qme(firstEdge, secondEdge);
+			normal = Coordinate3.Cross(firstEdge, secondEdge);
 			offset =  origin.X * normal.X + origin.Y * normal.Y + origin.Z * normal.Z;
 		}
 
@@ -164,20 +164,20 @@ namespace Support
 				origin.X * normal.X +
 				origin.Y * normal.Y +
 				origin.Z * normal.Z;
-			firstEdge = normal.qmj();
-			secondEdge = Coordinate3.qme(normal, firstEdge).qmd();
+			firstEdge = normal.Perpendicular();
+			secondEdge = Coordinate3.Cross(normal, firstEdge).Normalized();
 		}
 
 		/// <summary>
-		/// Edges are passed through qmd before the cross product, so the normal's length depends on
-		/// qmd rather than the raw entity vectors.
+		/// Edges are passed through Normalized before the cross product, so the normal's length depends on
+		/// Normalized rather than the raw entity vectors.
 		/// </summary>
 		internal Plane(SolidEntity solid)
 		{
 			origin = solid.xbv;
-			firstEdge = solid.xby.qmd();
-			secondEdge = solid.xbz.qmd();
-			normal = Coordinate3.qme(firstEdge, secondEdge);
+			firstEdge = solid.xby.Normalized();
+			secondEdge = solid.xbz.Normalized();
+			normal = Coordinate3.Cross(firstEdge, secondEdge);
 			offset =
 				origin.X * normal.X +
 				origin.Y * normal.Y +
@@ -188,7 +188,7 @@ namespace Support
 		{
 			// Hashes the origin with a derived form of the normal; two planes that are equal by
 			// qmw but use different origins may still hash differently.
-			return origin.GetHashCode() ^ normal.xth().GetHashCode();
+			return origin.GetHashCode() ^ normal.CanonicalDirection().GetHashCode();
 		}
 		public override bool Equals(object obj)
 		{
@@ -201,7 +201,7 @@ namespace Support
 		/// </summary>
 		internal bool Contains(Point3D point)
 		{
-			return Math.Abs(Coordinate3.qmd(point.jhr(), normal) - offset) <= FormatStrings.Epsilon * normal.Length;
+			return Math.Abs(Coordinate3.qmd(point.ToCoordinate(), normal) - offset) <= FormatStrings.Epsilon * normal.Length;
 		}
 
 		/// <summary>
@@ -214,7 +214,7 @@ namespace Support
 			{
 				return false;
 			}
-			return a.normal.qlt(b.normal) && a.Contains(b.origin);
+			return a.normal.IsParallelTo(b.normal) && a.Contains(b.origin);
 		}
 
 		//-----------------------------------------------------------------------
@@ -227,7 +227,7 @@ namespace Support
 				origin = value;
 				// Keeps the normal and edges and moves the plane so that it passes through the new
 				// origin.
-				offset = Coordinate3.qmd(origin.jhr(), normal);
+				offset = Coordinate3.qmd(origin.ToCoordinate(), normal);
 
 			}
 			get
@@ -253,13 +253,13 @@ namespace Support
 
 				// The same degeneracy test as the constructors, applied to the new edge against
 				// the current second edge.
-				if (firstEdge.qlt(secondEdge))
+				if (firstEdge.IsParallelTo(secondEdge))
 				{
 					throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(32477));
 				}
 
-				normal = Coordinate3.qme(firstEdge, secondEdge);
-				offset = Coordinate3.qmd(origin.jhr(), normal);
+				normal = Coordinate3.Cross(firstEdge, secondEdge);
+				offset = Coordinate3.qmd(origin.ToCoordinate(), normal);
 
 
 			}
@@ -281,13 +281,13 @@ namespace Support
 					throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(32584));
 				}
 
-				if (secondEdge.qlt(firstEdge))
+				if (secondEdge.IsParallelTo(firstEdge))
 				{
 					throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(32477));
 				}
 
-				normal = Coordinate3.qme(firstEdge, secondEdge);
-				offset = Coordinate3.qmd(origin.jhr(), normal);
+				normal = Coordinate3.Cross(firstEdge, secondEdge);
+				offset = Coordinate3.qmd(origin.ToCoordinate(), normal);
 
 
 			}
@@ -309,11 +309,11 @@ namespace Support
 					throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(32709));
 				}
 
-				offset = Coordinate3.qmd(origin.jhr(), normal);
+				offset = Coordinate3.qmd(origin.ToCoordinate(), normal);
 				// Edges are rebuilt from the new normal, so any previously set edges are
 				// discarded.
-				firstEdge = normal.qmd().qmj();
-				secondEdge = Coordinate3.qme(normal, firstEdge).qmd();
+				firstEdge = normal.Normalized().Perpendicular();
+				secondEdge = Coordinate3.Cross(normal, firstEdge).Normalized();
 			}
 		}
 		//-----------------------------------------------------------------------
@@ -341,7 +341,7 @@ namespace Support
 				{
 					t.Z = offset / normal.Z;
 				}
-				origin = Point3D.jhs(t, new Point3D(Coordinate3.qlt(firstEdge, secondEdge)));
+				origin = Point3D.Subtract(t, new Point3D(Coordinate3.Add(firstEdge, secondEdge)));
 			}
 			get
 			{
@@ -358,11 +358,11 @@ namespace Support
 				// from the coordinate origin.
 				if (offset < Graphics3DManifestLoader.xgi(110921))
 				{
-					return Coordinate3.qls(Graphics3DManifestLoader.xgi(110929), normal.qmd());
+					return Coordinate3.Scale(Graphics3DManifestLoader.xgi(110929), normal.Normalized());
 				}
 				else
 				{
-					return normal.qmd();
+					return normal.Normalized();
 				}
 			}
 
@@ -416,8 +416,8 @@ namespace Support
 					Graphics3DManifestLoader.xgi(110969) * value.Y,
 					Graphics3DManifestLoader.xgi(110977));
 				offset = value.Z;
-				firstEdge = normal.qmj();
-				secondEdge = Coordinate3.qme(normal, firstEdge);
+				firstEdge = normal.Perpendicular();
+				secondEdge = Coordinate3.Cross(normal, firstEdge);
 				// Assigned through the Origin property so offset is recomputed from the new origin
 				// and normal.
 				this.Origin = new Point3D(Graphics3DManifestLoader.xgi(110985),

@@ -19,7 +19,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			/// <summary>
 			/// Starts the cell over with no samples and no weight.
 			/// </summary>
-			internal void xkc()
+			internal void Reset()
 			{
 				Index = 0;
 				IsSet = false;
@@ -31,7 +31,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			/// <summary>
 			/// Makes room for the given number of values, all zero.
 			/// </summary>
-			internal void jlo(uint dim)
+			internal void AllocateValues(uint dim)
 			{
 				Values = new float[dim];
 			}
@@ -39,7 +39,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			/// <summary>
 			/// Adds to a value.
 			/// </summary>
-			internal void jlo(int dim, float value)
+			internal void AddValue(int dim, float value)
 			{
 				Values[dim] += value;
 			}
@@ -47,7 +47,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			/// <summary>
 			/// Whether no sample has been counted into the cell.
 			/// </summary>
-			internal bool jlo()
+			internal bool IsEmpty()
 			{
 				return Index == 0;
 			}
@@ -55,7 +55,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			/// <summary>
 			/// Marks whether the cell was filled in from its neighbours.
 			/// </summary>
-			internal void jlo(bool filled)
+			internal void SetFilled(bool filled)
 			{
 				IsSet = filled;
 			}
@@ -63,7 +63,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			/// <summary>
 			/// Turns the summed value into the mean over the counted samples.
 			/// </summary>
-			internal void jlo(int dim)
+			internal void AverageValue(int dim)
 			{
 				if (Index > 0)
 					Values[dim] /= Index;
@@ -72,7 +72,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			/// <summary>
 			/// Sets a value back to zero.
 			/// </summary>
-			internal void jlp(int dim)
+			internal void ClearValue(int dim)
 			{
 				if (Values != null)
 					Values[dim] = 0f;
@@ -81,7 +81,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			/// <summary>
 			/// Whether the cell carries no weight yet.
 			/// </summary>
-			internal bool jlp()
+			internal bool HasNoWeight()
 			{
 				return Weight == 0f;
 			}
@@ -90,7 +90,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			/// Adds a weighted value and its weight. Once a sample on the centre has been taken,
 			/// nothing more is added.
 			/// </summary>
-			internal void jlq(int dim, float weightedValue, float weight)
+			internal void AddWeightedValue(int dim, float weightedValue, float weight)
 			{
 				if (OnCenter)
 				{
@@ -109,7 +109,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			/// <summary>
 			/// Whether the cell was filled in from its neighbours.
 			/// </summary>
-			internal bool jlq()
+			internal bool IsFilled()
 			{
 				return IsSet;
 			}
@@ -117,7 +117,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			/// <summary>
 			/// Turns the weighted sum into the weighted mean; the weight is then 1.
 			/// </summary>
-			internal void jls(int dim)
+			internal void AverageWeightedValue(int dim)
 			{
 				if (Weight > 0f && Weight != 1f)
 				{
@@ -129,7 +129,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			/// <summary>
 			/// Counts further samples.
 			/// </summary>
-			internal void jlr(int count)
+			internal void AddSampleCount(int count)
 			{
 				Index += count;
 			}
@@ -137,7 +137,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			/// <summary>
 			/// The number of samples counted.
 			/// </summary>
-			internal int xkd()
+			internal int GetSampleCount()
 			{
 				return Index;
 			}
@@ -145,7 +145,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			/// <summary>
 			/// Gets a value; zero before the values exist.
 			/// </summary>
-			internal float xkb(int dim)
+			internal float GetValue(int dim)
 			{
 				return Values == null ? 0f : Values[dim];
 			}
@@ -153,7 +153,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			/// <summary>
 			/// Marks that the next sample lies on the cell centre.
 			/// </summary>
-			internal void xke()
+			internal void MarkOnCenter()
 			{
 				OnCenter = true;
 			}

@@ -178,7 +178,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 					for (int k = 0; k < CountW + 2; k++)
 					{
 						Cells[i, j, k] = new GridCell();
-						Cells[i, j, k].jlo(dim);
+						Cells[i, j, k].AllocateValues(dim);
 					}
 				}
 			}
@@ -231,8 +231,8 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 {
                     for (int i = 0; i < CountU + 2; i++)
 						{
-						Cells[i, j, k].xkc();
-						Cells[i, j, k].jlp((int)dimIndex);
+						Cells[i, j, k].Reset();
+						Cells[i, j, k].ClearValue((int)dimIndex);
 					}
                 }
             }
@@ -263,8 +263,8 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				{
 					for (int i = 0; i < CountU + 2; i++)
 					{
-						Cells[i, j, k].xkc();
-						Cells[i, j, k].jlp((int)dimIndex);
+						Cells[i, j, k].Reset();
+						Cells[i, j, k].ClearValue((int)dimIndex);
 					}
 				}
 			}
@@ -325,10 +325,10 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				{
 					for (int x = 0; x < dim; x++)
 					{
-						Cells[ni, nj, nk].jlo(x, (float)val[i]);
+						Cells[ni, nj, nk].AddValue(x, (float)val[i]);
 						i++;
 					}
-					Cells[ni, nj, nk].jlr(1);
+					Cells[ni, nj, nk].AddSampleCount(1);
 				}
 			}
 
@@ -338,7 +338,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				{
 					for (int iz = 1; iz <= CountW; iz++)
 					{
-						if (Cells[ix, iy, iz].jlo() == true)
+						if (Cells[ix, iy, iz].IsEmpty() == true)
 						{
                             // Searches cubic shells of growing radius around the cell, clamped to
                             // the interior, until the cell's state changes. The search stops at
@@ -362,22 +362,22 @@ namespace Fenrivia.Graphics3D.Professional.Display
 										{
 											if ((wi != ix) || (wj != iy) || (wk != iz))
 											{
-												if (Cells[wi, wj, wk].jlq() == false)
+												if (Cells[wi, wj, wk].IsFilled() == false)
 												{
 													for (int x = 0; x < dim; x++)
 													{
-														float v = Cells[wi, wj, wk].xkb(x);
-														Cells[ix, iy, iz].jlo(x, v);
+														float v = Cells[wi, wj, wk].GetValue(x);
+														Cells[ix, iy, iz].AddValue(x, v);
 													}
-													Cells[ix, iy, iz].jlr(Cells[wi, wj, wk].xkd());
+													Cells[ix, iy, iz].AddSampleCount(Cells[wi, wj, wk].GetSampleCount());
 												}
 											}
 										}
 									}
 								}
-								if (Cells[ix, iy, iz].jlo() == false)
+								if (Cells[ix, iy, iz].IsEmpty() == false)
 								{
-									Cells[ix, iy, iz].jlo(true);
+									Cells[ix, iy, iz].SetFilled(true);
 									stop = true;
 								}
 								max_dist += 1;
@@ -401,7 +401,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 					{
 						for (int dd = 0; dd < dim; dd++)
 						{
-							Cells[ix, iy, iz].jlo(dd);
+							Cells[ix, iy, iz].AverageValue(dd);
 						}
 					}
 				}
@@ -453,9 +453,9 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			}
 			else
 			{
-				Cells[ni, nj, nk].xke();
+				Cells[ni, nj, nk].MarkOnCenter();
 			}
-			Cells[ni, nj, nk].jlq(c, (float)b, (float)d);
+			Cells[ni, nj, nk].AddWeightedValue(c, (float)b, (float)d);
 		}
 
 		internal void PropagateValue(int a)
@@ -468,7 +468,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				{
 					for (int k = 0; k < CountW + 2; k++)
 					{
-						Cells[i, j, k].jls(a);
+						Cells[i, j, k].AverageWeightedValue(a);
 					}
 				}
 			}
@@ -479,7 +479,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				{
 					for (int k = 1; k <= CountW; k++)
 					{
-						if (Cells[i, j, k].jlp() == true)
+						if (Cells[i, j, k].HasNoWeight() == true)
 						{
 							Vector3 vertpos = CellCenter(i, j, k);
 
@@ -502,28 +502,28 @@ namespace Fenrivia.Graphics3D.Professional.Display
 										{
 											if ((wi != i) || (wj != j) || (wk != k))
 											{
-												if (Cells[wi, wj, wk].jlq() == false)
+												if (Cells[wi, wj, wk].IsFilled() == false)
 												{
-													if (Cells[wi, wj, wk].jlp() == false)
+													if (Cells[wi, wj, wk].HasNoWeight() == false)
 													{
-														float v = Cells[wi, wj, wk].xkb(a);
+														float v = Cells[wi, wj, wk].GetValue(a);
 														Vector3 winpos = CellCenter(wi, wj, wk);
 														// Neighbour contributions are weighted by 0.001 over
 														// the squared distance. This keeps them far below
 														// the direct samples, whose weights start near 1000.
 														double d = 0.001 / (vertpos - winpos).LengthSq();
 														float p = (float)(v * d);
-														Cells[i, j, k].jlq(a, p, (float)d);
+														Cells[i, j, k].AddWeightedValue(a, p, (float)d);
 													}
 												}
 											}
 										}
 									}
 								}
-								if (Cells[i, j, k].jlp() == false)
+								if (Cells[i, j, k].HasNoWeight() == false)
 								{
-									Cells[i, j, k].jlo(true);
-									Cells[i, j, k].jls(a);
+									Cells[i, j, k].SetFilled(true);
+									Cells[i, j, k].AverageWeightedValue(a);
 									stop = true;
 								}
 								max_dist += 1;
@@ -780,7 +780,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			{
 				return Double.NaN;
 			}
-			return ((Cells[i, j, k].xkb(l)));
+			return ((Cells[i, j, k].GetValue(l)));
 		}
 
 		internal void DrawBoundingBox2(Viewport viewer)
@@ -846,10 +846,10 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 {
                     for (int k = 0; k < CountW + 2; k++)
                     {
-						Cells[i, j, k].xkc();
+						Cells[i, j, k].Reset();
                         for (uint v = 0; v < ValueDimension; v++)
 						{
-							Cells[i, j, k].jlp((int)v);
+							Cells[i, j, k].ClearValue((int)v);
 						}
 					}
                 }
@@ -1901,7 +1901,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
 			public GridCell()
 			{
-				xkc();
+				Reset();
 			}
 		}
 	}
