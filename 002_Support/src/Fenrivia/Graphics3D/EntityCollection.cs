@@ -78,9 +78,9 @@ namespace Fenrivia.Graphics3D
         {
             if (this.Control != null)
             {
-                // vxd is enumerated directly, so adding a viewport to it during this loop would
+                // viewports is enumerated directly, so adding a viewport to it during this loop would
                 // break the enumeration.
-                IEnumerator enumerator = this.Control.vxd.GetEnumerator();
+                IEnumerator enumerator = this.Control.viewports.GetEnumerator();
                 {
                     while (enumerator.MoveNext())
                     {
@@ -91,7 +91,7 @@ namespace Fenrivia.Graphics3D
             }
             if (this.ActiveViewport != null)
             {
-                this.ActiveViewport.jzw(e);
+                this.ActiveViewport.RegisterEntity(e);
             }
             return base.List.Add(e);
         }
@@ -155,7 +155,7 @@ namespace Fenrivia.Graphics3D
         {
             if (this.Control != null)
             {
-                IEnumerator enumerator = this.Control.vxd.GetEnumerator();
+                IEnumerator enumerator = this.Control.viewports.GetEnumerator();
                 {
                     while (enumerator.MoveNext())
                     {
@@ -166,7 +166,7 @@ namespace Fenrivia.Graphics3D
             }
             if (this.ActiveViewport != null)
             {
-                this.ActiveViewport.jzw(e);
+                this.ActiveViewport.RegisterEntity(e);
             }
             base.List.Insert(index, e);
         }
@@ -179,7 +179,7 @@ namespace Fenrivia.Graphics3D
         {
             if (this.Control != null)
             {
-                IEnumerator enumerator = this.Control.vxd.GetEnumerator();
+                IEnumerator enumerator = this.Control.viewports.GetEnumerator();
                 {
                     while (enumerator.MoveNext())
                     {
@@ -190,14 +190,14 @@ namespace Fenrivia.Graphics3D
             }
             if (this.ActiveViewport != null)
             {
-                // Enumerates the active viewport's list while jzx runs on each entity; jzx must
+                // Enumerates the active viewport's list while UnregisterEntity runs on each entity; UnregisterEntity must
                 // not change that list or the enumeration fails.
                 IEnumerator enumerator2 = this.ActiveViewport.Entities.GetEnumerator();
                 {
                     while (enumerator2.MoveNext())
                     {
                         IEntity current2 = (IEntity)enumerator2.Current;
-                        this.ActiveViewport.jzx(current2);
+                        this.ActiveViewport.UnregisterEntity(current2);
                     }
                 }
             }
@@ -214,7 +214,7 @@ namespace Fenrivia.Graphics3D
             {
                 if (this.Control != null)
                 {
-                    IEnumerator enumerator = this.Control.vxd.GetEnumerator();
+                    IEnumerator enumerator = this.Control.viewports.GetEnumerator();
                     {
                         while (enumerator.MoveNext())
                         {
@@ -225,7 +225,7 @@ namespace Fenrivia.Graphics3D
                 }
                 if (this.ActiveViewport != null)
                 {
-                    this.ActiveViewport.jzx(e);
+                    this.ActiveViewport.UnregisterEntity(e);
                 }
                 try
                 {
@@ -261,7 +261,7 @@ namespace Fenrivia.Graphics3D
             this.RestoreEntities(br, null, e, contours, color_tables, clips, textures);
             if (this.Control != null)
             {
-                IEnumerator enumerator = this.Control.vxd.GetEnumerator();
+                IEnumerator enumerator = this.Control.viewports.GetEnumerator();
                 {
                     while (enumerator.MoveNext())
                     {
@@ -293,7 +293,7 @@ namespace Fenrivia.Graphics3D
             this.SaveEntities(bw, this, targetList, contours, colorTables, clips, textures);
             if (this.Control != null)
             {
-                IEnumerator enumerator = this.Control.vxd.GetEnumerator();
+                IEnumerator enumerator = this.Control.viewports.GetEnumerator();
                 {
                     while (enumerator.MoveNext())
                     {
@@ -467,7 +467,7 @@ namespace Fenrivia.Graphics3D
                     while (enumerator.MoveNext())
                     {
                         IEntity current = (IEntity)enumerator.Current;
-                        viewport.jzx(current);
+                        viewport.UnregisterEntity(current);
                     }
                 }
                 viewport.Entities.Clear();

@@ -247,7 +247,7 @@ namespace Fenrivia.Graphics3D
         /// <summary>
         /// The viewports of this control.
         /// </summary>
-        internal ViewportCollection vxd;
+        internal ViewportCollection viewports;
 
         /// <summary>
         /// The viewport the mouse acts on; the one last pressed.
@@ -299,13 +299,13 @@ namespace Fenrivia.Graphics3D
             SetStyle(ControlStyles.Opaque | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
             SetStyle(ControlStyles.OptimizedDoubleBuffer, false);
 
-            vxd = new ViewportCollection();
-            vxd.OwnerControl = this;
+            viewports = new ViewportCollection();
+            viewports.OwnerControl = this;
             // The viewport builds OpenGL objects (contour textures of its light markers) while it
             // is constructed, so the window and its context come first.
             CreateHandle();
             mainViewport = new Viewport();
-            vxd.Add(mainViewport);
+            viewports.Add(mainViewport);
             currentViewer = mainViewport;
 
             entities = new EntityCollection();
@@ -458,7 +458,7 @@ namespace Fenrivia.Graphics3D
             get { return mainViewport.DrawingAction; }
             set
             {
-                foreach (Viewport viewport in vxd)
+                foreach (Viewport viewport in viewports)
                     viewport.DrawingAction = value;
             }
         }
@@ -475,7 +475,7 @@ namespace Fenrivia.Graphics3D
                 if (value == null)
                     return;
                 Bitmap bitmap = value as Bitmap ?? new Bitmap(value);
-                foreach (Viewport viewport in vxd)
+                foreach (Viewport viewport in viewports)
                     viewport.SetBackgroundImage(bitmap);
             }
         }
@@ -690,7 +690,7 @@ namespace Fenrivia.Graphics3D
                 return;
             renderContext = new RenderContext2(this);
             MakeCurrent();
-            foreach (Viewport viewport in vxd)
+            foreach (Viewport viewport in viewports)
                 viewport.OnHostResize(this, EventArgs.Empty);
         }
 
@@ -721,7 +721,7 @@ namespace Fenrivia.Graphics3D
             }
             else
             {
-                foreach (Viewport viewport in vxd)
+                foreach (Viewport viewport in viewports)
                 {
                     if (viewport.Width <= 0 || viewport.Height <= 0)
                         continue;
@@ -738,12 +738,12 @@ namespace Fenrivia.Graphics3D
         private void RenderFrame()
         {
             MakeCurrent();
-            foreach (Viewport viewport in vxd)
+            foreach (Viewport viewport in viewports)
                 viewport.InitializePendingEntities();
             GLRender.SetViewport(new RectangleF(0f, 0f, Width, Height));
             GLRender.SetClearColor(BackColor);
             GLRender.ClearRender(true, true, false, false);
-            foreach (Viewport viewport in vxd)
+            foreach (Viewport viewport in viewports)
                 viewport.RenderEntitiesForPass(RenderPass.Normal);
             System.Threading.Interlocked.Increment(ref usageCount);
         }
@@ -774,7 +774,7 @@ namespace Fenrivia.Graphics3D
             RenderFrame();
             using (Graphics graphics = Graphics.FromImage(image))
             {
-                foreach (Viewport viewport in vxd)
+                foreach (Viewport viewport in viewports)
                 {
                     using (Bitmap part = viewport.GetImage())
                     {
@@ -878,7 +878,7 @@ namespace Fenrivia.Graphics3D
 
         private Viewport ViewportAt(Point location)
         {
-            foreach (Viewport viewport in vxd)
+            foreach (Viewport viewport in viewports)
             {
                 if (location.X >= viewport.X && location.X < viewport.X + viewport.Width
                     && location.Y >= viewport.ViewTop && location.Y < viewport.ViewTop + viewport.Height)
@@ -948,7 +948,7 @@ namespace Fenrivia.Graphics3D
         /// <summary>
         /// Reports the result of an action.
         /// </summary>
-        internal void hwa(ActionEventArgs e)
+        internal void OnActionPerformed(ActionEventArgs e)
         {
             EventHandler<ActionEventArgs> handler = ActionPerformed;
             if (handler != null)
@@ -959,7 +959,7 @@ namespace Fenrivia.Graphics3D
         /// Chooses the action from the pressed button: the first action whose key is that button,
         /// or no action.
         /// </summary>
-        internal void hum(MouseEventArgs e)
+        internal void ChooseActionFromButton(MouseEventArgs e)
         {
             keyAndButton pressed = keyAndButton.None;
             if (e.Button == MouseButtons.Left)
@@ -1176,7 +1176,7 @@ namespace Fenrivia.Graphics3D
                 hit.Picked = true;
 
             List<IEntity> picked = candidates.FindAll(entity => entity.Picked);
-            hwa(new ActionSelectEventArgs(picked, action));
+            OnActionPerformed(new ActionSelectEventArgs(picked, action));
         }
 
         /// <summary>
@@ -1224,7 +1224,7 @@ namespace Fenrivia.Graphics3D
             {
                 ActionQueryGeneralEventArgs args = new ActionQueryGeneralEventArgs(entity, GraphicsControlAction.QueryGeneral);
                 args.MessageList = entity.Query(viewport, location, (int)index);
-                hwa(args);
+                OnActionPerformed(args);
             }
         }
 

@@ -261,7 +261,7 @@ namespace Fenrivia.Graphics3D
 		/// <summary>
 		/// Whether both sides are drawn, the opposite of BackFaceCulling.
 		/// </summary>
-		internal bool lww
+		internal bool TwoSided
 		{
 			get { return !m_bCullFaces; }
 			set { BackFaceCulling = !value; }

@@ -512,7 +512,7 @@ namespace Fenrivia.Graphics3D
 		/// <summary>
 		/// Widest line, in model units, before text is wrapped.
 		/// </summary>
-		internal float mpx
+		internal float MaxLineWidth
 		{
 			get { return maxLineWidth; }
 		}

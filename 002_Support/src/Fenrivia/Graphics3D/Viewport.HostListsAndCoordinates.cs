@@ -116,7 +116,7 @@ namespace Fenrivia.Graphics3D
             this.AttachHost(owner, this.RelativeLeft, this.RelativeTop, this.RelativeWidth, this.RelativeHeight);
             foreach (IEntity entity in this.EntityStore)
             {
-                this.jzw(entity);
+                this.RegisterEntity(entity);
             }
         }
 
@@ -278,7 +278,7 @@ namespace Fenrivia.Graphics3D
         /// <summary>
         /// The renderer kind the display entities draw for.
         /// </summary>
-        internal PickState wfg
+        internal PickState RendererKind
         {
             get { return this.Renderer; }
         }
@@ -286,7 +286,7 @@ namespace Fenrivia.Graphics3D
         /// <summary>
         /// Reference size of the model that scaled glyphs (markers, tensors) grow with.
         /// </summary>
-        internal double wey
+        internal double ModelReferenceSize
         {
             get { return this.ModelRadius; }
         }
@@ -486,7 +486,7 @@ namespace Fenrivia.Graphics3D
         /// initialized and updated for this viewport, and its requests to repaint or update are
         /// followed.
         /// </summary>
-        internal void jzw(IEntity e)
+        internal void RegisterEntity(IEntity e)
         {
             if (e == null)
                 return;
@@ -511,7 +511,7 @@ namespace Fenrivia.Graphics3D
         /// <summary>
         /// Takes an entity removed from Entities out of every list of this viewport.
         /// </summary>
-        internal void jzx(IEntity e)
+        internal void UnregisterEntity(IEntity e)
         {
             if (e == null)
                 return;
@@ -619,7 +619,7 @@ namespace Fenrivia.Graphics3D
         /// <summary>
         /// Adds a helper entity in world coordinates, beside the drawing layers.
         /// </summary>
-        internal void jys(IEntity e)
+        internal void AddEntityWithWorldCoordinateSystem(IEntity e)
         {
             if (e == null)
                 return;
@@ -630,7 +630,7 @@ namespace Fenrivia.Graphics3D
         /// <summary>
         /// The first helper entity in world coordinates of that name, or null.
         /// </summary>
-        internal IEntity xkz(string name)
+        internal IEntity GetEntityWithWorldCoordinateSystem(string name)
         {
             foreach (IEntity e in this.AllEntities)
             {
@@ -643,7 +643,7 @@ namespace Fenrivia.Graphics3D
         /// <summary>
         /// Removes every helper entity in world coordinates of that name.
         /// </summary>
-        internal void xla(string name)
+        internal void RemoveEntityWithWorldCoordinateSystem(string name)
         {
             this.AllEntities.RemoveAll(e => e != null && e.Name == name);
         }
@@ -654,7 +654,7 @@ namespace Fenrivia.Graphics3D
         /// with a draw event, clears the drawing layers and rubber lines, and returns the
         /// control to no action.
         /// </summary>
-        internal IEntity xkt()
+        internal IEntity FinishDrawing()
         {
             IEntity result = null;
             switch (this.CurrentAction)
@@ -692,7 +692,7 @@ namespace Fenrivia.Graphics3D
             if (this.Host != null)
             {
                 if (result != null)
-                    this.Host.hwa(new GraphicsControl.ActionDrawEventArgs(result, this.Host.Action));
+                    this.Host.OnActionPerformed(new GraphicsControl.ActionDrawEventArgs(result, this.Host.Action));
                 this.Host.Action = GraphicsControlAction.None;
                 this.Host.UseActionAccelerator = false;
                 this.Host.Cursor = Cursors.Arrow;
@@ -1195,18 +1195,18 @@ namespace Fenrivia.Graphics3D
         #region SORTING
 
         /// <summary>
-        /// Takes the current line of sight for the distance sort of jyk.
+        /// Takes the current line of sight for the distance sort of DistanceAlongSight.
         /// </summary>
-        internal void kae()
+        internal void CaptureLineOfSight()
         {
             this.sortOrigin = this.GetLookAt();
             this.sortDirection = this.GetRotationMatrix().Inverse().TransformCoordinate(new Vector3(0.0, 0.0, -1.0));
         }
 
         /// <summary>
-        /// Distance of a point along the line of sight taken by kae; larger is farther away.
+        /// Distance of a point along the line of sight taken by CaptureLineOfSight; larger is farther away.
         /// </summary>
-        internal double jyk(Vector3 point)
+        internal double DistanceAlongSight(Vector3 point)
         {
             return (point - this.sortOrigin) | this.sortDirection;
         }

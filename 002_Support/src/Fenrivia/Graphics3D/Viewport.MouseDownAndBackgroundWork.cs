@@ -70,7 +70,7 @@ namespace Fenrivia.Graphics3D {
 				}
 			}
 			if(Container.UseActionAccelerator) {
-				Container.hum(e);
+				Container.ChooseActionFromButton(e);
 			}
 			// The press position is stored before dispatch, so later mouse handling measures from
 			// this point.
@@ -154,7 +154,7 @@ namespace Fenrivia.Graphics3D {
 				IEntity hitEntity=null;
 				Vector3 worldPoint=WindowToWorld(new Point(e.X,e.Y),out hitEntity);
 				GraphicsControl.ActionQueryCoordEventArgs ExecuteResult=new GraphicsControl.ActionQueryCoordEventArgs(worldPoint,hitEntity,Container.Action);
-				Container.hwa(ExecuteResult);
+				Container.OnActionPerformed(ExecuteResult);
 				break;}
 			// A right press cancels a pending distance or direction measurement by removing its
 			// rubber line. The branch then stops at the left-button check below.
@@ -162,7 +162,7 @@ namespace Fenrivia.Graphics3D {
 				if(!Container.UseActionAccelerator) {
 					if(e.Button==MouseButtons.Right) {
 						ClearEntityWithViewportCoordinateSystem();
-						xla(RubberLineName);
+						RemoveEntityWithWorldCoordinateSystem(RubberLineName);
 					}
 				}
 				if(!Container.UseActionAccelerator) {
@@ -182,19 +182,19 @@ namespace Fenrivia.Graphics3D {
 					case GraphicsControlAction.ResetRotationCenter: {
 						SetLookAt(worldPoint);
 						GraphicsControl.ActionResetRotateCenterEventArgs ExecuteResult2=new GraphicsControl.ActionResetRotateCenterEventArgs(GetLookAt(),Container.Action);
-						Container.hwa(ExecuteResult2);
+						Container.OnActionPerformed(ExecuteResult2);
 						break;}
 					case GraphicsControlAction.QueryDistance: case GraphicsControlAction.QueryDirection: {
 						// The first click creates two lines with the same name. A hidden
-						// world-space line, added through jys, holds the start point. A visible
+						// world-space line, added through AddEntityWithWorldCoordinateSystem, holds the start point. A visible
 						// screen-space line, added to the viewport coordinate system, shows the
 						// rubber band. The second click sets the world end point, reports the
 						// event, then removes both lines.
-						Line rubberLine=(Line)xkz(RubberLineName);
+						Line rubberLine=(Line)GetEntityWithWorldCoordinateSystem(RubberLineName);
 						if(rubberLine==null) {
 							Line anchorLine=new Line(worldPoint,worldPoint);
 							anchorLine.Name =RubberLineName;
-							jys((IEntity)anchorLine);
+							AddEntityWithWorldCoordinateSystem((IEntity)anchorLine);
 							anchorLine.Visible=false;
 							Line screenLine=new Line();
 							screenLine.Name =RubberLineName;
@@ -218,8 +218,8 @@ namespace Fenrivia.Graphics3D {
 							} else {
 								ExecuteResult4=new GraphicsControl.ActionQueryDirectionEventArgs(rubberLine.jdx,rubberLine.V2,rubberLine.GetLength(),Container.Action);
 							};
-							Container.hwa(ExecuteResult4);
-							xla(RubberLineName);
+							Container.OnActionPerformed(ExecuteResult4);
+							RemoveEntityWithWorldCoordinateSystem(RubberLineName);
 							RemoveEntityWithViewportCoordinateSystem(RubberLineName);
 						}
 						break;}}
@@ -230,12 +230,12 @@ namespace Fenrivia.Graphics3D {
 						SetLookAt(worldPoint);
 						break;}
 					case GraphicsControlAction.QueryDistance: {
-						Line rubberLine=(Line)xkz(RubberLineName);
+						Line rubberLine=(Line)GetEntityWithWorldCoordinateSystem(RubberLineName);
 						worldPoint=xky(new Point(e.X,e.Y));
 						if(rubberLine==null) {
 							Line anchorLine=new Line(worldPoint,worldPoint);
 							anchorLine.Name =RubberLineName;
-							jys((IEntity)anchorLine);
+							AddEntityWithWorldCoordinateSystem((IEntity)anchorLine);
 							anchorLine.Visible=false;
 							Line screenLine=new Line();
 							screenLine.Name =RubberLineName;
@@ -250,8 +250,8 @@ namespace Fenrivia.Graphics3D {
 						} else {
 							rubberLine.jdy=worldPoint;
 							GraphicsControl.ActionQueryDistanceEventArgs ExecuteResult3=new GraphicsControl.ActionQueryDistanceEventArgs(rubberLine.jdx,rubberLine.V2,rubberLine.GetLength(),Container.Action);
-							Container.hwa(ExecuteResult3);
-							xla(RubberLineName);
+							Container.OnActionPerformed(ExecuteResult3);
+							RemoveEntityWithWorldCoordinateSystem(RubberLineName);
 							RemoveEntityWithViewportCoordinateSystem(RubberLineName);
 						}
 						break;}}
@@ -274,7 +274,7 @@ namespace Fenrivia.Graphics3D {
 					List<String> messages=hitEntity.Query(this,location,(int)hitId);
 					GraphicsControl.ActionQueryGeneralEventArgs ExecuteResult6=new GraphicsControl.ActionQueryGeneralEventArgs(hitEntity,Container.Action);
 					ExecuteResult6.MessageList=messages;
-					Container.hwa(ExecuteResult6);
+					Container.OnActionPerformed(ExecuteResult6);
 				}
 				break;}
 			case GraphicsControlAction.SelectVisibleByPick: case GraphicsControlAction.ReSelectVisibleByPick: {
@@ -310,7 +310,7 @@ namespace Fenrivia.Graphics3D {
 						}
 					}
 					GraphicsControl.ActionSelectEventArgs ExecuteResult7=new GraphicsControl.ActionSelectEventArgs(pickedEntities,Container.Action);
-					Container.hwa(ExecuteResult7);
+					Container.OnActionPerformed(ExecuteResult7);
 				}
 				break;}
 			// Window and pick selection only record the press corner here and turn on
@@ -328,7 +328,7 @@ namespace Fenrivia.Graphics3D {
 					break;}
 				case GraphicsControlDrawingAction.Points: {
 					// In point mode, a left or middle press adds a point in screen coordinates. A
-					// right press removes the preview and finishes the drawing through xkt.
+					// right press removes the preview and finishes the drawing through FinishDrawing.
 					if(e.Button!=MouseButtons.Right) {
 						IEntity entity=GetEntityWithViewportCoordinateSystem(DrawnPointsName);
 						if(entity==null) {
@@ -343,7 +343,7 @@ namespace Fenrivia.Graphics3D {
 						points.UpdateView(this);
 					} else {
 						RemoveEntityWithViewportCoordinateSystem(PointsPreviewName);
-						IEntity result=xkt();
+						IEntity result=FinishDrawing();
 					}
 					break;}
 				case GraphicsControlDrawingAction.Line: {
@@ -363,7 +363,7 @@ namespace Fenrivia.Graphics3D {
 						rubberLine.jdx.Z=0.0f;
 					} else {
 						PolylineLayer.AddVertex(point);
-						IEntity result=xkt();
+						IEntity result=FinishDrawing();
 					}
 					break;}
 				case GraphicsControlDrawingAction.Circle: {
@@ -385,7 +385,7 @@ namespace Fenrivia.Graphics3D {
 						CircleLayer.ChordalError=0.01f;
 						CircleLayer.UpdateView(this);
 					} else {
-						IEntity result=xkt();
+						IEntity result=FinishDrawing();
 					}
 					break;}
 				case GraphicsControlDrawingAction.Triangle: {
@@ -439,7 +439,7 @@ namespace Fenrivia.Graphics3D {
 						if(PolylineLayer.nVertex==3) {
 							Triangle triangle=new Triangle(PolylineLayer.Vertices[0],PolylineLayer.Vertices[1],PolylineLayer.Vertices[2]);
 							GraphicsControl.ActionDrawEventArgs ExecuteResult8=new GraphicsControl.ActionDrawEventArgs(triangle,Container.Action);
-							Container.hwa(ExecuteResult8);
+							Container.OnActionPerformed(ExecuteResult8);
 							PolylineLayer.Clear();
 							RemoveEntityWithViewportCoordinateSystem(RubberLineName);
 							RemoveEntityWithViewportCoordinateSystem(TrailingRubberLineName);
@@ -448,7 +448,7 @@ namespace Fenrivia.Graphics3D {
 							Container.Cursor=Cursors.Arrow;
 						}
 					} else {
-						IEntity result=xkt();
+						IEntity result=FinishDrawing();
 					}
 					break;}
 				case GraphicsControlDrawingAction.ClosedPolyline: {
@@ -495,7 +495,7 @@ namespace Fenrivia.Graphics3D {
 						firstLine.UpdateView(this);
 						lastLine.UpdateView(this);
 					} else {
-						IEntity result=xkt();
+						IEntity result=FinishDrawing();
 					}
 					break;}
 				case GraphicsControlDrawingAction.OpenPolyline: {
@@ -528,7 +528,7 @@ namespace Fenrivia.Graphics3D {
 						lastLine.jdy=new Vector3(e.X,Height-e.Y,0.0f);
 						lastLine.UpdateView(this);
 					} else {
-						IEntity result=xkt();
+						IEntity result=FinishDrawing();
 					}
 					break;}}
 				break;}

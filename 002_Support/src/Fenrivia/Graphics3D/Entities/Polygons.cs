@@ -93,18 +93,18 @@ namespace Fenrivia.Graphics3D.Entities
             // the stored order.
             if (this.AutoSortChild)
             {
-                viewer.kae();
+                viewer.CaptureLineOfSight();
 
                 List<Dist> items = new List<Dist>(this.nObject);
                 for (int i = 0; i < this.nObject; i++)
                 {
                     int iStart = this.GetObjectStart(i);
                     int iEnd = this.GetObjectEnd(i);
-                    // Each polygon is keyed by its nearest vertex, as measured by viewer.jyk.
+                    // Each polygon is keyed by its nearest vertex, as measured by viewer.DistanceAlongSight.
                     double d = double.MaxValue;
                     for (int j = iStart; j <= iEnd; j+=1)
                     {
-                        double dis = viewer.jyk(this.VertexData.Array[j]);
+                        double dis = viewer.DistanceAlongSight(this.VertexData.Array[j]);
                         if (d > dis)
                         {
                             d = dis;

@@ -13,77 +13,77 @@ namespace Fenrivia.Graphics3D.Professional.Display
 		/// <summary>
 		/// The lower end of the range
 		/// </summary>
-		internal double wse;
+		internal double Minimum;
 		/// <summary>
 		/// The upper end of the range
 		/// </summary>
-		internal double wsf;
+		internal double Maximum;
 		/// <summary>
 		/// Whether the lower end follows the data
 		/// </summary>
-		internal bool wsg;
+		internal bool AutoMinimum;
 		/// <summary>
 		/// Whether the upper end follows the data
 		/// </summary>
-		internal bool wsh;
+		internal bool AutoMaximum;
 		/// <summary>
 		/// Whether the axis is logarithmic
 		/// </summary>
-		internal bool wsd;
+		internal bool Logarithmic;
 		/// <summary>
 		/// The title of the axis
 		/// </summary>
-		internal string wsi;
+		internal string Title;
 		/// <summary>
 		/// Whether the line at zero is drawn when zero is in range
 		/// </summary>
-		internal bool wsj;
+		internal bool ShowZeroLine;
 
 		internal AxisSettings()
 		{
-			wse = 0.0;
-			wsf = 1.0;
-			wsg = true;
-			wsh = true;
-			wsd = false;
-			wsi = "";
-			wsj = true;
+			Minimum = 0.0;
+			Maximum = 1.0;
+			AutoMinimum = true;
+			AutoMaximum = true;
+			Logarithmic = false;
+			Title = "";
+			ShowZeroLine = true;
 		}
 
 		internal void Copy(AxisSettings source)
 		{
-			wse = source.wse;
-			wsf = source.wsf;
-			wsg = source.wsg;
-			wsh = source.wsh;
-			wsd = source.wsd;
-			wsi = source.wsi;
-			wsj = source.wsj;
+			Minimum = source.Minimum;
+			Maximum = source.Maximum;
+			AutoMinimum = source.AutoMinimum;
+			AutoMaximum = source.AutoMaximum;
+			Logarithmic = source.Logarithmic;
+			Title = source.Title;
+			ShowZeroLine = source.ShowZeroLine;
 		}
 
 		internal void Save(BinaryWriter bw)
 		{
 			SaveBlock sb = new SaveBlock(bw, FormatVersion, "AxisSettings");
-			bw.Write(wse);
-			bw.Write(wsf);
-			bw.Write(wsg);
-			bw.Write(wsh);
-			bw.Write(wsd);
-			bw.Write(wsi ?? "");
-			bw.Write(wsj);
+			bw.Write(Minimum);
+			bw.Write(Maximum);
+			bw.Write(AutoMinimum);
+			bw.Write(AutoMaximum);
+			bw.Write(Logarithmic);
+			bw.Write(Title ?? "");
+			bw.Write(ShowZeroLine);
 			sb.SaveFooter(bw);
 		}
 
 		internal void Restore(BinaryReader br)
 		{
 			RestoreBlock rb = new RestoreBlock(br, FormatVersion, "AxisSettings");
-			wse = br.ReadDouble();
-			wsf = br.ReadDouble();
-			wsg = br.ReadBoolean();
-			wsh = br.ReadBoolean();
-			wsd = br.ReadBoolean();
-			wsi = br.ReadString();
-			wsj = br.ReadBoolean();
+			Minimum = br.ReadDouble();
+			Maximum = br.ReadDouble();
+			AutoMinimum = br.ReadBoolean();
+			AutoMaximum = br.ReadBoolean();
+			Logarithmic = br.ReadBoolean();
+			Title = br.ReadString();
+			ShowZeroLine = br.ReadBoolean();
 			rb.RestoreFooter(br);
 		}
 	}

@@ -98,11 +98,11 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			Transform.Offset = new Vector2(C.xgi(9031), C.xgi(9039));
 			Transform.DataRange = new Vector2(C.xgi(9047), C.xgi(9055));
 
-			XAxis.wsf = C.xgi(9063);
-			XAxis.wse = C.xgi(9071);
+			XAxis.Maximum = C.xgi(9063);
+			XAxis.Minimum = C.xgi(9071);
 
-			YAxis.wsf = C.xgi(9079);
-			YAxis.wse = C.xgi(9087);
+			YAxis.Maximum = C.xgi(9079);
+			YAxis.Minimum = C.xgi(9087);
 
 			ChartTitleAttribute.Text = CS.hyh(3611);
 			AxisTitleAttribute.Size = C.xgh(9095);
@@ -156,8 +156,8 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
 		internal Fenrivia.Graphics3D.Base.Rect GetBoundsRect()
 		{
-			Fenrivia.Graphics3D.Base.Rect r = new Fenrivia.Graphics3D.Base.Rect(XAxis.wse, XAxis.wsf,
-				YAxis.wse, YAxis.wsf);
+			Fenrivia.Graphics3D.Base.Rect r = new Fenrivia.Graphics3D.Base.Rect(XAxis.Minimum, XAxis.Maximum,
+				YAxis.Minimum, YAxis.Maximum);
 			return r;
 		}
 
@@ -167,14 +167,14 @@ namespace Fenrivia.Graphics3D.Professional.Display
 		/// </summary>
 		internal void SetBounds(Fenrivia.Graphics3D.Base.Rect r)
 		{
-			XAxis.wsg = C.hyd(7763) != 0;
-			YAxis.wsg = C.hyd(7767) != 0;
-			XAxis.wsh = C.hyd(7771) != 0;
-			YAxis.wsh = C.hyd(7775) != 0;
-			XAxis.wse = r.Left;
-			YAxis.wse = r.Bottom;
-			XAxis.wsf = r.Right;
-			YAxis.wsf = r.Top;
+			XAxis.AutoMinimum = C.hyd(7763) != 0;
+			YAxis.AutoMinimum = C.hyd(7767) != 0;
+			XAxis.AutoMaximum = C.hyd(7771) != 0;
+			YAxis.AutoMaximum = C.hyd(7775) != 0;
+			XAxis.Minimum = r.Left;
+			YAxis.Minimum = r.Bottom;
+			XAxis.Maximum = r.Right;
+			YAxis.Maximum = r.Top;
 		}
 
 		internal override uint DrawSelf(Viewport viewer, byte order, uint shape_name, bool flip)
@@ -258,10 +258,10 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			double ol = placement.Layer;		// Get layer
 
 			// Range of the x axis ...
-			double xn = XAxis.wse;
-			double xm = XAxis.wsf;
+			double xn = XAxis.Minimum;
+			double xm = XAxis.Maximum;
 
-			if (XAxis.wsd)
+			if (XAxis.Logarithmic)
 			{
 				xn = SafeLog10(xn);
 				xm = SafeLog10(xm);
@@ -303,10 +303,10 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			if (pmin < C.xgi(7955)) aw += C.hyd(7963);
 
 			// Range of the y axis ...
-			double yp = YAxis.wse;
-			double yq = YAxis.wsf;
+			double yp = YAxis.Minimum;
+			double yq = YAxis.Maximum;
 
-			if (YAxis.wsd)
+			if (YAxis.Logarithmic)
 			{
 				yp = SafeLog10(yp);
 				yq = SafeLog10(yq);
@@ -336,20 +336,20 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			if (qmin < C.xgi(8039)) bw += C.hyd(8047);
 
 			// The x axis annotation...
-			s1 = XAxis.wsi;
+			s1 = XAxis.Title;
 
 			// Add the engineering prefix AFTER the unit
 			if (mn.Exponent != 0) s1 = s1 + CS.hyh(3550) + mn.Exponent;
 
-			if (XAxis.wsd) s1 += CS.hyh(3561);
+			if (XAxis.Logarithmic) s1 += CS.hyh(3561);
 
 			// The y axis annotation...
-			s2 = YAxis.wsi;
+			s2 = YAxis.Title;
 
 			// Add the engineering prefix AFTER the unit
 			if (qp.Exponent != 0) s2 = s2 + CS.hyh(3550) + qp.Exponent;
 
-			if (YAxis.wsd) s2 += CS.hyh(3561);
+			if (YAxis.Logarithmic) s2 += CS.hyh(3561);
 
 			Font cf = ChartTitleAttribute.GetFont(viewer.xko().Size);
 			Font tf = TickLabelAttribute.GetFont(viewer.xko().Size);
@@ -405,8 +405,8 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			Transform.Offset.X = (PlotLeft * xm - PlotRight * xn) / (xm - xn);
 			Transform.Offset.Y = (PlotBottom * yq - PlotTop * yp) / (yq - yp);
 
-			GLRender.SetColorWithAlpha(Frame.xff, order);
-			GLRender.SetLineWidth((double)Frame.vkw);
+			GLRender.SetColorWithAlpha(Frame.FrameColor, order);
+			GLRender.SetLineWidth((double)Frame.LineWidth);
 			GLRender.BeginPrimitive((GLRender.PrimitiveMode)C.hyd(8155));
 			GLRender.SubmitVertexXYZ(PlotLeft, PlotTop, ol);
 			GLRender.SubmitVertexXYZ(PlotLeft, PlotBottom, ol);
@@ -416,7 +416,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			// Also draw axis at 0,0 ?
 			if (xn < C.xgi(8159) && xm > C.xgi(8167))
 			{
-				if (XAxis.wsj)
+				if (XAxis.ShowZeroLine)
 				{
 					Vector2 v2l = ToScreen(C.xgi(8175), yp);
 					Vector2 v2h = ToScreen(C.xgi(8183), yq);
@@ -430,7 +430,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
 			if (yp < C.xgi(8195) && yq > C.xgi(8203))
 			{
-				if (YAxis.wsj)
+				if (YAxis.ShowZeroLine)
 				{
 					Vector2 v2l = ToScreen(xn, C.xgi(8211));
 					Vector2 v2h = ToScreen(xm, C.xgi(8219));
@@ -442,7 +442,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				}
 			}
 
-			if (Frame.xfc)
+			if (Frame.Closed)
 			{
 				GLRender.BeginPrimitive((GLRender.PrimitiveMode)C.hyd(8231));
 				GLRender.SubmitVertexXYZ(PlotLeft, PlotTop, ol);
@@ -460,7 +460,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			int nmx = (int)Math.Max(Math.Min((PlotRight - PlotLeft) / rtf.qrj(new string((char)C.hyd(8235), aw)) / C.xgi(8239), C.xgi(8247)), C.xgi(8255));
 			double nx_inc = NiceStep(pmin, pmax, nmx, C.hyd(8263) != 0);
 
-			nmx = (int)Math.Max(Math.Min((PlotRight - PlotLeft) / Frame.xfb / C.xgi(8267), C.xgi(8275)), C.xgi(8283));
+			nmx = (int)Math.Max(Math.Min((PlotRight - PlotLeft) / Frame.TickLabelRoomX / C.xgi(8267), C.xgi(8275)), C.xgi(8283));
 			double ny_inc = NiceStep(pmin, pmax, nmx, C.hyd(8291) != 0);
 
 			// Loop bounds are whole multiples of the step, so ticks fall on round values that lie
@@ -500,7 +500,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 					GLRender.PushAttributesAndMatrix();
 					// Grid lines use the frame's secondary line style inside a push and pop pair,
 					// so the frame colour and width are restored afterwards.
-					uint t = Frame.vkv.kgy(viewer, order, (uint)C.hyd(8311));
+					uint t = Frame.GridLineAttribute.kgy(viewer, order, (uint)C.hyd(8311));
 					Vector2 tp1 = p1;
 					Vector2 tp2 = new Vector2(p1.X, PlotTop);
 					GLRender.BeginPrimitive((GLRender.PrimitiveMode)C.hyd(8315));
@@ -523,7 +523,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			nmx = (int)Math.Max(Math.Min((PlotTop - PlotBottom) / rtf.xbk / C.xgi(8347), C.xgi(8355)), C.xgi(8363));
 			ny_inc = NiceStep(qmin, qmax, nmx, C.hyd(8371) != 0);
 
-			nmx = (int)Math.Max(Math.Min((PlotTop - PlotBottom) / Frame.vkw / C.xgi(8375), C.xgi(8383)), C.xgi(8391));
+			nmx = (int)Math.Max(Math.Min((PlotTop - PlotBottom) / Frame.LineWidth / C.xgi(8375), C.xgi(8383)), C.xgi(8391));
 			double nq_inc = NiceStep(qmin, qmax, nmx, C.hyd(8399) != 0);
 
 			first = Math.Ceiling(qmin / nq_inc);
@@ -557,7 +557,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				if (ShowGridLines)
 				{
 					GLRender.PushAttributesAndMatrix();
-					uint t = Frame.vkv.kgy(viewer, order, (uint)C.hyd(8419));
+					uint t = Frame.GridLineAttribute.kgy(viewer, order, (uint)C.hyd(8419));
 					Vector2 tp1 = p1;
 					Vector2 tp2 = new Vector2(PlotRight, p1.Y);
 					GLRender.BeginPrimitive((GLRender.PrimitiveMode)C.hyd(8423));
@@ -576,8 +576,8 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				}
 			}
 
-			GLRender.SetColorWithAlpha(Frame.xff, order);
-			GLRender.SetLineWidth((double)Frame.vkw);
+			GLRender.SetColorWithAlpha(Frame.FrameColor, order);
+			GLRender.SetLineWidth((double)Frame.LineWidth);
 
 			if (s1.Length > C.hyd(8443))
 			{
@@ -704,7 +704,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			if (IsDirty) return;
 			// Automatic fitting runs only when at least one axis end is flagged as automatic. Any
 			// bound that is not flagged keeps the value set by SetBounds.
-			if (XAxis.wsg || XAxis.wsh || YAxis.wsg || YAxis.wsh)
+			if (XAxis.AutoMinimum || XAxis.AutoMaximum || YAxis.AutoMinimum || YAxis.AutoMaximum)
 			{
 				double xmn = C.xgi(8679);
 				double ymn = C.xgi(8687);
@@ -768,17 +768,17 @@ namespace Fenrivia.Graphics3D.Professional.Display
 					ymn = C.xgi(8835);
 					ymx = C.xgi(8843);
 				}
-				if (XAxis.wsg) XAxis.wse = xmn;
-				if (XAxis.wsh) XAxis.wsf = xmx;
-				if (YAxis.wsg) YAxis.wse = ymn;
-				if (YAxis.wsh) YAxis.wsf = ymx;
+				if (XAxis.AutoMinimum) XAxis.Minimum = xmn;
+				if (XAxis.AutoMaximum) XAxis.Maximum = xmx;
+				if (YAxis.AutoMinimum) YAxis.Minimum = ymn;
+				if (YAxis.AutoMaximum) YAxis.Maximum = ymx;
 			}
 
-			Vector2 ymin = new Vector2(XAxis.wse, YAxis.wse);
-			Vector2 ymax = new Vector2(XAxis.wsf, YAxis.wsf);
+			Vector2 ymin = new Vector2(XAxis.Minimum, YAxis.Minimum);
+			Vector2 ymax = new Vector2(XAxis.Maximum, YAxis.Maximum);
 
-			bool b_log_x = XAxis.wsd;
-			bool b_log_y = YAxis.wsd;
+			bool b_log_x = XAxis.Logarithmic;
+			bool b_log_y = YAxis.Logarithmic;
 
 			if (b_log_x)
 			{
@@ -823,10 +823,10 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
 		internal void ResetAutoFlags()
 		{
-			XAxis.wsg = C.hyd(8887) != 0;
-			YAxis.wsg = C.hyd(8891) != 0;
-			XAxis.wsh = C.hyd(8895) != 0;
-			YAxis.wsh = C.hyd(8899) != 0;
+			XAxis.AutoMinimum = C.hyd(8887) != 0;
+			YAxis.AutoMinimum = C.hyd(8891) != 0;
+			XAxis.AutoMaximum = C.hyd(8895) != 0;
+			YAxis.AutoMaximum = C.hyd(8899) != 0;
 			IsDirty = C.hyd(8903) != 0;
 		}
 

@@ -310,7 +310,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                         GLRender.SetCapabilityEnabled(GLRender.Capability.ColorMaterial, true);
                         GLRender.SetTwoSidedLighting(false);
                     }
-                    if (!this.PolygonStyle.lww)
+                    if (!this.PolygonStyle.TwoSided)
                     {
                         GLRender.SetCapabilityEnabled(GLRender.Capability.CullFace, true);
                     }
@@ -471,7 +471,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
         internal override void DrawShadowMapPass(Viewport viewport)
         {
-            PickState pickState = viewport.wfg;
+            PickState pickState = viewport.RendererKind;
         }
 
         /// <summary>
@@ -1170,7 +1170,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
         }
 
         /// <summary>
-        /// Same as RenderTexturedLabel, except that lines are wrapped to attribute.mpx first. Line
+        /// Same as RenderTexturedLabel, except that lines are wrapped to attribute.MaxLineWidth first. Line
         /// count and block height therefore reflect the wrapped lines.
         /// </summary>
         internal void RenderBitmapLabel(Viewport viewport, string text, Vector3f position, TextAttribute attribute, Matrix4 transform)
@@ -1351,7 +1351,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             GLRender.PopAttributesAndMatrix();
         }
         /// <summary>
-        /// Splits lines greedily so that no emitted piece is wider than attribute.mpx, measured at
+        /// Splits lines greedily so that no emitted piece is wider than attribute.MaxLineWidth, measured at
         /// the font's pixel size and scaled back to label units by Height / line height *
         /// WidthFactor. Pieces are broken between characters, not at word boundaries. A source line
         /// with no characters adds no entry, so blank lines between paragraphs are dropped.
@@ -1362,7 +1362,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             Font font = new Font(attribute.Font.FontFamily, size, attribute.Font.Style);
             TextMeasure measure = new TextMeasure(viewport, font);
             float width = 0f;
-            // This converts measured pixel widths into the same units as attribute.mpx. For
+            // This converts measured pixel widths into the same units as attribute.MaxLineWidth. For
             // example, Height 2, line height 20 px and WidthFactor 1 give a factor of 0.1, so a
             // 150 px run counts as 15 units.
             float factor = attribute.Height / measure.xbk * attribute.WidthFactor;
@@ -1377,7 +1377,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     // When the new character pushes the width over the limit, the text before it
                     // is emitted and that character starts the next piece. A single character
                     // wider than the limit therefore still gets a line of its own.
-                    if (width > attribute.mpx && current.Length > 1)
+                    if (width > attribute.MaxLineWidth && current.Length > 1)
                     {
                         result.Add(current.Remove(current.Length - 1));
                         current = character;

@@ -161,11 +161,11 @@ namespace Fenrivia.Graphics3D.Professional.Display
             // marker sizes follow the data range.
             if (this.scaleByValueFlag)
             {
-                this.scaleAttribute.ApplyScale(this.contour.MaxValue, viewer.wey);
+                this.scaleAttribute.ApplyScale(this.contour.MaxValue, viewer.ModelReferenceSize);
             }
             else
             {
-                this.scaleAttribute.ApplyScale(1.0, viewer.wey);
+                this.scaleAttribute.ApplyScale(1.0, viewer.ModelReferenceSize);
             }
             double scale = this.scaleAttribute.Scale;
             // A change of colour level forces the colours to be rebuilt.
@@ -232,11 +232,11 @@ namespace Fenrivia.Graphics3D.Professional.Display
             nextDisplayList++;
             if (this.scaleByValueFlag)
             {
-                this.scaleAttribute.ApplyScale(this.contour.MaxValue, viewer.wey);
+                this.scaleAttribute.ApplyScale(this.contour.MaxValue, viewer.ModelReferenceSize);
             }
             else
             {
-                this.scaleAttribute.ApplyScale(1.0, viewer.wey);
+                this.scaleAttribute.ApplyScale(1.0, viewer.ModelReferenceSize);
             }
             double scale = this.scaleAttribute.Scale;
             global::Graphics3D.OpenGL.GLRender.SetCapabilityEnabled(global::Graphics3D.OpenGL.GLRender.Capability.Lighting, true);

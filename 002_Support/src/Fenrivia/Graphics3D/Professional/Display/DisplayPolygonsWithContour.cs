@@ -40,7 +40,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             ColorsDirty = false ;
 
             SetFlags ( (ushort)Graphics3DManifestLoader.hyd ( 82882 ) ) ;
-            PolygonAttribute.lww = false ;
+            PolygonAttribute.TwoSided = false ;
 		}
 
         /// <summary>

@@ -317,7 +317,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
             // The scale must be fixed before any segment is built, because all three axes use the
             // same Scale.
-            scaleAttribute.ApplyScale ( maxMagnitude , viewport.wey ) ;
+            scaleAttribute.ApplyScale ( maxMagnitude , viewport.ModelReferenceSize ) ;
 
             int num = 0 ;
             while ( num < tensors.Count )

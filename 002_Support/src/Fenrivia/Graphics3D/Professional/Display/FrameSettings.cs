@@ -16,61 +16,61 @@ namespace Fenrivia.Graphics3D.Professional.Display
 		/// <summary>
 		/// The colour of the frame
 		/// </summary>
-		internal Color xff;
+		internal Color FrameColor;
 		/// <summary>
 		/// The line width of the frame, also the room the tick labels need up the Y axis
 		/// </summary>
-		internal float vkw;
+		internal float LineWidth;
 		/// <summary>
 		/// The room the tick labels need along the X axis
 		/// </summary>
-		internal double xfb;
+		internal double TickLabelRoomX;
 		/// <summary>
 		/// Whether the top and right edges are drawn as well, closing the frame
 		/// </summary>
-		internal bool xfc;
+		internal bool Closed;
 		/// <summary>
 		/// The style of the grid lines
 		/// </summary>
-		internal LineAttribute vkv;
+		internal LineAttribute GridLineAttribute;
 
 		internal FrameSettings()
 		{
-			xff = Color.Black;
-			vkw = 1.0f;
-			xfb = 1.0;
-			xfc = true;
-			vkv = new LineAttribute();
+			FrameColor = Color.Black;
+			LineWidth = 1.0f;
+			TickLabelRoomX = 1.0;
+			Closed = true;
+			GridLineAttribute = new LineAttribute();
 		}
 
 		internal void Copy(FrameSettings source)
 		{
-			xff = source.xff;
-			vkw = source.vkw;
-			xfb = source.xfb;
-			xfc = source.xfc;
-			vkv.Copy(source.vkv);
+			FrameColor = source.FrameColor;
+			LineWidth = source.LineWidth;
+			TickLabelRoomX = source.TickLabelRoomX;
+			Closed = source.Closed;
+			GridLineAttribute.Copy(source.GridLineAttribute);
 		}
 
 		internal void Save(BinaryWriter bw)
 		{
 			SaveBlock sb = new SaveBlock(bw, FormatVersion, "FrameSettings");
-			GBinaryWriter.Write(xff, bw);
-			bw.Write(vkw);
-			bw.Write(xfb);
-			bw.Write(xfc);
-			vkv.Save(bw);
+			GBinaryWriter.Write(FrameColor, bw);
+			bw.Write(LineWidth);
+			bw.Write(TickLabelRoomX);
+			bw.Write(Closed);
+			GridLineAttribute.Save(bw);
 			sb.SaveFooter(bw);
 		}
 
 		internal void Restore(BinaryReader br)
 		{
 			RestoreBlock rb = new RestoreBlock(br, FormatVersion, "FrameSettings");
-			xff = GBinaryReader.ReadColor(br);
-			vkw = br.ReadSingle();
-			xfb = br.ReadDouble();
-			xfc = br.ReadBoolean();
-			vkv.Restore(br);
+			FrameColor = GBinaryReader.ReadColor(br);
+			LineWidth = br.ReadSingle();
+			TickLabelRoomX = br.ReadDouble();
+			Closed = br.ReadBoolean();
+			GridLineAttribute.Restore(br);
 			rb.RestoreFooter(br);
 		}
 	}
