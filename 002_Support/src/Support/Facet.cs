@@ -8,14 +8,14 @@ namespace Support
         /// <summary>
         /// The first corner.
         /// </summary>
-        internal pv wfy;
+        internal MeshVertex vertex1;
         /// <summary>
         /// The second corner.
         /// </summary>
-        internal pv wfz;
+        internal MeshVertex vertex2;
         /// <summary>
         /// The third corner.
         /// </summary>
-        internal pv wga;
+        internal MeshVertex vertex3;
     }
 }

@@ -18,7 +18,7 @@ namespace Support
 		private AnalysisContext auxiliaryContext;
 		private PointEntity3 currentPoint;
 		private AnalysisContext workingContext;
-		private List<pv> entries = new List<pv>();
+		private List<MeshVertex> entries = new List<MeshVertex>();
 		/// <summary>
 		/// The tolerance is read once when the cache is created.
 		/// </summary>
@@ -90,7 +90,7 @@ namespace Support
 				List<Point3D> list = new List<Point3D>();
 				for (int i = 0; i < entries.Count; i++)
 				{
-					list.Add(entries[i].wwe);
+					list.Add(entries[i].Position);
 				}
 				return list;
 			}

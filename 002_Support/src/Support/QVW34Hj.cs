@@ -19,9 +19,9 @@ namespace Support {
         private Point3D vertex3;
 
         internal TrianglePlane(Facet facet) {
-            vertex1 = facet.wfy.wwe;
-            vertex2 = facet.wfz.wwe;
-            vertex3 = facet.wga.wwe;
+            vertex1 = facet.vertex1.Position;
+            vertex2 = facet.vertex2.Position;
+            vertex3 = facet.vertex3.Position;
             double x1 = vertex1.X;
             double y1 = vertex1.Y;
             double z1 = vertex1.Z;

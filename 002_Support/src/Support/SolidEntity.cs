@@ -25,7 +25,7 @@ namespace Support
 		/// <summary>
 		/// Origin.
 		/// </summary>
-		internal Point3D xbv
+		internal Point3D Origin
 		{
 			get { return origin; }
 		}
@@ -33,7 +33,7 @@ namespace Support
 		/// <summary>
 		/// First edge direction.
 		/// </summary>
-		internal Coordinate3 xby
+		internal Coordinate3 FirstEdge
 		{
 			get { return firstEdge; }
 		}
@@ -41,7 +41,7 @@ namespace Support
 		/// <summary>
 		/// Second edge direction.
 		/// </summary>
-		internal Coordinate3 xbz
+		internal Coordinate3 SecondEdge
 		{
 			get { return secondEdge; }
 		}
@@ -49,7 +49,7 @@ namespace Support
 		/// <summary>
 		/// Direction normal to both edges (their cross product), as a new vector.
 		/// </summary>
-		internal Coordinate3 xcc
+		internal Coordinate3 Normal
 		{
 			get { return Coordinate3.Cross(firstEdge, secondEdge); }
 		}
@@ -57,7 +57,7 @@ namespace Support
 		/// <summary>
 		/// The same frame moved by the offset.
 		/// </summary>
-		internal SolidEntity qtu(Coordinate3 offset)
+		internal SolidEntity MovedBy(Coordinate3 offset)
 		{
 			return new SolidEntity(new Point3D(origin.X + offset.X, origin.Y + offset.Y, origin.Z + offset.Z), firstEdge, secondEdge);
 		}
@@ -65,7 +65,7 @@ namespace Support
 		/// <summary>
 		/// The same frame moved to the point at u along the first edge and v along the second.
 		/// </summary>
-		internal SolidEntity que(double u, double v)
+		internal SolidEntity MovedTo(double u, double v)
 		{
 			return new SolidEntity(new Point3D(
 				origin.X + u * firstEdge.X + v * secondEdge.X,

@@ -26,14 +26,14 @@ namespace Support
     public SpanConstraint(SolidEntity from, double length)
     {
       start = from;
-      Coordinate3 c = start.xcc.Copy();
+      Coordinate3 c = start.Normal.Copy();
       c.Length = length;
-      end = start.qtu(c);
+      end = start.MovedBy(c);
     }
     public SpanConstraint(SolidEntity from, PointEntity3 point)
     {
       start = from;
-      end = start.que(point.wwh, point.wwi);
+      end = start.MovedTo(point.wwh, point.wwi);
     }
     public SolidEntity Start
     {

@@ -7,24 +7,24 @@ namespace Support
     /// </summary>
     internal VertexPair() {
     }
-    pv firstVertex;
-    pv secondVertex;
+    MeshVertex firstVertex;
+    MeshVertex secondVertex;
     Facet[] faces = new Facet[2];
     /// <summary>
     /// Two faces per pair: one on each side.
     /// </summary>
-    internal VertexPair(pv first, pv second)
+    internal VertexPair(MeshVertex first, MeshVertex second)
     {
       faces = new Facet[2];
       firstVertex = first;
       secondVertex = second;
     }
-    internal pv FirstVertex
+    internal MeshVertex FirstVertex
     {
       set { firstVertex = value; }
       get { return firstVertex; }
     }
-    internal pv SecondVertex
+    internal MeshVertex SecondVertex
     {
       set { secondVertex = value; }
       get { return secondVertex; }

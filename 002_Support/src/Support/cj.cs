@@ -6,17 +6,17 @@ namespace Support
 	/// <summary>
 	/// Reads state blocks from native memory.
 	/// </summary>
-	internal static class cj
+	internal static class NativeStateBlockReader
 	{
 		/// <summary>
 		/// A state block of three values.
 		/// </summary>
 		[StructLayout(LayoutKind.Sequential)]
-		internal struct cm
+		internal struct StateBlock
 		{
-			public int itj;
-			public int itg;
-			public int itf;
+			public int FirstValue;
+			public int SecondValue;
+			public int ThirdValue;
 		}
 
 		/// <summary>
@@ -24,15 +24,15 @@ namespace Support
 		/// says how many bytes may be read and gets the number read; a zero handle or a size
 		/// smaller than the block reads nothing and sets the size to 0.
 		/// </summary>
-		internal static void isj(IntPtr handle, int offset, ref cm state, ref int size)
+		internal static void ReadBlock(IntPtr handle, int offset, ref StateBlock state, ref int size)
 		{
-			int blockSize = Marshal.SizeOf(typeof(cm));
+			int blockSize = Marshal.SizeOf(typeof(StateBlock));
 			if (handle == IntPtr.Zero || size < blockSize)
 			{
 				size = 0;
 				return;
 			}
-			state = (cm)Marshal.PtrToStructure(new IntPtr(handle.ToInt64() + offset), typeof(cm));
+			state = (StateBlock)Marshal.PtrToStructure(new IntPtr(handle.ToInt64() + offset), typeof(StateBlock));
 			size = blockSize;
 		}
 	}

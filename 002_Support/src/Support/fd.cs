@@ -5,26 +5,26 @@ namespace Support
 	/// <summary>
 	/// Base of the readers that work on a native handle: an id and the handle.
 	/// </summary>
-	internal class fd
+	internal class NativeHandleReader
 	{
 		/// <summary>
 		/// Id of the reader.
 		/// </summary>
-		protected int kbv;
+		protected int readerId;
 
 		/// <summary>
 		/// Handle the reader works on.
 		/// </summary>
-		protected IntPtr kbw;
+		protected IntPtr nativeHandle;
 
 		/// <summary>
 		/// Lets go of the handle once reading is done.
 		/// </summary>
-		protected void mdz(IntPtr handle)
+		protected void ReleaseHandle(IntPtr handle)
 		{
-			if (kbw == handle)
+			if (nativeHandle == handle)
 			{
-				kbw = IntPtr.Zero;
+				nativeHandle = IntPtr.Zero;
 			}
 		}
 	}

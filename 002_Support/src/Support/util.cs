@@ -174,9 +174,9 @@ namespace Support
 		/// </summary>
 		internal Plane(SolidEntity solid)
 		{
-			origin = solid.xbv;
-			firstEdge = solid.xby.Normalized();
-			secondEdge = solid.xbz.Normalized();
+			origin = solid.Origin;
+			firstEdge = solid.FirstEdge.Normalized();
+			secondEdge = solid.SecondEdge.Normalized();
 			normal = Coordinate3.Cross(firstEdge, secondEdge);
 			offset =
 				origin.X * normal.X +

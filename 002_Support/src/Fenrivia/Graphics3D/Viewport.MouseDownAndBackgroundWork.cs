@@ -200,23 +200,23 @@ namespace Fenrivia.Graphics3D {
 							screenLine.Name =RubberLineName;
 							// Window Y grows downward, but viewport coordinates grow upward. With
 							// Height 600, a press at e.Y 100 is stored as Y 500.
-							screenLine.jdx=new Vector3(e.X,Height-e.Y,0.0f);
-							screenLine.jdy=new Vector3(e.X,Height-e.Y,0.0f);
+							screenLine.startPoint=new Vector3(e.X,Height-e.Y,0.0f);
+							screenLine.endPoint=new Vector3(e.X,Height-e.Y,0.0f);
 							screenLine.Color=RubberLineAttribute.Color;
-							screenLine.wcm.Width=RubberLineAttribute.Width;
-							screenLine.wcm.ShowVertex=true;
-							screenLine.wcm.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
-							screenLine.wcm.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
+							screenLine.LineAttribute.Width=RubberLineAttribute.Width;
+							screenLine.LineAttribute.ShowVertex=true;
+							screenLine.LineAttribute.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
+							screenLine.LineAttribute.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
 							AddEntityWithViewportCoordinateSystem(screenLine);
 						} else {
-							rubberLine.jdy=worldPoint;
+							rubberLine.endPoint=worldPoint;
 							GraphicsControl.ActionEventArgs ExecuteResult4;
 							if(Container.Action==GraphicsControlAction.QueryDistance) {
 								// The distance and direction events get the same arguments: start,
 								// end and length of the world line.
-								ExecuteResult4=new GraphicsControl.ActionQueryDistanceEventArgs(rubberLine.jdx,rubberLine.V2,rubberLine.GetLength(),Container.Action);
+								ExecuteResult4=new GraphicsControl.ActionQueryDistanceEventArgs(rubberLine.startPoint,rubberLine.V2,rubberLine.GetLength(),Container.Action);
 							} else {
-								ExecuteResult4=new GraphicsControl.ActionQueryDirectionEventArgs(rubberLine.jdx,rubberLine.V2,rubberLine.GetLength(),Container.Action);
+								ExecuteResult4=new GraphicsControl.ActionQueryDirectionEventArgs(rubberLine.startPoint,rubberLine.V2,rubberLine.GetLength(),Container.Action);
 							};
 							Container.OnActionPerformed(ExecuteResult4);
 							RemoveEntityWithWorldCoordinateSystem(RubberLineName);
@@ -239,17 +239,17 @@ namespace Fenrivia.Graphics3D {
 							anchorLine.Visible=false;
 							Line screenLine=new Line();
 							screenLine.Name =RubberLineName;
-							screenLine.jdx=new Vector3(e.X,Height-e.Y,0.0f);
-							screenLine.jdy=new Vector3(e.X,Height-e.Y,0.0f);
+							screenLine.startPoint=new Vector3(e.X,Height-e.Y,0.0f);
+							screenLine.endPoint=new Vector3(e.X,Height-e.Y,0.0f);
 							screenLine.Color=RubberLineAttribute.Color;
-							screenLine.wcm.Width=RubberLineAttribute.Width;
-							screenLine.wcm.ShowVertex=true;
-							screenLine.wcm.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
-							screenLine.wcm.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
+							screenLine.LineAttribute.Width=RubberLineAttribute.Width;
+							screenLine.LineAttribute.ShowVertex=true;
+							screenLine.LineAttribute.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
+							screenLine.LineAttribute.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
 							AddEntityWithViewportCoordinateSystem(screenLine);
 						} else {
-							rubberLine.jdy=worldPoint;
-							GraphicsControl.ActionQueryDistanceEventArgs ExecuteResult3=new GraphicsControl.ActionQueryDistanceEventArgs(rubberLine.jdx,rubberLine.V2,rubberLine.GetLength(),Container.Action);
+							rubberLine.endPoint=worldPoint;
+							GraphicsControl.ActionQueryDistanceEventArgs ExecuteResult3=new GraphicsControl.ActionQueryDistanceEventArgs(rubberLine.startPoint,rubberLine.V2,rubberLine.GetLength(),Container.Action);
 							Container.OnActionPerformed(ExecuteResult3);
 							RemoveEntityWithWorldCoordinateSystem(RubberLineName);
 							RemoveEntityWithViewportCoordinateSystem(RubberLineName);
@@ -358,9 +358,9 @@ namespace Fenrivia.Graphics3D {
 						Line rubberLine=(Line)GetEntityWithViewportCoordinateSystem(RubberLineName);
 						// ProjectToWindow gives a bottom-up window Y, which is flipped into the
 						// same space as the mouse-based end points.
-						rubberLine.jdx=GLRender.ProjectToWindow(this,PolylineLayer.Vertices[0]);
-						rubberLine.jdx.Y=Height-rubberLine.jdx.Y;
-						rubberLine.jdx.Z=0.0f;
+						rubberLine.startPoint=GLRender.ProjectToWindow(this,PolylineLayer.Vertices[0]);
+						rubberLine.startPoint.Y=Height-rubberLine.startPoint.Y;
+						rubberLine.startPoint.Z=0.0f;
 					} else {
 						PolylineLayer.AddVertex(point);
 						IEntity result=FinishDrawing();
@@ -372,9 +372,9 @@ namespace Fenrivia.Graphics3D {
 					if(PolylineLayer.nVertex<1) {
 						PolylineLayer.AddVertex(worldPoints[0]);
 						Line rubberLine=(Line)GetEntityWithViewportCoordinateSystem(RubberLineName);
-						rubberLine.jdx=GLRender.ProjectToWindow(this,PolylineLayer.Vertices[0]);
-						rubberLine.jdx.Y=Height-rubberLine.jdx.Y;
-						rubberLine.jdx.Z=0.0f;
+						rubberLine.startPoint=GLRender.ProjectToWindow(this,PolylineLayer.Vertices[0]);
+						rubberLine.startPoint.Y=Height-rubberLine.startPoint.Y;
+						rubberLine.startPoint.Z=0.0f;
 						CircleCenter=worldPoints[2];
 						// Any earlier circle preview is taken out of the entity list before a new
 						// one replaces it, so only one preview is drawn.
@@ -405,32 +405,32 @@ namespace Fenrivia.Graphics3D {
 							firstLine=new Line();
 							firstLine.Name =RubberLineName;
 							firstLine.Color=RubberLineAttribute.Color;
-							firstLine.wcm.Width=RubberLineAttribute.Width;
-							firstLine.wcm.ShowVertex=true;
-							firstLine.wcm.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
-							firstLine.wcm.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
+							firstLine.LineAttribute.Width=RubberLineAttribute.Width;
+							firstLine.LineAttribute.ShowVertex=true;
+							firstLine.LineAttribute.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
+							firstLine.LineAttribute.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
 							AddEntityWithViewportCoordinateSystem(firstLine);
 						}
 						if(lastLine==null) {
 							lastLine=new Line();
 							lastLine.Name =TrailingRubberLineName;
 							lastLine.Color=RubberLineAttribute.Color;
-							lastLine.wcm.Width=RubberLineAttribute.Width;
-							lastLine.wcm.ShowVertex=true;
-							lastLine.wcm.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
-							lastLine.wcm.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
+							lastLine.LineAttribute.Width=RubberLineAttribute.Width;
+							lastLine.LineAttribute.ShowVertex=true;
+							lastLine.LineAttribute.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
+							lastLine.LineAttribute.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
 							AddEntityWithViewportCoordinateSystem(lastLine);
 						}
 						// The first line runs from the first vertex to the cursor and the trailing
 						// line from the last vertex to the cursor, so the preview looks closed.
-						firstLine.jdx=GLRender.ProjectToWindow(this,PolylineLayer.Vertices[0]);
-						firstLine.jdx.Y=Height-firstLine.jdx.Y;
-						firstLine.jdx.Z=0.0f;
-						lastLine.jdx=GLRender.ProjectToWindow(this,PolylineLayer.Vertices[PolylineLayer.nVertex-1]);
-						lastLine.jdx.Y=Height-lastLine.jdx.Y;
-						lastLine.jdx.Z=0.0f;
-						firstLine.jdy=new Vector3(e.X,Height-e.Y,0.0f);
-						lastLine.jdy=firstLine.jdy;
+						firstLine.startPoint=GLRender.ProjectToWindow(this,PolylineLayer.Vertices[0]);
+						firstLine.startPoint.Y=Height-firstLine.startPoint.Y;
+						firstLine.startPoint.Z=0.0f;
+						lastLine.startPoint=GLRender.ProjectToWindow(this,PolylineLayer.Vertices[PolylineLayer.nVertex-1]);
+						lastLine.startPoint.Y=Height-lastLine.startPoint.Y;
+						lastLine.startPoint.Z=0.0f;
+						firstLine.endPoint=new Vector3(e.X,Height-e.Y,0.0f);
+						lastLine.endPoint=firstLine.endPoint;
 						firstLine.UpdateView(this);
 						lastLine.UpdateView(this);
 						// The third vertex completes the triangle. The draw event is raised, the
@@ -468,30 +468,30 @@ namespace Fenrivia.Graphics3D {
 							firstLine=new Line();
 							firstLine.Name =RubberLineName;
 							firstLine.Color=RubberLineAttribute.Color;
-							firstLine.wcm.Width=RubberLineAttribute.Width;
-							firstLine.wcm.ShowVertex=true;
-							firstLine.wcm.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
-							firstLine.wcm.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
+							firstLine.LineAttribute.Width=RubberLineAttribute.Width;
+							firstLine.LineAttribute.ShowVertex=true;
+							firstLine.LineAttribute.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
+							firstLine.LineAttribute.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
 							AddEntityWithViewportCoordinateSystem(firstLine);
 						}
 						if(lastLine==null) {
 							lastLine=new Line();
 							lastLine.Name =TrailingRubberLineName;
 							lastLine.Color=RubberLineAttribute.Color;
-							lastLine.wcm.Width=RubberLineAttribute.Width;
-							lastLine.wcm.ShowVertex=true;
-							lastLine.wcm.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
-							lastLine.wcm.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
+							lastLine.LineAttribute.Width=RubberLineAttribute.Width;
+							lastLine.LineAttribute.ShowVertex=true;
+							lastLine.LineAttribute.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
+							lastLine.LineAttribute.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
 							AddEntityWithViewportCoordinateSystem(lastLine);
 						}
-						firstLine.jdx=GLRender.ProjectToWindow(this,PolylineLayer.Vertices[0]);
-						firstLine.jdx.Y=Height-firstLine.jdx.Y;
-						firstLine.jdx.Z=0.0f;
-						lastLine.jdx=GLRender.ProjectToWindow(this,PolylineLayer.Vertices[PolylineLayer.nVertex-1]);
-						lastLine.jdx.Y=Height-lastLine.jdx.Y;
-						lastLine.jdx.Z=0.0f;
-						firstLine.jdy=new Vector3(e.X,Height-e.Y,0.0f);
-						lastLine.jdy=firstLine.jdy;
+						firstLine.startPoint=GLRender.ProjectToWindow(this,PolylineLayer.Vertices[0]);
+						firstLine.startPoint.Y=Height-firstLine.startPoint.Y;
+						firstLine.startPoint.Z=0.0f;
+						lastLine.startPoint=GLRender.ProjectToWindow(this,PolylineLayer.Vertices[PolylineLayer.nVertex-1]);
+						lastLine.startPoint.Y=Height-lastLine.startPoint.Y;
+						lastLine.startPoint.Z=0.0f;
+						firstLine.endPoint=new Vector3(e.X,Height-e.Y,0.0f);
+						lastLine.endPoint=firstLine.endPoint;
 						firstLine.UpdateView(this);
 						lastLine.UpdateView(this);
 					} else {
@@ -516,16 +516,16 @@ namespace Fenrivia.Graphics3D {
 							lastLine=new Line();
 							lastLine.Name =TrailingRubberLineName;
 							lastLine.Color=RubberLineAttribute.Color;
-							lastLine.wcm.Width=RubberLineAttribute.Width;
-							lastLine.wcm.ShowVertex=true;
-							lastLine.wcm.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
-							lastLine.wcm.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
+							lastLine.LineAttribute.Width=RubberLineAttribute.Width;
+							lastLine.LineAttribute.ShowVertex=true;
+							lastLine.LineAttribute.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
+							lastLine.LineAttribute.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
 							AddEntityWithViewportCoordinateSystem(lastLine);
 						}
-						lastLine.jdx=GLRender.ProjectToWindow(this,PolylineLayer.Vertices[PolylineLayer.nVertex-1]);
-						lastLine.jdx.Y=Height-lastLine.jdx.Y;
-						lastLine.jdx.Z=0.0f;
-						lastLine.jdy=new Vector3(e.X,Height-e.Y,0.0f);
+						lastLine.startPoint=GLRender.ProjectToWindow(this,PolylineLayer.Vertices[PolylineLayer.nVertex-1]);
+						lastLine.startPoint.Y=Height-lastLine.startPoint.Y;
+						lastLine.startPoint.Z=0.0f;
+						lastLine.endPoint=new Vector3(e.X,Height-e.Y,0.0f);
 						lastLine.UpdateView(this);
 					} else {
 						IEntity result=FinishDrawing();

@@ -90,7 +90,7 @@ namespace Fenrivia.Graphics3D.Base
 				double p2 = (D11 - q) * (D11 - q) + (D22 - q) * (D22 - q) + (D33 - q) * (D33 - q) + 2.0 * p1;
 				double p = Math.Sqrt(p2 / 6.0);
 				SymmetricTensor bt = new SymmetricTensor((D11 - q) / p, (D22 - q) / p, (D33 - q) / p, D12 / p, D13 / p, D23 / p);
-				double r = bt.irg() / 2.0;
+				double r = bt.GetDeterminant() / 2.0;
 				double phi;
 				if (r <= -1.0)
 					phi = Math.PI / 3.0;
@@ -111,7 +111,7 @@ namespace Fenrivia.Graphics3D.Base
 		/// <summary>
 		/// The first invariant, the trace D11 + D22 + D33.
 		/// </summary>
-		internal double irh()
+		internal double GetTrace()
 		{
 			return D11 + D22 + D33;
 		}
@@ -119,7 +119,7 @@ namespace Fenrivia.Graphics3D.Base
 		/// <summary>
 		/// The effective shear, sqrt(J2) of the deviatoric part.
 		/// </summary>
-		internal double irf()
+		internal double GetEffectiveShear()
 		{
 			double j2 = ((D11 - D22) * (D11 - D22) + (D22 - D33) * (D22 - D33) + (D33 - D11) * (D33 - D11)) / 6.0
 				+ D12 * D12 + D13 * D13 + D23 * D23;
@@ -129,7 +129,7 @@ namespace Fenrivia.Graphics3D.Base
 		/// <summary>
 		/// The determinant, the third invariant.
 		/// </summary>
-		internal double irg()
+		internal double GetDeterminant()
 		{
 			return D11 * (D22 * D33 - D23 * D23)
 				- D12 * (D12 * D33 - D23 * D13)

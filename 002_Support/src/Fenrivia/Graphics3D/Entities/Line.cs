@@ -20,11 +20,11 @@ namespace Fenrivia.Graphics3D.Entities
         /// <summary>
         /// The start point
         /// </summary>
-        internal Vector3 jdx;
+        internal Vector3 startPoint;
         /// <summary>
         /// The end point
         /// </summary>
-        internal Vector3 jdy;
+        internal Vector3 endPoint;
         internal Color color;
         internal DisplayLines displayLine;
 
@@ -41,8 +41,8 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         public Line(Vector3 v1, Vector3 v2)
         {
-            jdx = v1;
-            jdy = v2;
+            startPoint = v1;
+            endPoint = v2;
             color = Color.Black;
             displayLine = new DisplayLines();
             AddChild(displayLine);
@@ -53,23 +53,23 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         public double GetLength()
         {
-            return (jdy - jdx).Mag();
+            return (endPoint - startPoint).Mag();
         }
 
         public override void UpdateView(Viewport viewer)
         {
             base.UpdateView(viewer);
             displayLine.Clear();
-            displayLine.AddVertex(jdx);
-            displayLine.AddVertex(jdy);
+            displayLine.AddVertex(startPoint);
+            displayLine.AddVertex(endPoint);
             int id = displayLine.MarkObject(color);
         }
 
         public override void ValidateTransformation()
         {
             Matrix4 matrix = GetTransformationMatrix();
-            jdx = matrix.TransformCoordinate(jdx);
-            jdy = matrix.TransformCoordinate(jdy);
+            startPoint = matrix.TransformCoordinate(startPoint);
+            endPoint = matrix.TransformCoordinate(endPoint);
             base.ValidateTransformation();
         }
 
@@ -79,20 +79,20 @@ namespace Fenrivia.Graphics3D.Entities
             Line src = source as Line;
             if (src == null)
                 return;
-            jdx = src.jdx;
-            jdy = src.jdy;
+            startPoint = src.startPoint;
+            endPoint = src.endPoint;
             color = src.color;
-            wcm.Copy(src.wcm);
+            LineAttribute.Copy(src.LineAttribute);
         }
 
         public override void Save(BinaryWriter bw)
         {
             base.Save(bw);
             SaveBlock sb = new SaveBlock(bw, LineVersion, "Line");
-            jdx.Save(bw);
-            jdy.Save(bw);
+            startPoint.Save(bw);
+            endPoint.Save(bw);
             GBinaryWriter.Write(color, bw);
-            wcm.Save(bw);
+            LineAttribute.Save(bw);
             sb.SaveFooter(bw);
         }
 
@@ -100,10 +100,10 @@ namespace Fenrivia.Graphics3D.Entities
         {
             base.Restore(br);
             RestoreBlock rb = new RestoreBlock(br, LineVersion, "Line");
-            jdx.Restore(br);
-            jdy.Restore(br);
+            startPoint.Restore(br);
+            endPoint.Restore(br);
             color = GBinaryReader.ReadColor(br);
-            wcm.Restore(br);
+            LineAttribute.Restore(br);
             rb.RestoreFooter(br);
         }
 
@@ -113,10 +113,10 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         public Vector3 V1
         {
-            get { return jdx; }
+            get { return startPoint; }
             set
             {
-                jdx = value;
+                startPoint = value;
                 NeedsUpdate = true;
             }
         }
@@ -126,10 +126,10 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         public Vector3 V2
         {
-            get { return jdy; }
+            get { return endPoint; }
             set
             {
-                jdy = value;
+                endPoint = value;
                 NeedsUpdate = true;
             }
         }
@@ -153,7 +153,7 @@ namespace Fenrivia.Graphics3D.Entities
         /// <summary>
         /// The attributes of the line
         /// </summary>
-        internal LineAttribute wcm
+        internal LineAttribute LineAttribute
         {
             get { return displayLine.LineAttribute; }
         }

@@ -368,8 +368,8 @@ namespace Fenrivia.Graphics3D.Entities
 
         #region Names used by the derived classes and by PolygonsBase
         internal DArray<int[]> faces { get { return faceArray; } }
-        internal DArray<Vector3> jsa { get { return vertexArray; } set { vertexArray = value; } }
-        internal DArray<int[]> jsc
+        internal DArray<Vector3> vertices { get { return vertexArray; } set { vertexArray = value; } }
+        internal DArray<int[]> faceVertexIndices
         {
             get { return faceArray; }
             // The faces are added afterwards through AddPolyface, which fills the corner colours
@@ -377,9 +377,9 @@ namespace Fenrivia.Graphics3D.Entities
             set { faceArray = value; faceColorArray = new DArray<int[]>(); }
         }
         internal DArray<Color> jsq { get { return faceColors; } set { faceColors = value; } }
-        internal DArray<string> jsn { get { return colorNames; } set { colorNames = value; } }
-        internal DArray<double> jso { get { return valueArray; } set { valueArray = value; } }
-        internal DArray<Vector2f> jsp { get { return textureCoord; } set { textureCoord = value; } }
+        internal DArray<string> faceColorNames { get { return colorNames; } set { colorNames = value; } }
+        internal DArray<double> vertexValues { get { return valueArray; } set { valueArray = value; } }
+        internal DArray<Vector2f> vertexTextureCoords { get { return textureCoord; } set { textureCoord = value; } }
 
         internal bool vertexChanged { get { return vertexArrayChanged; } }
         internal LightingModel lightingModel { get { return lightModel; } set { lightModel = value; } }

@@ -567,8 +567,8 @@ namespace Fenrivia.Graphics3D.Entities
             pyfc.Name = this.Name;
             if (this.ColorNames != null)
             {
-                pyfc.jsn = new DArray<string>();
-                pyfc.jsn.Copy(this.ColorNames);
+                pyfc.faceColorNames = new DArray<string>();
+                pyfc.faceColorNames.Copy(this.ColorNames);
             }
             if (this.ObjectColors != null)
             {
@@ -577,22 +577,22 @@ namespace Fenrivia.Graphics3D.Entities
             }
             if (this.VertexWeights != null)
             {
-                pyfc.jso = new DArray<double>();
-                pyfc.jso.Copy(this.VertexWeights);
+                pyfc.vertexValues = new DArray<double>();
+                pyfc.vertexValues.Copy(this.VertexWeights);
             }
             if (this.TextureCoords != null)
             {
-                pyfc.jsp = new DArray<Vector2f>();
-                pyfc.jsp.Copy(this.TextureCoords);
+                pyfc.vertexTextureCoords = new DArray<Vector2f>();
+                pyfc.vertexTextureCoords.Copy(this.TextureCoords);
             }
             if (this.VertexData != null)
             {
-                pyfc.jsa = new DArray<Vector3>();
-                pyfc.jsa.Copy(this.VertexData);
+                pyfc.vertices = new DArray<Vector3>();
+                pyfc.vertices.Copy(this.VertexData);
             }
             // Each face lists its vertex indices in the shared vertex array, in stored order. The
             // loop fills each face from its last vertex backwards.
-            pyfc.jsc = new DArray<int[]>(this.nObject);
+            pyfc.faceVertexIndices = new DArray<int[]>(this.nObject);
             for (int i = 0; i < this.nObject; i++)
             {
                 int objSize = this.GetObjectSize(i);

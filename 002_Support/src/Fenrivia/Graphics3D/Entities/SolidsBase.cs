@@ -18,7 +18,7 @@ namespace Fenrivia.Graphics3D.Entities
         /// <summary>
         /// The vertices of all faces, face after face
         /// </summary>
-        internal DArray<Vector3> iol;
+        internal DArray<Vector3> vertices;
         /// <summary>
         /// The exclusive end vertex index of each face
         /// </summary>
@@ -26,17 +26,17 @@ namespace Fenrivia.Graphics3D.Entities
         /// <summary>
         /// The exclusive end face index of each solid
         /// </summary>
-        internal DArray<int> ncz;
+        internal DArray<int> solidEnds;
         /// <summary>
         /// The display that the derived class fills with the faces
         /// </summary>
-        internal DisplayBasePolygons iom;
+        internal DisplayBasePolygons faceDisplay;
 
         public SolidsBase()
         {
-            iol = new DArray<Vector3>();
+            vertices = new DArray<Vector3>();
             objectEnds = new DArray<int>();
-            ncz = new DArray<int>();
+            solidEnds = new DArray<int>();
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         internal int GetSolidStart(int solid)
         {
-            return solid > 0 ? ncz.Array[solid - 1] : 0;
+            return solid > 0 ? solidEnds.Array[solid - 1] : 0;
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         internal int GetSolidEnd(int solid)
         {
-            return ncz.Array[solid] - 1;
+            return solidEnds.Array[solid] - 1;
         }
 
         /// <summary>
@@ -83,9 +83,9 @@ namespace Fenrivia.Graphics3D.Entities
         public override void Clear()
         {
             base.Clear();
-            iol.Clear();
+            vertices.Clear();
             objectEnds.Clear();
-            ncz.Clear();
+            solidEnds.Clear();
         }
 
         public override void Copy(IObject source)
@@ -94,22 +94,22 @@ namespace Fenrivia.Graphics3D.Entities
             SolidsBase src = source as SolidsBase;
             if (src == null)
                 return;
-            iol.Copy(src.iol);
+            vertices.Copy(src.vertices);
             objectEnds.Copy(src.objectEnds);
-            ncz.Copy(src.ncz);
+            solidEnds.Copy(src.solidEnds);
         }
 
         public override void Save(BinaryWriter bw)
         {
             base.Save(bw);
             SaveBlock sb = new SaveBlock(bw, SolidsBaseVersion, "SolidsBase");
-            SavePoints(iol, bw);
+            SavePoints(vertices, bw);
             bw.Write(objectEnds.Count);
             for (int i = 0; i < objectEnds.Count; i++)
                 bw.Write(objectEnds.Array[i]);
-            bw.Write(ncz.Count);
-            for (int i = 0; i < ncz.Count; i++)
-                bw.Write(ncz.Array[i]);
+            bw.Write(solidEnds.Count);
+            for (int i = 0; i < solidEnds.Count; i++)
+                bw.Write(solidEnds.Array[i]);
             sb.SaveFooter(bw);
         }
 
@@ -117,15 +117,15 @@ namespace Fenrivia.Graphics3D.Entities
         {
             base.Restore(br);
             RestoreBlock rb = new RestoreBlock(br, SolidsBaseVersion, "SolidsBase");
-            RestorePoints(iol, br);
+            RestorePoints(vertices, br);
             objectEnds.Clear();
             int n = br.ReadInt32();
             for (int i = 0; i < n; i++)
                 objectEnds.Add(br.ReadInt32());
-            ncz.Clear();
+            solidEnds.Clear();
             n = br.ReadInt32();
             for (int i = 0; i < n; i++)
-                ncz.Add(br.ReadInt32());
+                solidEnds.Add(br.ReadInt32());
             rb.RestoreFooter(br);
             NeedsUpdate = true;
         }

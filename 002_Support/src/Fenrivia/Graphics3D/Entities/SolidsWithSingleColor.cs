@@ -22,8 +22,8 @@ namespace Fenrivia.Graphics3D.Entities
         public SolidsWithSingleColor()
         {
             solidColor = Color.Black;
-            this.iom = new DisplayPolygons();
-            this.AddChild(this.iom);
+            this.faceDisplay = new DisplayPolygons();
+            this.AddChild(this.faceDisplay);
         }
 
         /// <summary>
@@ -33,8 +33,8 @@ namespace Fenrivia.Graphics3D.Entities
         public override void UpdateView(Viewport viewer)
         {
             base.UpdateView(viewer);
-            DisplayPolygons displayPolygons = (DisplayPolygons)this.iom;
-            for (int i = 0; i < this.ncz.Count; i++)
+            DisplayPolygons displayPolygons = (DisplayPolygons)this.faceDisplay;
+            for (int i = 0; i < this.solidEnds.Count; i++)
             {
                 int a = this.GetSolidStart(i);
                 int b = this.GetSolidEnd(i);
@@ -44,7 +44,7 @@ namespace Fenrivia.Graphics3D.Entities
                     int b2 = this.GetObjectEnd(c);
                     for (int k = a2; k <= b2; k++)
                     {
-                        displayPolygons.AddVertex(this.iol.Array[k]);
+                        displayPolygons.AddVertex(this.vertices.Array[k]);
                     }
                     int polyIndex = displayPolygons.MarkObject(solidColor);
                 }

@@ -29,27 +29,27 @@ namespace Fenrivia.Graphics3D.Professional.Display
 		/// <summary>
 		/// The number of points the series was made for
 		/// </summary>
-		internal int lwm;
+		internal int ExpectedPointCount;
 		/// <summary>
 		/// The line style
 		/// </summary>
-		internal LineAttribute lwn;
+		internal LineAttribute LineStyle;
 		/// <summary>
 		/// The marker style
 		/// </summary>
-		internal Marker2dAttribute lwo;
+		internal Marker2dAttribute MarkerStyle;
 		/// <summary>
 		/// The data points
 		/// </summary>
-		internal List<Vector2> lwj;
+		internal List<Vector2> DataPoints;
 		/// <summary>
 		/// The points as drawn, after reversal and logarithms
 		/// </summary>
-		internal List<Vector2> lwk;
+		internal List<Vector2> DrawnPoints;
 		/// <summary>
 		/// The lowest (X) and highest (Y) value of the data along Y
 		/// </summary>
-		internal Vector2 lwl;
+		internal Vector2 YRange;
 		internal bool XReversed;
 		internal bool YReversed;
 
@@ -57,12 +57,12 @@ namespace Fenrivia.Graphics3D.Professional.Display
 		{
 			Name = "";
 			Style = DrawStyle.Plot;
-			lwm = 0;
-			lwn = new LineAttribute();
-			lwo = new Marker2dAttribute();
-			lwj = new List<Vector2>();
-			lwk = new List<Vector2>();
-			lwl = new Vector2(double.MaxValue, -double.MaxValue);
+			ExpectedPointCount = 0;
+			LineStyle = new LineAttribute();
+			MarkerStyle = new Marker2dAttribute();
+			DataPoints = new List<Vector2>();
+			DrawnPoints = new List<Vector2>();
+			YRange = new Vector2(double.MaxValue, -double.MaxValue);
 			XReversed = false;
 			YReversed = false;
 		}
@@ -75,12 +75,12 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			DataXY d = new DataXY();
 			d.Name = Name;
 			d.Style = Style;
-			d.lwm = lwm;
-			d.lwn.Copy(lwn);
-			d.lwo.Copy(lwo);
-			d.lwj.AddRange(lwj);
-			d.lwk.AddRange(lwk);
-			d.lwl = lwl;
+			d.ExpectedPointCount = ExpectedPointCount;
+			d.LineStyle.Copy(LineStyle);
+			d.MarkerStyle.Copy(MarkerStyle);
+			d.DataPoints.AddRange(DataPoints);
+			d.DrawnPoints.AddRange(DrawnPoints);
+			d.YRange = YRange;
 			d.XReversed = XReversed;
 			d.YReversed = YReversed;
 			return d;
@@ -94,12 +94,12 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			SaveBlock sb = new SaveBlock(bw, FormatVersion, "DataXY");
 			bw.Write(Name ?? "");
 			bw.Write((int)Style);
-			bw.Write(lwm);
-			lwn.Save(bw);
-			bw.Write(lwj.Count);
-			foreach (Vector2 p in lwj)
+			bw.Write(ExpectedPointCount);
+			LineStyle.Save(bw);
+			bw.Write(DataPoints.Count);
+			foreach (Vector2 p in DataPoints)
 				p.Save(bw);
-			lwl.Save(bw);
+			YRange.Save(bw);
 			bw.Write(XReversed);
 			bw.Write(YReversed);
 			sb.SaveFooter(bw);
@@ -110,17 +110,17 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			RestoreBlock rb = new RestoreBlock(br, FormatVersion, "DataXY");
 			Name = br.ReadString();
 			Style = (DrawStyle)br.ReadInt32();
-			lwm = br.ReadInt32();
-			lwn.Restore(br);
-			lwj.Clear();
+			ExpectedPointCount = br.ReadInt32();
+			LineStyle.Restore(br);
+			DataPoints.Clear();
 			int n = br.ReadInt32();
 			for (int i = 0; i < n; i++)
 			{
 				Vector2 p = new Vector2();
 				p.Restore(br);
-				lwj.Add(p);
+				DataPoints.Add(p);
 			}
-			lwl.Restore(br);
+			YRange.Restore(br);
 			XReversed = br.ReadBoolean();
 			YReversed = br.ReadBoolean();
 			rb.RestoreFooter(br);

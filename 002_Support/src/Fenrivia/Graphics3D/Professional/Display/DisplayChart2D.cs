@@ -191,7 +191,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				// Get list ref
 				DataXY xy = Series[i];
 
-				List<Vector2> l = xy.lwk;
+				List<Vector2> l = xy.DrawnPoints;
 
 				// Lines?
 				if (xy.Style == DataXY.DrawStyle.Plot || (int)xy.Style == C.hyd(7783))
@@ -200,12 +200,12 @@ namespace Fenrivia.Graphics3D.Professional.Display
 					// then gets its own value, advanced at the end of the loop.
 					if (shape_name > (uint)C.hyd(7787))
 					{
-						uint ind = xy.lwn.kgy(viewer, order, shape_name, C.hyd(7791) != 0);
+						uint ind = xy.LineStyle.kgy(viewer, order, shape_name, C.hyd(7791) != 0);
 						GLRender.SetColorPacked(shape_name);
 					}
 					else
 					{
-						uint ind = xy.lwn.kgy(viewer, order, shape_name, C.hyd(7795) != 0);
+						uint ind = xy.LineStyle.kgy(viewer, order, shape_name, C.hyd(7795) != 0);
 					}
 
 					GLRender.BeginPrimitive((GLRender.PrimitiveMode)C.hyd(7799));
@@ -216,7 +216,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				// Marks?
 				if ((int)xy.Style == C.hyd(7811) || (int)xy.Style == C.hyd(7815))
 				{
-					DrawMarkers(viewer, order, l, xy.lwo, shape_name);
+					DrawMarkers(viewer, order, l, xy.MarkerStyle, shape_name);
 				}
 
 				if (shape_name > (uint)C.hyd(7819)) shape_name += (uint)C.hyd(7823);
@@ -643,9 +643,9 @@ namespace Fenrivia.Graphics3D.Professional.Display
 		{
 			DataXY dd = new DataXY();
 			dd.Name = name;
-			dd.lwm = np;
-			dd.lwn.Copy(line);
-			dd.lwo.Copy(mk);
+			dd.ExpectedPointCount = np;
+			dd.LineStyle.Copy(line);
+			dd.MarkerStyle.Copy(mk);
 			Series.Add(dd);
 
 			// Indicate need for display calculation
@@ -656,11 +656,11 @@ namespace Fenrivia.Graphics3D.Professional.Display
 		internal void AddPoint(int n, Vector2 p)
 		{
 			DataXY d = Series[n];
-			d.lwj.Add(p);
+			d.DataPoints.Add(p);
 
-			// lwl tracks Y values, and DataRange tracks X values.
-			d.lwl.X = System.Math.Min(d.lwl.X, p.Y);
-			d.lwl.Y = System.Math.Max(d.lwl.Y, p.Y);
+			// YRange tracks Y values, and DataRange tracks X values.
+			d.YRange.X = System.Math.Min(d.YRange.X, p.Y);
+			d.YRange.Y = System.Math.Max(d.YRange.Y, p.Y);
 
 			Transform.DataRange.X = System.Math.Min(Transform.DataRange.X, p.X);
 			Transform.DataRange.Y = System.Math.Max(Transform.DataRange.Y, p.X);
@@ -716,7 +716,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 					for (int i = C.hyd(8715); i < nn; i += C.hyd(8743))
 					{
 						DataXY d = Series[i];
-						List<Vector2> p = d.lwj;
+						List<Vector2> p = d.DataPoints;
 						bool bscale_x = d.XReversed;
 						bool bscale_y = d.YReversed;
 						for (int j = C.hyd(8719); j < p.Count; j += C.hyd(8739))
@@ -797,11 +797,11 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			for (int i = C.hyd(8851); i < Series.Count; i += C.hyd(8879))
 			{
 				DataXY jd = Series[i];
-				List<Vector2> p = jd.lwj;
-				List<Vector2> p1 = jd.lwk;
+				List<Vector2> p = jd.DataPoints;
+				List<Vector2> p1 = jd.DrawnPoints;
 				bool bscale_x = jd.XReversed;
 				bool bscale_y = jd.YReversed;
-				// lwk is rebuilt from lwj on each update. Reversal comes first and the log second,
+				// DrawnPoints is rebuilt from DataPoints on each update. Reversal comes first and the log second,
 				// so a reversed series is logged after its sign change.
 				p1.Clear();
 				for (int j = C.hyd(8855); j < p.Count; j += C.hyd(8875))

@@ -181,7 +181,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             maxMagnitude = Math.Max ( maxMagnitude , Math.Abs ( d.Y ) ) ;
             maxMagnitude = Math.Max ( maxMagnitude , Math.Abs ( d.Z ) ) ;
 
-            double s1 = st.irh () / Graphics3DManifestLoader.xgi ( 82010 ) ;
+            double s1 = st.GetTrace () / Graphics3DManifestLoader.xgi ( 82010 ) ;
 
             minEigenvalues = Math3.Min ( minEigenvalues , d ) ;
             maxEigenvalues = Math3.Max ( maxEigenvalues , d ) ;
@@ -189,7 +189,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             pressureRange.X = Math.Min ( pressureRange.X , s1 ) ;
             pressureRange.Y = Math.Max ( pressureRange.Y , s1 ) ;
 
-            double s2 = st.irf () ;
+            double s2 = st.GetEffectiveShear () ;
 
             effectiveShearRange.X = Math.Min ( effectiveShearRange.X , s2 ) ;
             effectiveShearRange.Y = Math.Max ( effectiveShearRange.Y , s2 ) ;
@@ -201,7 +201,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             maxShearRange.X = Math.Min ( maxShearRange.X , s3 ) ;
             maxShearRange.Y = Math.Max ( maxShearRange.Y , s3 ) ;
 
-            double s4 = st.irg () ;
+            double s4 = st.GetDeterminant () ;
 
             determinateRange.X = Math.Min ( determinateRange.X , s4 ) ;
             determinateRange.Y = Math.Max ( determinateRange.Y , s4 ) ;
@@ -450,17 +450,17 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
                 case ( ColorBy.ColorByPressure ) :
                     // The pressure value here is the plain mean of the eigenvalues, while
-                    // AddTensor divides irh() by a loaded constant, so the two can disagree.
+                    // AddTensor divides GetTrace() by a loaded constant, so the two can disagree.
                     return ( d.X + d.Y + d.Z ) / 3.0f ;
 
                 case ( ColorBy.ColorByEffectiveShear ) :
-                    return SymmetricTensor.FromPrincipal ( d.ToDouble () , tmp.Info.GetAxes () ).irf () ;
+                    return SymmetricTensor.FromPrincipal ( d.ToDouble () , tmp.Info.GetAxes () ).GetEffectiveShear () ;
 
                 case ( ColorBy.ColorByMaxShear ) :
                     return ( 0.5 * Math.Sqrt ( 2.0 ) ) * ( d.Z - d.X ) ;
 
                 case ( ColorBy.ColorByDeterminate ) :
-                    return SymmetricTensor.FromPrincipal ( d.ToDouble () , tmp.Info.GetAxes () ).irg () ;
+                    return SymmetricTensor.FromPrincipal ( d.ToDouble () , tmp.Info.GetAxes () ).GetDeterminant () ;
 
                 case ( ColorBy.ColorByXX ) :
                     return SymmetricTensor.FromPrincipal ( d.ToDouble () , tmp.Info.GetAxes () ).D11 ;
