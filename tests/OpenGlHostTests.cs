@@ -7,7 +7,7 @@ using Xunit;
 /// <summary>
 /// A plain form (no GraphicsControl) with a RenderContext2 on it, current on this thread through
 /// the Win32 stand-in, and the GL delegates loaded. RenderContext2's constructor loads them only
-/// when a hidden flag says so (it is 0 here), so utb() is called here.
+/// when a hidden flag says so (it is 0 here), so LoadEntryPoints() is called here.
 /// </summary>
 sealed class GlWindow : IDisposable
 {
@@ -19,7 +19,7 @@ sealed class GlWindow : IDisposable
         Form.Show();
         Application.DoEvents();
         Context = new RenderContext2(Form);
-        GlFunctionDelegates.utb();
+        GlFunctionDelegates.LoadEntryPoints();
     }
 
     public void Dispose()

@@ -142,7 +142,7 @@ namespace Support
 			this.Background = Color.White;
 			this.Foreground = Color.Black;
 			this.coordinates = new CoordinateTable();
-			this.coordinates.kvy();
+			this.coordinates.Reset();
 			this.segments = new ArrayList();
 			this.items = new ArrayList();
 			this.ShowGrid = Graphics3DManifestLoader.hyd( 107539 ) != 0;

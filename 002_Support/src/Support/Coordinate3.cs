@@ -79,7 +79,7 @@ namespace Support
 
         public override String ToString()
         {
-            string[] j = new string[] {Graphics3DManifestLoaderAlt.hyh(9500), x.ToString(FormatStrings.nff), ",", y.ToString(FormatStrings.nff), ",", z.ToString(FormatStrings.nff), " }"};
+            string[] j = new string[] {Graphics3DManifestLoaderAlt.hyh(9500), x.ToString(FormatStrings.CoordinateFormat), ",", y.ToString(FormatStrings.CoordinateFormat), ",", z.ToString(FormatStrings.CoordinateFormat), " }"};
             return String.Concat(j);
         }
         /// <summary>

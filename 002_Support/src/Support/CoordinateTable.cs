@@ -14,7 +14,7 @@ namespace Support
 		/// Resets the table to the identity transform; with no elements kept there is nothing to
 		/// change.
 		/// </summary>
-		public void kvy()
+		public void Reset()
 		{
 		}
 	}

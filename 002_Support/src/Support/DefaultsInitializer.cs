@@ -10,7 +10,7 @@ namespace Support
   class DefaultsInitializer {
     public DefaultsInitializer()
     {
-      RenderDefaults.vnd();
+      RenderDefaults.Enable();
     }
   }
 }

@@ -8,7 +8,7 @@ namespace Support
 			/// Layers are equal when name, colour index and line type are, the same fields that
 			/// GetHashCode combines.
 			/// </summary>
-			private static bool ktf(Layer a, Layer b)
+			private static bool AreEqual(Layer a, Layer b)
 			{
 				if (ReferenceEquals(a, b))
 					return true;
@@ -21,7 +21,7 @@ namespace Support
 		/// <summary>
 		/// Empties the record and style lists once when disposing.
 		/// </summary>
-		private void kqi(bool disposing)
+		private void Dispose(bool disposing)
 		{
 			if (disposed)
 				return;

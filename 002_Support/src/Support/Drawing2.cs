@@ -840,11 +840,11 @@ namespace Support
 
 			/// <summary>
 			/// The cast throws InvalidCastException for a non-Layer argument; the comparison itself
-			/// is delegated to ktf.
+			/// is delegated to AreEqual.
 			/// </summary>
 			public override bool Equals(object obj)
 			{
-				return ktf(this, (Layer)obj);
+				return AreEqual(this, (Layer)obj);
 			}
 
 			/// <summary>
@@ -1081,8 +1081,8 @@ namespace Support
 
 		~Drawing2()
 		{
-			// The finalizer passes the loader-derived flag to kqi.
-			kqi(Graphics3DManifestLoader.hyd(48601) != 0);
+			// The finalizer passes the loader-derived flag to Dispose.
+			Dispose(Graphics3DManifestLoader.hyd(48601) != 0);
 		}
 	}
 }

@@ -11,6 +11,6 @@ namespace Support
 		/// The attribute definitions by tag; an insert made from the document gets one attribute
 		/// for each.
 		/// </summary>
-		internal readonly Dictionary<string, AttributeDefinition> wvw = new Dictionary<string, AttributeDefinition>();
+		internal readonly Dictionary<string, AttributeDefinition> AttributeDefinitions = new Dictionary<string, AttributeDefinition>();
 	}
 }

@@ -68,7 +68,7 @@ namespace Support {
             this.attributes = new System.Collections.Generic.List<InsertAttribute>();
             // Attributes are copied from the document's definitions only here. Definitions added
             // to the document later do not appear on this insert.
-            foreach (AttributeDefinition definition in document.wvw.Values) {
+            foreach (AttributeDefinition definition in document.AttributeDefinitions.Values) {
                 this.attributes.Add(new InsertAttribute(definition));
             }
             this.extendedData = new Sentinel();
@@ -87,7 +87,7 @@ namespace Support {
             this.layer = LayerRef.xay;
             this.lineWeight = DataSeries.EmptySeries;
             this.attributes = new System.Collections.Generic.List<InsertAttribute>();
-            foreach (AttributeDefinition definition in document.wvw.Values) {
+            foreach (AttributeDefinition definition in document.AttributeDefinitions.Values) {
                 this.attributes.Add(new InsertAttribute(definition));
             }
             this.extendedData = new Sentinel();

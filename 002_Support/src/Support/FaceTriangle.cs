@@ -26,7 +26,7 @@ namespace Support
 		/// coordinates exactly. SurfaceModel uses it to leave out the triangles that still touch
 		/// its reference (enclosing) triangle.
 		/// </summary>
-		internal bool jgd(FaceTriangle other)
+		internal bool SharesCorner(FaceTriangle other)
 		{
 			Point3D[] mine = { this.PointA, this.PointB, this.PointC };
 			Point3D[] theirs = { other.PointA, other.PointB, other.PointC };

@@ -8,7 +8,7 @@ namespace Support
         /// <summary>
         /// Format for point and vector coordinates in ToString: up to six decimals.
         /// </summary>
-        internal static readonly string nff = "0.######";
+        internal static readonly string CoordinateFormat = "0.######";
 
         /// <summary>
         /// Format for matrix entries in ToString: four fixed decimals.

@@ -5,7 +5,7 @@ namespace Support
 		/// <summary>
 		/// Drops the cached entries and results once; disposing also lets go of the contexts.
 		/// </summary>
-		private void mej(bool disposing)
+		private void Dispose(bool disposing)
 		{
 			if (disposed)
 				return;

@@ -33,7 +33,7 @@ namespace Support
 
 		~GeometryCache()
 		{
-			mej(false);
+			Dispose(false);
 		}
 
 		/// <summary>

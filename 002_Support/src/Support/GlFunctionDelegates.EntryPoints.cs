@@ -10,7 +10,7 @@ namespace Support
 
         /// <summary>
         /// One field per GL entry point (array and pointer forms of one function are separate
-        /// fields over the same native address). All are null until utb() has run with a current
+        /// fields over the same native address). All are null until LoadEntryPoints() has run with a current
         /// context; a field stays null when the driver does not export that function.
         /// </summary>
         public static TextureDeleter pglActiveTextureARB;
@@ -742,7 +742,7 @@ namespace Support
         /// through wglGetProcAddress, which serves the extension and post-1.1 functions of the
         /// current context. So a rendering context must be current when this runs.
         /// </summary>
-        internal static void utb()
+        internal static void LoadEntryPoints()
         {
             pglActiveTextureARB = Load<TextureDeleter>("glActiveTextureARB");
             pglAttachObjectARB = Load<ObjectAttacher>("glAttachObjectARB");

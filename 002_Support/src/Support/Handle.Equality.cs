@@ -5,7 +5,7 @@ namespace Support
 		/// <summary>
 		/// Handles are equal when their texts are.
 		/// </summary>
-		private bool vbj(Handle other)
+		private bool HasSameText(Handle other)
 		{
 			return other != null && text == other.text;
 		}

@@ -41,7 +41,7 @@ namespace Support
         {
             if (obj is Handle)
             {
-                return this.vbj((Handle) obj);
+                return this.HasSameText((Handle) obj);
             }
             return (Graphics3DManifestLoader.hyd(128497) != 0);
         }

@@ -7,7 +7,7 @@ namespace Support
 			/// <summary>
 			/// Edges are equal when both ordered ends are.
 			/// </summary>
-			private static bool vls(IndexedEdge a, IndexedEdge b)
+			private static bool AreEqual(IndexedEdge a, IndexedEdge b)
 			{
 				return a.First == b.First && a.Second == b.Second;
 			}

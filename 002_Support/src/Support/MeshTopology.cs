@@ -75,7 +75,7 @@ namespace Support
       }
       public override bool Equals(object obj)
       {
-        bool result = vls(this, (IndexedEdge)obj);
+        bool result = AreEqual(this, (IndexedEdge)obj);
         return result;
       }
       /// <summary>

@@ -207,17 +207,17 @@ namespace Support
 
 		/// <summary>
 		/// Builds the text from fixed separator strings and each coordinate formatted with
-		/// FormatStrings.nff.
+		/// FormatStrings.CoordinateFormat.
 		/// </summary>
 		public override string ToString()
 		{
 			string[] parts = new string[Graphics3DManifestLoader.hyd(28092)];
 			parts[Graphics3DManifestLoader.hyd(28096)] = Graphics3DManifestLoaderAlt.hyh(9500);
-			parts[Graphics3DManifestLoader.hyd(28100)] = this.x.ToString(FormatStrings.nff);
+			parts[Graphics3DManifestLoader.hyd(28100)] = this.x.ToString(FormatStrings.CoordinateFormat);
 			parts[Graphics3DManifestLoader.hyd(28104)] = Graphics3DManifestLoaderAlt.hyh(9503);
-			parts[Graphics3DManifestLoader.hyd(28108)] = this.y.ToString(FormatStrings.nff);
+			parts[Graphics3DManifestLoader.hyd(28108)] = this.y.ToString(FormatStrings.CoordinateFormat);
 			parts[Graphics3DManifestLoader.hyd(28112)] = Graphics3DManifestLoaderAlt.hyh(9503);
-			parts[Graphics3DManifestLoader.hyd(28116)] = this.z.ToString(FormatStrings.nff);
+			parts[Graphics3DManifestLoader.hyd(28116)] = this.z.ToString(FormatStrings.CoordinateFormat);
 			parts[Graphics3DManifestLoader.hyd(28120)] = Graphics3DManifestLoaderAlt.hyh(9508);
 			return string.Concat(parts);
 		}

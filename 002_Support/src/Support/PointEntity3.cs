@@ -9,18 +9,18 @@ namespace Support
         /// <summary>
         /// The parameter along the frame's first edge.
         /// </summary>
-        internal double wwh;
+        internal double U;
         /// <summary>
         /// The parameter along the frame's second edge.
         /// </summary>
-        internal double wwi;
+        internal double V;
 
         /// <summary>
         /// Both parameters, as "u - v".
         /// </summary>
         public override string ToString()
         {
-            return wwh + " - " + wwi;
+            return U + " - " + V;
         }
     }
 }

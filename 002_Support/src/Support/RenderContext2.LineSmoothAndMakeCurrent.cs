@@ -21,7 +21,7 @@ namespace Support
 		/// Makes the rendering context current on the calling thread, drawing into the window's
 		/// device context. GL calls, and the loading of GL entry points, need a current context.
 		/// </summary>
-		void prn()
+		void MakeCurrent()
 		{
 			wgl.MakeCurrent(deviceContext, glContext);
 		}
@@ -29,7 +29,7 @@ namespace Support
 		/// <summary>
 		/// Releases a control that was made only for this call.
 		/// </summary>
-		void prn(Control control)
+		void DisposeControl(Control control)
 		{
 			control.Dispose();
 		}

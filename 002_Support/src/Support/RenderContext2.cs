@@ -26,7 +26,7 @@ namespace Support
 		{
 			optionFlag	= Graphics3DManifestLoader.hyd(94617) != 0;
 
-			prn(new System.Windows.Forms.UserControl());
+			DisposeControl(new System.Windows.Forms.UserControl());
 			bool initDelegates	= Graphics3DManifestLoader.hyd(94621) != 0;
 
 			// Get the window handle
@@ -94,12 +94,12 @@ namespace Support
 
 			// Create the rendering context
 			glContext	= Graphics3D.OpenGL.wgl.CreateContext(deviceContext);
-			prn();
+			MakeCurrent();
 			// Delegate setup runs after the context exists, since GL entry points are resolved
 			// against a live context.
 			if (initDelegates)
 			{
-				GlFunctionDelegates.utb();
+				GlFunctionDelegates.LoadEntryPoints();
 			}
 		}
 

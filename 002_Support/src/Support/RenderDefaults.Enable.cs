@@ -5,7 +5,7 @@ namespace Support
 		/// <summary>
 		/// Switches the shared defaults on.
 		/// </summary>
-		internal static void vnd()
+		internal static void Enable()
 		{
 			Enabled = true;
 		}

@@ -5,7 +5,7 @@ namespace Support
 		/// <summary>
 		/// Adds this node to the session's items and makes the session its parent.
 		/// </summary>
-		public void hux(Session session)
+		public void AttachTo(Session session)
 		{
 			Parent = session;
 			session.ItemList.Add(this);

@@ -40,7 +40,7 @@ namespace Support
 			this.Caption = ColorPalette.DefaultCaption;
 			this.Kind = ItemKind.SolidColor;
 			this.Matrix = new CoordinateTable();
-			this.Matrix.kvy();
+			this.Matrix.Reset();
 		}
 
 		public SceneNode( bool ist_Rahmenpinsel )

@@ -84,13 +84,13 @@ namespace Support
             mode = Graphics3DManifestLoader.hyd(83567);
             ItemList = new ArrayList();
             entries = new ArrayList();
-            new SceneNode(Graphics3DManifestLoader.hyd(83571)).hux(this);
-            new SceneNode(Graphics3DManifestLoader.hyd(83575)).hux(this);
+            new SceneNode(Graphics3DManifestLoader.hyd(83571)).AttachTo(this);
+            new SceneNode(Graphics3DManifestLoader.hyd(83575)).AttachTo(this);
             Load(path);
             Profile = ColorPalette.pti();
             UseCache = Graphics3DManifestLoader.hyd(83579) != 0;
             renderer = new CoordinateTable();
-            renderer.kvy();
+            renderer.Reset();
             // Sets the shared decimal separator that RawSingle parses with, so it applies to every
             // session, not just this one.
             ColorPalette.SharedNumberFormat.NumberDecimalSeparator = Graphics3DManifestLoaderAlt.hyh(9729);

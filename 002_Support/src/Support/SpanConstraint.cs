@@ -33,7 +33,7 @@ namespace Support
     public SpanConstraint(SolidEntity from, PointEntity3 point)
     {
       start = from;
-      end = start.MovedTo(point.wwh, point.wwi);
+      end = start.MovedTo(point.U, point.V);
     }
     public SolidEntity Start
     {

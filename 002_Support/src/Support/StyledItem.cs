@@ -65,11 +65,11 @@ namespace Support
         {
             get
             {
-                return this.xkg();
+                return this.GetShadeMode();
             }
             set
             {
-                this.jqn(value);
+                this.SetShadeMode(value);
             }
         }
 
@@ -85,12 +85,12 @@ namespace Support
 
         #region Private Methods
 
-        private byte xkg()
+        private byte GetShadeMode()
         {
             return this.status;
         }
 
-        private void jqn(byte value)
+        private void SetShadeMode(byte value)
         {
             this.status = value;
         }

@@ -8,11 +8,11 @@ namespace Support
 		/// <summary>
 		/// Point on the surface.
 		/// </summary>
-		internal Point3D wsm { get; set; }
+		internal Point3D Origin { get; set; }
 
 		/// <summary>
 		/// Normal of the surface.
 		/// </summary>
-		internal Coordinate3 wsl { get; set; }
+		internal Coordinate3 Normal { get; set; }
 	}
 }

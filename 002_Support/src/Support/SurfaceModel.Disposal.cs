@@ -5,7 +5,7 @@ namespace Support
 		/// <summary>
 		/// Drops the node tree once; disposing also disposes the worker.
 		/// </summary>
-		private void jgt(bool disposing)
+		private void Dispose(bool disposing)
 		{
 			if (disposed)
 				return;

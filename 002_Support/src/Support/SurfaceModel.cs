@@ -24,7 +24,7 @@ namespace Support
 
 		~SurfaceModel()
 		{
-			jgt(Graphics3DManifestLoader.hyd(27300) != 0);
+			Dispose(Graphics3DManifestLoader.hyd(27300) != 0);
 		}
 
 		public AnalysisContext Context
@@ -65,8 +65,8 @@ namespace Support
 				{
 					TriangleNode node = this.AllNodes[i];
 					// Disabled nodes and any node whose triangle matches ReferenceTriangle under
-					// jgd are left out of the area sum.
-					if (node.Enabled && !node.Triangle.jgd(this.ReferenceTriangle))
+					// SharesCorner are left out of the area sum.
+					if (node.Enabled && !node.Triangle.SharesCorner(this.ReferenceTriangle))
 					{
 						total += node.Triangle.Area;
 					}
@@ -90,7 +90,7 @@ namespace Support
 					TriangleNode node = this.AllNodes[i];
 					// Uses the same filter as TotalArea, so the count and the area always describe
 					// the same set of triangles.
-					if (node.Enabled && !node.Triangle.jgd(this.ReferenceTriangle))
+					if (node.Enabled && !node.Triangle.SharesCorner(this.ReferenceTriangle))
 					{
 						count += Graphics3DManifestLoader.hyd(27328);
 					}

@@ -48,7 +48,7 @@ namespace Support
     /// </summary>
     public override bool Equals(object obj)
     {
-      bool result = vmr(this, (VertexPair)obj);
+      bool result = AreEqual(this, (VertexPair)obj);
       return result;
     }
   }

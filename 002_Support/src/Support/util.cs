@@ -158,8 +158,8 @@ namespace Support
 		//-----------------------------------------------------------------------
 		internal Plane(SurfaceEntity surface)
 		{
-			origin = surface.wsm;
-			normal = surface.wsl;
+			origin = surface.Origin;
+			normal = surface.Normal;
 			offset =
 				origin.X * normal.X +
 				origin.Y * normal.Y +
@@ -187,13 +187,13 @@ namespace Support
 		public override int GetHashCode()
 		{
 			// Hashes the origin with a derived form of the normal; two planes that are equal by
-			// qmw but use different origins may still hash differently.
+			// AreSamePlane but use different origins may still hash differently.
 			return origin.GetHashCode() ^ normal.CanonicalDirection().GetHashCode();
 		}
 		public override bool Equals(object obj)
 		{
 			// The cast throws InvalidCastException for a non-Plane argument.
-			return this.qmw(this, (Plane) obj);
+			return this.AreSamePlane(this, (Plane) obj);
 		}
 
 		/// <summary>
@@ -208,7 +208,7 @@ namespace Support
 		/// True when the two planes are the same plane: their normals are parallel and the origin
 		/// of b lies on a.
 		/// </summary>
-		internal bool qmw(Plane a, Plane b)
+		internal bool AreSamePlane(Plane a, Plane b)
 		{
 			if (ReferenceEquals(b, null))
 			{
@@ -436,7 +436,7 @@ namespace Support
 				? new Coordinate3(double.NaN, double.NaN, double.NaN)
 				: ZAxisIntercept;
 
-			return (Graphics3DManifestLoaderAlt.hyh(33101) + this.GetHashCode().ToString() + Graphics3DManifestLoaderAlt.hyh(5946) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(5949) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + this.Origin.ToString() + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33125) + this.FirstEdge.ToString() + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33148) + this.SecondEdge.ToString() + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33171) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + this.Normal.X.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33208) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + this.Normal.Y.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33223) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + this.Normal.Z.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33238) + this.Offset.ToString(FormatStrings.nff) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33253) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + TempNormal.X.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33208) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + TempNormal.Y.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33223) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + TempNormal.Z.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33238) + this.DistanceFromOrigin.ToString(FormatStrings.nff) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33316) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33349) + TempNormalAZ.X.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33208) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33368) + TempNormalAZ.Y.ToString(FormatStrings.nff) + Graphics3DManifestLoaderAlt.hyh(33223) + TempNormalAZ.Z.ToString(FormatStrings.nff));
+			return (Graphics3DManifestLoaderAlt.hyh(33101) + this.GetHashCode().ToString() + Graphics3DManifestLoaderAlt.hyh(5946) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(5949) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + this.Origin.ToString() + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33125) + this.FirstEdge.ToString() + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33148) + this.SecondEdge.ToString() + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33171) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + this.Normal.X.ToString(FormatStrings.CoordinateFormat) + Graphics3DManifestLoaderAlt.hyh(33208) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + this.Normal.Y.ToString(FormatStrings.CoordinateFormat) + Graphics3DManifestLoaderAlt.hyh(33223) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + this.Normal.Z.ToString(FormatStrings.CoordinateFormat) + Graphics3DManifestLoaderAlt.hyh(33238) + this.Offset.ToString(FormatStrings.CoordinateFormat) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33253) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + TempNormal.X.ToString(FormatStrings.CoordinateFormat) + Graphics3DManifestLoaderAlt.hyh(33208) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + TempNormal.Y.ToString(FormatStrings.CoordinateFormat) + Graphics3DManifestLoaderAlt.hyh(33223) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33114) + TempNormal.Z.ToString(FormatStrings.CoordinateFormat) + Graphics3DManifestLoaderAlt.hyh(33238) + this.DistanceFromOrigin.ToString(FormatStrings.CoordinateFormat) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33316) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33349) + TempNormalAZ.X.ToString(FormatStrings.CoordinateFormat) + Graphics3DManifestLoaderAlt.hyh(33208) + Environment.NewLine + Graphics3DManifestLoaderAlt.hyh(33368) + TempNormalAZ.Y.ToString(FormatStrings.CoordinateFormat) + Graphics3DManifestLoaderAlt.hyh(33223) + TempNormalAZ.Z.ToString(FormatStrings.CoordinateFormat));
 
 		}
 	}

@@ -162,7 +162,7 @@ namespace Fenrivia.Graphics3D.Entities
             // The pick index from the display is divided by a per-tensor factor to find which
             // tensor was hit. For example, with a factor of 4, picks 8 to 11 all map to tensor 2.
             int at = (int)(localPick / Graphics3DManifestLoader.xgi(124793));
-            Vector3 pv = tensorDisplay.mhb(at);
+            Vector3 pv = tensorDisplay.GetPrincipalValues(at);
             table.Add("Tensor # " + at.ToString());
             // The opening parenthesis of the principal values text is never closed.
             table.Add("Principal values = ( " + pv.X.ToString() + ", " + pv.Y.ToString() + ", " + pv.Z.ToString());
@@ -384,7 +384,7 @@ namespace Fenrivia.Graphics3D.Entities
                     QueriedLocalObject >= Constants.POSITIVE_ZERO &&
                     QueriedLocalObject < nObject)
                 {
-                    return tensorDisplay.mhb(QueriedLocalObject);
+                    return tensorDisplay.GetPrincipalValues(QueriedLocalObject);
                 }
                 return Vector3.NotValid;
             }

@@ -236,7 +236,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			// matrix.
 			double n = Math.Max(i / C.xgi(7831), C.xgi(7839)) * C.xgi(7847);
 			Vector2 np = new Vector2(n, n) / Transform.Scale;
-			mk.psi(viewer, ref p, ref np,
+			mk.DrawMarker(viewer, ref p, ref np,
 				new RGBA(mk.Color, order),
 				shape_name);
 		}

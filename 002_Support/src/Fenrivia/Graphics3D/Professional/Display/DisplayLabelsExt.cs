@@ -179,11 +179,11 @@ namespace Fenrivia.Graphics3D.Professional.Display
             uint result;
             result = base.DrawSelf(viewport, alpha, pickId, highlight);
 
-            result = this.jjf(viewport, result);
+            result = this.AssignPickColors(viewport, result);
 
             // With more labels than LargeNumber (25000 by default), labels are skipped while the
             // view is moving so that interaction stays responsive. They are also skipped whenever
-            // the viewport hides labels. Base drawing and jjf have already run by this point.
+            // the viewport hides labels. Base drawing and AssignPickColors have already run by this point.
             if ((this.nObject > this.LargeNumber && viewport.ModelViewChanging) || !viewport.ShowLabels)
             {
                 return result;
@@ -1461,7 +1461,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
         /// in group order: front-most, bitmap, transformed-bitmap, then polygon. Returns the next
         /// free id; a normal pass, with pickId 0, is returned unchanged.
         /// </summary>
-        internal uint jjf(Viewport viewport, uint pickId)
+        internal uint AssignPickColors(Viewport viewport, uint pickId)
         {
             if (pickId == 0)
             {

@@ -669,7 +669,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
         /// <summary>
         /// The principal values of a tensor
         /// </summary>
-        internal Vector3 mhb ( int index )
+        internal Vector3 GetPrincipalValues ( int index )
         {
             return tensors.GetValue ( index ).Eigenvalues.ToDouble () ;
         }

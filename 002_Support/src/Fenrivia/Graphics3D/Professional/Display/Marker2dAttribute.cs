@@ -40,7 +40,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 		/// (shape_name above zero) it is drawn in the colour that packs shape_name, otherwise in
 		/// color.
 		/// </summary>
-		internal void psi(Viewport viewer, ref Vector2 p, ref Vector2 size, RGBA color, uint shape_name)
+		internal void DrawMarker(Viewport viewer, ref Vector2 p, ref Vector2 size, RGBA color, uint shape_name)
 		{
 			if (shape_name > 0)
 				GLRender.SetColorPacked(shape_name);
