@@ -40,8 +40,8 @@ namespace Support
             this.startAngle = startAngle;
             this.endAngle = endAngle;
             thickness = Graphics3DManifestLoader.xgi(83819);
-            weight = DimensionStyle.wmx;
-            lineType = LayerRef.xay;
+            weight = DimensionStyle.ByLayer;
+            lineType = LayerRef.Default;
             transparency = DataSeries.EmptySeries;
             material = Point3D.DefaultScale;
         }
@@ -49,13 +49,13 @@ namespace Support
         public ArcEntity2()
             : base(Graphics3DManifestLoaderAlt.hyh(15743))
         {
-            layer4 = Point3D.wpa;
+            layer4 = Point3D.Origin;
             radius = Graphics3DManifestLoader.xgi(83827);
             startAngle = Graphics3DManifestLoader.xgi(83835);
             endAngle = Graphics3DManifestLoader.xgi(83843);
             thickness = Graphics3DManifestLoader.xgi(83851);
-            weight = DimensionStyle.wmx;
-            lineType = LayerRef.xay;
+            weight = DimensionStyle.ByLayer;
+            lineType = LayerRef.Default;
             transparency = DataSeries.EmptySeries;
             material = Point3D.DefaultScale;
         }
@@ -114,9 +114,9 @@ namespace Support
             get => material;
             set
             {
-                if (Point3D.man(Point3D.wpa, value))
+                if (Point3D.AreExactlyEqual(Point3D.Origin, value))
                     throw new ArgumentNullException(Graphics3DManifestLoaderAlt.hyh(3853), Graphics3DManifestLoaderAlt.hyh(3864));
-                value.man();
+                value.Normalize();
                 material = value;
             }
         }

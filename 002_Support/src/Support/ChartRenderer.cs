@@ -149,7 +149,7 @@ namespace Support
 			this.ShowLabels = Graphics3DManifestLoader.hyd( 107543 ) != 0;
 			this.AutoScale = Graphics3DManifestLoader.hyd( 107547 ) != 0;
 			this.Area = new Extents( Graphics3DManifestLoader.xgh( 107551 ), Graphics3DManifestLoader.xgh( 107555 ), Graphics3DManifestLoader.xgh( 107559 ), Graphics3DManifestLoader.xgh( 107563 ) );
-			this.Inset = ColorPalette.pti();
+			this.Inset = ColorPalette.DefaultExtents();
 			this.frame = new Extents( Graphics3DManifestLoader.xgh( 107567 ), Graphics3DManifestLoader.xgh( 107571 ), Graphics3DManifestLoader.xgh( 107575 ), Graphics3DManifestLoader.xgh( 107579 ) );
 			this.selected = null;
 			this.Visible = Graphics3DManifestLoader.hyd( 107583 ) != 0;

@@ -21,11 +21,11 @@ namespace Support
 
         public CircleEntity2() : base(Graphics3DManifestLoaderAlt.hyh(15679))
         {
-            this.layer3 = Point3D.wpa;
+            this.layer3 = Point3D.Origin;
             this.radius = Graphics3DManifestLoader.xgi(128613);
             this.thickness = Graphics3DManifestLoader.xgi(128621);
-            this.lineType3 = DimensionStyle.wmx;
-            this.normal = LayerRef.xay;
+            this.lineType3 = DimensionStyle.ByLayer;
+            this.normal = LayerRef.Default;
             this.lineWeight = DataSeries.EmptySeries;
             this.color2 = Point3D.DefaultScale;
         }
@@ -35,8 +35,8 @@ namespace Support
             this.layer3 = a;
             this.radius = b;
             this.thickness = Graphics3DManifestLoader.xgi(128605);
-            this.lineType3 = DimensionStyle.wmx;
-            this.normal = LayerRef.xay;
+            this.lineType3 = DimensionStyle.ByLayer;
+            this.normal = LayerRef.Default;
             this.lineWeight = DataSeries.EmptySeries;
             this.color2 = Point3D.DefaultScale;
         }
@@ -87,7 +87,7 @@ namespace Support
             {
                 // man() runs on the new value before it is stored, so a null value throws here
                 // rather than being kept.
-                value.man();
+                value.Normalize();
                 color2 = value;
             }
         }

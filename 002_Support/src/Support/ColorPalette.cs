@@ -85,13 +85,5 @@ namespace Support
 		{
 			return new Extents();
 		}
-
-		/// <summary>
-		/// A new empty extent on every call.
-		/// </summary>
-		public static Extents pti()
-		{
-			return new Extents();
-		}
 	}
 }

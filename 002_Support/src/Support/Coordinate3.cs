@@ -99,14 +99,6 @@ namespace Support
         }
 
         /// <summary>
-        /// Dot product a · b, the same as <see cref="Dot"/>.
-        /// </summary>
-        internal static double qmd(Coordinate3 a, Coordinate3 b)
-        {
-            return Dot(a, b);
-        }
-
-        /// <summary>
         /// Sum a + b.
         /// </summary>
         internal static Coordinate3 Add(Coordinate3 a, Coordinate3 b)

@@ -36,13 +36,6 @@ namespace Support {
         }
 
         /// <summary>
-        /// Same as ByLayer.
-        /// </summary>
-        public static DimensionStyle wmx {
-            get { return ByLayer; }
-        }
-
-        /// <summary>
         /// This is static, so one value is shared by every style. The constructor never sets it.
         /// </summary>
         internal static String DefaultFontName {

@@ -62,8 +62,8 @@ namespace Support {
             this.normal = new Point3D(Graphics3DManifestLoader.xgi(124713), Graphics3DManifestLoader.xgi(124721), Graphics3DManifestLoader.xgi(124729));
             this.rotation = Graphics3DManifestLoader.xgi(124737);
             this.scale = Point3D.DefaultScale;
-            this.lineType = DimensionStyle.wmx;
-            this.layer = LayerRef.xay;
+            this.lineType = DimensionStyle.ByLayer;
+            this.layer = LayerRef.Default;
             this.lineWeight = DataSeries.EmptySeries;
             this.attributes = new System.Collections.Generic.List<InsertAttribute>();
             // Attributes are copied from the document's definitions only here. Definitions added
@@ -79,12 +79,12 @@ namespace Support {
                 throw new ArgumentNullException(Graphics3DManifestLoaderAlt.hyh(95723));
             }
             this.document = document;
-            this.position = Point3D.wpa;
+            this.position = Point3D.Origin;
             this.normal = new Point3D(Graphics3DManifestLoader.xgi(124745), Graphics3DManifestLoader.xgi(124753), Graphics3DManifestLoader.xgi(124761));
             this.rotation = Graphics3DManifestLoader.xgi(124769);
             this.scale = Point3D.DefaultScale;
-            this.lineType = DimensionStyle.wmx;
-            this.layer = LayerRef.xay;
+            this.lineType = DimensionStyle.ByLayer;
+            this.layer = LayerRef.Default;
             this.lineWeight = DataSeries.EmptySeries;
             this.attributes = new System.Collections.Generic.List<InsertAttribute>();
             foreach (AttributeDefinition definition in document.AttributeDefinitions.Values) {
@@ -142,10 +142,10 @@ namespace Support {
             set {
                 // Throws when Point3D.man finds the new value equal in some sense to Point3D.wpa.
                 // The value is then passed through man() before it is stored.
-                if (Point3D.man(Point3D.wpa, value)) {
+                if (Point3D.AreExactlyEqual(Point3D.Origin, value)) {
                     throw new ArgumentNullException(Graphics3DManifestLoaderAlt.hyh(3853), Graphics3DManifestLoaderAlt.hyh(3864));
                 }
-                value.man();
+                value.Normalize();
                 this.scale = value;
             }
         }

@@ -22,14 +22,6 @@ namespace Support
 		}
 
 		/// <summary>
-		/// Same reference as Default.
-		/// </summary>
-		public static LayerRef xay
-		{
-			get { return Default; }
-		}
-
-		/// <summary>
 		/// Index 7, the standard colour (white on a dark background, black on a light one).
 		/// </summary>
 		public static LayerRef Standard

@@ -89,14 +89,6 @@ namespace Support
 		}
 
 		/// <summary>
-		/// A new point at (0, 0, 0), the default insertion point.
-		/// </summary>
-		internal static Point3D wpa
-		{
-			get { return new Point3D(0.0, 0.0, 0.0); }
-		}
-
-		/// <summary>
 		/// A new point at (1, 1, 1), the default scale.
 		/// </summary>
 		internal static Point3D DefaultScale
@@ -134,23 +126,6 @@ namespace Support
 		internal Coordinate3 ToCoordinate()
 		{
 			return new Coordinate3(this.x, this.y, this.z);
-		}
-
-		/// <summary>
-		/// Exact equality, as <see cref="AreExactlyEqual(Point3D, Point3D)"/>.
-		/// </summary>
-		internal static bool man(Point3D a, Point3D b)
-		{
-			return AreExactlyEqual(a, b);
-		}
-
-		/// <summary>
-		/// Scales this point, as a vector, to unit length, as <see cref="Normalize"/>. The origin
-		/// is left as it is.
-		/// </summary>
-		internal void man()
-		{
-			Normalize();
 		}
 
 		/// <summary>

@@ -32,7 +32,7 @@ namespace Support
 
 		public SceneNode()
 		{
-			this.Extent = ColorPalette.pti();
+			this.Extent = ColorPalette.DefaultExtents();
 			this.isLocked = false;
 			this.Label3 = ColorPalette.DefaultLabel;
 			Order = 0;

@@ -87,7 +87,7 @@ namespace Support
             new SceneNode(Graphics3DManifestLoader.hyd(83571)).AttachTo(this);
             new SceneNode(Graphics3DManifestLoader.hyd(83575)).AttachTo(this);
             Load(path);
-            Profile = ColorPalette.pti();
+            Profile = ColorPalette.DefaultExtents();
             UseCache = Graphics3DManifestLoader.hyd(83579) != 0;
             renderer = new CoordinateTable();
             renderer.Reset();

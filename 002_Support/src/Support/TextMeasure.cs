@@ -104,37 +104,5 @@ namespace Support
 		{
 			return GetTextSize(s);
 		}
-
-		/// <summary>
-		/// Same as ascent_.
-		/// </summary>
-		internal int xbk
-		{
-			get { return ascent_; }
-		}
-
-		/// <summary>
-		/// Same as textYOffset_.
-		/// </summary>
-		internal float xbn
-		{
-			get { return textYOffset_; }
-		}
-
-		/// <summary>
-		/// Same as GetStringWidth.
-		/// </summary>
-		internal float qrj(string s)
-		{
-			return GetStringWidth(s);
-		}
-
-		/// <summary>
-		/// Same as GetTextSize.
-		/// </summary>
-		internal RectangleF xub(string s)
-		{
-			return GetTextSize(s);
-		}
 	}
 }

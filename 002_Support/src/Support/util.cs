@@ -201,7 +201,7 @@ namespace Support
 		/// </summary>
 		internal bool Contains(Point3D point)
 		{
-			return Math.Abs(Coordinate3.qmd(point.ToCoordinate(), normal) - offset) <= FormatStrings.Epsilon * normal.Length;
+			return Math.Abs(Coordinate3.Dot(point.ToCoordinate(), normal) - offset) <= FormatStrings.Epsilon * normal.Length;
 		}
 
 		/// <summary>
@@ -227,7 +227,7 @@ namespace Support
 				origin = value;
 				// Keeps the normal and edges and moves the plane so that it passes through the new
 				// origin.
-				offset = Coordinate3.qmd(origin.ToCoordinate(), normal);
+				offset = Coordinate3.Dot(origin.ToCoordinate(), normal);
 
 			}
 			get
@@ -259,7 +259,7 @@ namespace Support
 				}
 
 				normal = Coordinate3.Cross(firstEdge, secondEdge);
-				offset = Coordinate3.qmd(origin.ToCoordinate(), normal);
+				offset = Coordinate3.Dot(origin.ToCoordinate(), normal);
 
 
 			}
@@ -287,7 +287,7 @@ namespace Support
 				}
 
 				normal = Coordinate3.Cross(firstEdge, secondEdge);
-				offset = Coordinate3.qmd(origin.ToCoordinate(), normal);
+				offset = Coordinate3.Dot(origin.ToCoordinate(), normal);
 
 
 			}
@@ -309,7 +309,7 @@ namespace Support
 					throw new ArgumentException(Graphics3DManifestLoaderAlt.hyh(32709));
 				}
 
-				offset = Coordinate3.qmd(origin.ToCoordinate(), normal);
+				offset = Coordinate3.Dot(origin.ToCoordinate(), normal);
 				// Edges are rebuilt from the new normal, so any previously set edges are
 				// discarded.
 				firstEdge = normal.Normalized().Perpendicular();

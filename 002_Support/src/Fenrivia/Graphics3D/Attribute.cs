@@ -51,14 +51,6 @@ namespace Fenrivia.Graphics3D
 		}
 
 		/// <summary>
-		/// Same as <see cref="Render"/>.
-		/// </summary>
-		internal uint kgy(Viewport viewport, byte opacity, uint phase_space, bool is_pick = false)
-		{
-			return Render(viewport, opacity, phase_space, is_pick);
-		}
-
-		/// <summary>
 		/// Makes a copy of the same type holding the same settings.
 		/// </summary>
 		public new virtual object Clone()

@@ -627,14 +627,6 @@ namespace Fenrivia.Graphics3D
         }
 
         /// <summary>
-        /// Device context of the control's window.
-        /// </summary>
-        internal IntPtr xfw()
-        {
-            return h_dc;
-        }
-
-        /// <summary>
         /// Makes the control's OpenGL context current on this thread.
         /// </summary>
         internal void MakeCurrent()

@@ -235,52 +235,12 @@ namespace Fenrivia.Graphics3D
 		}
 
 		/// <summary>
-		/// Same as Filled.
-		/// </summary>
-		internal bool lwu
-		{
-			get { return m_bDrawShading; }
-		}
-
-		/// <summary>
-		/// Same as ShowWireframe.
-		/// </summary>
-		internal bool lwx
-		{
-			get { return m_bDrawWireframe; }
-		}
-
-		/// <summary>
-		/// Same as Lighting.
-		/// </summary>
-		internal bool lws
-		{
-			get { return m_bLighting; }
-		}
-
-		/// <summary>
 		/// Whether both sides are drawn, the opposite of BackFaceCulling.
 		/// </summary>
 		internal bool TwoSided
 		{
 			get { return !m_bCullFaces; }
 			set { BackFaceCulling = !value; }
-		}
-
-		/// <summary>
-		/// Same as DepthOffset.
-		/// </summary>
-		internal Vector2f lwt
-		{
-			get { return m_vOffset; }
-		}
-
-		/// <summary>
-		/// Same as Transparency.
-		/// </summary>
-		internal int lwv
-		{
-			get { return m_nTotalIntensityRenderAdjustment; }
 		}
 	}
 }

@@ -114,14 +114,6 @@ namespace Fenrivia.Graphics3D
         }
 
         /// <summary>
-        /// Starts an orbit; the same as BeginOrbit.
-        /// </summary>
-        public void ixo(Point point)
-        {
-            BeginOrbit(point);
-        }
-
-        /// <summary>
         /// Turns the view so the sphere point under the orbit start follows the mouse to point.
         /// </summary>
         public void ContinueOrbit(Point point)

@@ -149,14 +149,6 @@ namespace Fenrivia.Graphics3D
         }
 
         /// <summary>
-        /// The viewport rectangle in OpenGL window coordinates; the same as ComputeContextBound.
-        /// </summary>
-        internal RectangleF xko()
-        {
-            return this.ComputeContextBound();
-        }
-
-        /// <summary>
         /// The area the background covers, in the viewport's own pixels.
         /// </summary>
         internal RectangleF BackRefinePos()
@@ -1042,15 +1034,6 @@ namespace Fenrivia.Graphics3D
         {
             double depth = GLRender.ProjectToWindow(this, this.GetLookAt()).Z;
             return GLRender.ProjectPointWithDepth(this, win, depth);
-        }
-
-        /// <summary>
-        /// The world point of a point of the control when nothing is hit; see
-        /// DefaultPointCalculation.
-        /// </summary>
-        internal Vector3 xky(Point win)
-        {
-            return this.DefaultPointCalculation(win);
         }
 
         /// <summary>

@@ -137,7 +137,7 @@ namespace Fenrivia.Graphics3D {
 			case GraphicsControlAction.Rotate: {
 				switch(CurrentViewMode) {
 				case GraphicsControlViewMode.ParallelView: case GraphicsControlViewMode.PerspectiveView: {
-					Orientation.ixo(ClientToViewport(e.Location));
+					Orientation.BeginOrbit(ClientToViewport(e.Location));
 					break;}
 				case GraphicsControlViewMode.ParallelModel: case GraphicsControlViewMode.PerspectiveModel: case GraphicsControlViewMode.FirstPerson: {
 					ActiveCamera.MouseDown(e);
@@ -226,12 +226,12 @@ namespace Fenrivia.Graphics3D {
 				} else {
 					switch(Container.Action) {
 					case GraphicsControlAction.ResetRotationCenter: {
-						worldPoint=xky(new Point(e.X,e.Y));
+						worldPoint=DefaultPointCalculation(new Point(e.X,e.Y));
 						SetLookAt(worldPoint);
 						break;}
 					case GraphicsControlAction.QueryDistance: {
 						Line rubberLine=(Line)GetEntityWithWorldCoordinateSystem(RubberLineName);
-						worldPoint=xky(new Point(e.X,e.Y));
+						worldPoint=DefaultPointCalculation(new Point(e.X,e.Y));
 						if(rubberLine==null) {
 							Line anchorLine=new Line(worldPoint,worldPoint);
 							anchorLine.Name =RubberLineName;
@@ -392,11 +392,11 @@ namespace Fenrivia.Graphics3D {
 					if(e.Button!=MouseButtons.Right) {
 						Vector3 point=PickPoint(new Point(e.X,e.Y));
 						PolylineLayer.AddVertex(point);
-						PolylineLayer.wnv.ShowVertex=true;
-						PolylineLayer.wnv.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
-						PolylineLayer.wnv.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
+						PolylineLayer.LineAttributes.ShowVertex=true;
+						PolylineLayer.LineAttributes.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
+						PolylineLayer.LineAttributes.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
 						PolylineLayer.Color=RubberLineAttribute.Color;
-						PolylineLayer.wnv.Width=RubberLineAttribute.Width;
+						PolylineLayer.LineAttributes.Width=RubberLineAttribute.Width;
 						PolylineLayer.Closed=false;
 						PolylineLayer.UpdateView(this);
 						Line firstLine=(Line)GetEntityWithViewportCoordinateSystem(RubberLineName);
@@ -455,11 +455,11 @@ namespace Fenrivia.Graphics3D {
 					if(e.Button!=MouseButtons.Right) {
 						Vector3 point=PickPoint(new Point(e.X,e.Y));
 						PolylineLayer.AddVertex(point);
-						PolylineLayer.wnv.ShowVertex=true;
-						PolylineLayer.wnv.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
-						PolylineLayer.wnv.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
+						PolylineLayer.LineAttributes.ShowVertex=true;
+						PolylineLayer.LineAttributes.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
+						PolylineLayer.LineAttributes.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
 						PolylineLayer.Color=RubberLineAttribute.Color;
-						PolylineLayer.wnv.Width=RubberLineAttribute.Width;
+						PolylineLayer.LineAttributes.Width=RubberLineAttribute.Width;
 						PolylineLayer.Closed=false;
 						PolylineLayer.UpdateView(this);
 						Line firstLine=(Line)GetEntityWithViewportCoordinateSystem(RubberLineName);
@@ -502,11 +502,11 @@ namespace Fenrivia.Graphics3D {
 					if(e.Button!=MouseButtons.Right) {
 						Vector3 point=PickPoint(new Point(e.X,e.Y));
 						PolylineLayer.AddVertex(point);
-						PolylineLayer.wnv.ShowVertex=true;
-						PolylineLayer.wnv.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
-						PolylineLayer.wnv.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
+						PolylineLayer.LineAttributes.ShowVertex=true;
+						PolylineLayer.LineAttributes.VertexAttribute.Size=RubberLineAttribute.VertexAttribute.Size;
+						PolylineLayer.LineAttributes.VertexAttribute.Color=RubberLineAttribute.VertexAttribute.Color;
 						PolylineLayer.Color=RubberLineAttribute.Color;
-						PolylineLayer.wnv.Width=RubberLineAttribute.Width;
+						PolylineLayer.LineAttributes.Width=RubberLineAttribute.Width;
 						PolylineLayer.Closed=false;
 						PolylineLayer.UpdateView(this);
 						// An open polyline only needs the trailing rubber line from its last

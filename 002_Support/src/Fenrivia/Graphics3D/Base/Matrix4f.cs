@@ -47,13 +47,5 @@ namespace Fenrivia.Graphics3D.Base
 		{
 			return Transform(mat, v);
 		}
-
-		/// <summary>
-		/// Same as <see cref="Transform"/>.
-		/// </summary>
-		public static Vector3f mxc(Matrix4f mat, Vector3f v)
-		{
-			return Transform(mat, v);
-		}
 	}
 }

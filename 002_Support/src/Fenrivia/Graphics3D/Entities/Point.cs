@@ -100,7 +100,7 @@ namespace Fenrivia.Graphics3D.Entities
             // subclass decide what gets copied.
             pointColor = p.Color;
             pointPosition = p.V;
-            pointDisplay.kuv.Copy(p.pointDisplay.kuv);
+            pointDisplay.PointAttribute.Copy(p.pointDisplay.PointAttribute);
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace Fenrivia.Graphics3D.Entities
             GBinaryWriter.Write(pointColor, bw);
             // Saves through kuv but Restore reads back through PointAttribute. Both must refer to
             // the same data for a saved file to read back correctly.
-            pointDisplay.kuv.Save(bw);
+            pointDisplay.PointAttribute.Save(bw);
 
             block.SaveFooter(bw);
         }

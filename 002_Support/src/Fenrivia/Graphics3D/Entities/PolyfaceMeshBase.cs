@@ -376,7 +376,6 @@ namespace Fenrivia.Graphics3D.Entities
             // in step.
             set { faceArray = value; faceColorArray = new DArray<int[]>(); }
         }
-        internal DArray<Color> jsq { get { return faceColors; } set { faceColors = value; } }
         internal DArray<string> faceColorNames { get { return colorNames; } set { colorNames = value; } }
         internal DArray<double> vertexValues { get { return valueArray; } set { valueArray = value; } }
         internal DArray<Vector2f> vertexTextureCoords { get { return textureCoord; } set { textureCoord = value; } }

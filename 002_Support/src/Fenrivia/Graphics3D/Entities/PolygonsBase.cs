@@ -572,8 +572,8 @@ namespace Fenrivia.Graphics3D.Entities
             }
             if (this.ObjectColors != null)
             {
-                pyfc.jsq = new DArray<Color>();
-                pyfc.jsq.Copy(this.ObjectColors);
+                pyfc.faceColor = new DArray<Color>();
+                pyfc.faceColor.Copy(this.ObjectColors);
             }
             if (this.VertexWeights != null)
             {

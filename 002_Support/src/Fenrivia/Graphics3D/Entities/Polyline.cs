@@ -258,13 +258,6 @@ namespace Fenrivia.Graphics3D.Entities {
         }
 
         /// <summary>
-        /// The attributes of current instance, as LineAttributes
-        /// </summary>
-        internal LineAttribute wnv {
-            get { return LineAttributes; }
-        }
-
-        /// <summary>
         /// Gets/Sets the size of line inside current instance;
         /// </summary>
         [System.ComponentModel.Description("The width of line")]

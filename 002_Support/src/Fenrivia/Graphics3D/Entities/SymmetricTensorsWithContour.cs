@@ -216,7 +216,7 @@ namespace Fenrivia.Graphics3D.Entities
             // colour mode is not updated until the next UpdateView.
             colorMode = s.ColorByMode;
 
-            tensorDisplay.mgb.Copy(s.tensorDisplay.mgb);
+            tensorDisplay.ScaleAttribute.Copy(s.tensorDisplay.ScaleAttribute);
             
             TriggersUpdateViewEvent();
         }
@@ -241,7 +241,7 @@ namespace Fenrivia.Graphics3D.Entities
             }
             bw.Write(ShowContour);
             bw.Write((int)ColorByMode);
-            tensorDisplay.mgb.Save(bw);
+            tensorDisplay.ScaleAttribute.Save(bw);
             
             block.SaveFooter(bw);
         }
@@ -273,7 +273,7 @@ namespace Fenrivia.Graphics3D.Entities
             ShowContour = br.ReadBoolean();
             // Any int is accepted and cast, including values with no named ColorBy member.
             colorMode = (ColorBy)br.ReadInt32();
-            tensorDisplay.mgb.Restore(br);
+            tensorDisplay.ScaleAttribute.Restore(br);
             
             block.RestoreFooter(br);
         }
@@ -339,8 +339,8 @@ namespace Fenrivia.Graphics3D.Entities
         public double Scale
         {
             // Setting this does not trigger an update event by itself.
-            get { return tensorDisplay.mgb.Scale; }
-            set { tensorDisplay.mgb.Scale = value; }
+            get { return tensorDisplay.ScaleAttribute.Scale; }
+            set { tensorDisplay.ScaleAttribute.Scale = value; }
         }
 
         /// <summary>
@@ -350,10 +350,10 @@ namespace Fenrivia.Graphics3D.Entities
         [Description("Indicates whether tensorr is scaled automatically or not")]
         public bool AutoScaling
         {
-            get { return tensorDisplay.mgb.AutoScaling; }
+            get { return tensorDisplay.ScaleAttribute.AutoScaling; }
             set
             {
-                tensorDisplay.mgb.AutoScaling = value;
+                tensorDisplay.ScaleAttribute.AutoScaling = value;
             }
         }
 

@@ -191,14 +191,6 @@ namespace Fenrivia.Graphics3D.Professional.Display
         }
 
         /// <summary>
-        /// The style of the points, as PointAttribute
-        /// </summary>
-        internal PointAttribute kuv
-        {
-            get { return pointSettings; }
-        }
-
-        /// <summary>
         /// Whether the colours have to be written again, as ColorsDirty.
         /// </summary>
         internal bool _isChange

@@ -200,12 +200,12 @@ namespace Fenrivia.Graphics3D.Professional.Display
 					// then gets its own value, advanced at the end of the loop.
 					if (shape_name > (uint)C.hyd(7787))
 					{
-						uint ind = xy.LineStyle.kgy(viewer, order, shape_name, C.hyd(7791) != 0);
+						uint ind = xy.LineStyle.Apply(viewer, order, shape_name, C.hyd(7791) != 0);
 						GLRender.SetColorPacked(shape_name);
 					}
 					else
 					{
-						uint ind = xy.LineStyle.kgy(viewer, order, shape_name, C.hyd(7795) != 0);
+						uint ind = xy.LineStyle.Apply(viewer, order, shape_name, C.hyd(7795) != 0);
 					}
 
 					GLRender.BeginPrimitive((GLRender.PrimitiveMode)C.hyd(7799));
@@ -228,9 +228,9 @@ namespace Fenrivia.Graphics3D.Professional.Display
 		internal void DrawMarker(Viewport viewer, byte order, Vector2 p, Marker2dAttribute mk,
 			uint shape_name)
 		{
-			RectangleF rp = viewer.xko();
+			RectangleF rp = viewer.ComputeContextBound();
 			SizeF sp = rp.Size;
-			int i = (int)Math.Min(sp.Width, viewer.xko().Size.Height);
+			int i = (int)Math.Min(sp.Width, viewer.ComputeContextBound().Size.Height);
 			// Marker size comes from the smaller viewport dimension with a lower bound. It is
 			// divided by Scale so the marker has a constant pixel size under the scaled data
 			// matrix.
@@ -351,15 +351,15 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
 			if (YAxis.Logarithmic) s2 += CS.hyh(3561);
 
-			Font cf = ChartTitleAttribute.GetFont(viewer.xko().Size);
-			Font tf = TickLabelAttribute.GetFont(viewer.xko().Size);
-			Font yf = AxisTitleAttribute.GetFont(viewer.xko().Size);
+			Font cf = ChartTitleAttribute.GetFont(viewer.ComputeContextBound().Size);
+			Font tf = TickLabelAttribute.GetFont(viewer.ComputeContextBound().Size);
+			Font yf = AxisTitleAttribute.GetFont(viewer.ComputeContextBound().Size);
 
 			TextMeasure rf = new TextMeasure(viewer, cf);
 			TextMeasure rtf = new TextMeasure(viewer, tf);
 			TextMeasure ryf = new TextMeasure(viewer, yf);
 
-			double axh = ryf.xbk;  // The height for the axes annotation
+			double axh = ryf.LineHeight;  // The height for the axes annotation
 
 			double axa = axh;
 			double axb = axh;
@@ -367,7 +367,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			if ((s2.Length == 0) || (AxisTitleAttribute.Visible == false)) axa = C.xgi(8059);
 			if ((s1.Length == 0) || (AxisTitleAttribute.Visible == false)) axb = C.xgi(8051);
 
-			double xh = rtf.xbk;
+			double xh = rtf.LineHeight;
 			double yh = xh / C.xgi(8067);
 			double cdz = yh / C.xgi(8075);
 
@@ -375,11 +375,11 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			// label. The left margin is based on this width.
 			string ts = new string((char)C.hyd(8083), bw);
 
-			double tsw = rtf.qrj(ts);
+			double tsw = rtf.GetStringWidth(ts);
 			double tsv = C.xgi(8087);
 			if (ChartTitleAttribute.Visible)
 			{
-				if (ChartTitleAttribute.Text.Length > C.hyd(8095)) tsv = rf.xbk;
+				if (ChartTitleAttribute.Text.Length > C.hyd(8095)) tsv = rf.LineHeight;
 			}
 
 			// When tick labels are hidden, they take no space in the margins.
@@ -457,7 +457,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			// - Put the axis annotation
 			// - Put up the main title for the chart
 
-			int nmx = (int)Math.Max(Math.Min((PlotRight - PlotLeft) / rtf.qrj(new string((char)C.hyd(8235), aw)) / C.xgi(8239), C.xgi(8247)), C.xgi(8255));
+			int nmx = (int)Math.Max(Math.Min((PlotRight - PlotLeft) / rtf.GetStringWidth(new string((char)C.hyd(8235), aw)) / C.xgi(8239), C.xgi(8247)), C.xgi(8255));
 			double nx_inc = NiceStep(pmin, pmax, nmx, C.hyd(8263) != 0);
 
 			nmx = (int)Math.Max(Math.Min((PlotRight - PlotLeft) / Frame.TickLabelRoomX / C.xgi(8267), C.xgi(8275)), C.xgi(8283));
@@ -500,7 +500,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 					GLRender.PushAttributesAndMatrix();
 					// Grid lines use the frame's secondary line style inside a push and pop pair,
 					// so the frame colour and width are restored afterwards.
-					uint t = Frame.GridLineAttribute.kgy(viewer, order, (uint)C.hyd(8311));
+					uint t = Frame.GridLineAttribute.Apply(viewer, order, (uint)C.hyd(8311));
 					Vector2 tp1 = p1;
 					Vector2 tp2 = new Vector2(p1.X, PlotTop);
 					GLRender.BeginPrimitive((GLRender.PrimitiveMode)C.hyd(8315));
@@ -514,13 +514,13 @@ namespace Fenrivia.Graphics3D.Professional.Display
 					// The label shows the value in scaled units. The exponent appears in the axis
 					// title.
 					string n1 = FormatNumber((float)(i * nx_inc), CS.hyh(3574), (uint)nexp);
-					p2.Y = p2.Y - rtf.xbk * C.xgi(8319);
-					p2.X = p2.X - rtf.qrj(n1) / C.xgi(8327);
+					p2.Y = p2.Y - rtf.LineHeight * C.xgi(8319);
+					p2.X = p2.X - rtf.GetStringWidth(n1) / C.xgi(8327);
 					GLRender.DrawGlText(viewer, new Vector3(p2.X, p2.Y, ol).ToFloat(), n1, tf, C.hyd(8335) != 0);
 				}
 			}
 
-			nmx = (int)Math.Max(Math.Min((PlotTop - PlotBottom) / rtf.xbk / C.xgi(8347), C.xgi(8355)), C.xgi(8363));
+			nmx = (int)Math.Max(Math.Min((PlotTop - PlotBottom) / rtf.LineHeight / C.xgi(8347), C.xgi(8355)), C.xgi(8363));
 			ny_inc = NiceStep(qmin, qmax, nmx, C.hyd(8371) != 0);
 
 			nmx = (int)Math.Max(Math.Min((PlotTop - PlotBottom) / Frame.LineWidth / C.xgi(8375), C.xgi(8383)), C.xgi(8391));
@@ -557,7 +557,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				if (ShowGridLines)
 				{
 					GLRender.PushAttributesAndMatrix();
-					uint t = Frame.GridLineAttribute.kgy(viewer, order, (uint)C.hyd(8419));
+					uint t = Frame.GridLineAttribute.Apply(viewer, order, (uint)C.hyd(8419));
 					Vector2 tp1 = p1;
 					Vector2 tp2 = new Vector2(PlotRight, p1.Y);
 					GLRender.BeginPrimitive((GLRender.PrimitiveMode)C.hyd(8423));
@@ -571,7 +571,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				{
 					string n2 = FormatNumber((float)(j * ny_inc), CS.hyh(3574), (uint)qexp);
 					p2.X = p2.X - tsw;
-					p2.Y = p2.Y - (rtf.xbk / C.hyd(8427) - rtf.xbn);
+					p2.Y = p2.Y - (rtf.LineHeight / C.hyd(8427) - rtf.TopOffset);
 					GLRender.DrawGlText(viewer, new Vector3(p2.X, p2.Y, ol).ToFloat(), n2, tf, C.hyd(8431) != 0);
 				}
 			}
@@ -583,10 +583,10 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			{
 				if (AxisTitleAttribute.Visible)
 				{
-					float ax = (float)(PlotRight + PlotLeft - ryf.qrj(s1)) / C.xgh(8447);
-					float ay = (float)(PlotBottom - yh - xh - ryf.xbk * C.xgi(8451));
+					float ax = (float)(PlotRight + PlotLeft - ryf.GetStringWidth(s1)) / C.xgh(8447);
+					float ay = (float)(PlotBottom - yh - xh - ryf.LineHeight * C.xgi(8451));
 
-					GLRender.RenderText(viewer, new Vector3((double)ax, (double)ay, ol), C.xgi(8459), (double)ryf.xbk, s1, yf);
+					GLRender.RenderText(viewer, new Vector3((double)ax, (double)ay, ol), C.xgi(8459), (double)ryf.LineHeight, s1, yf);
 				}
 			}
 
@@ -594,16 +594,16 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			{
 				if (AxisTitleAttribute.Visible)
 				{
-					float bxp = ryf.xbk;
-					float byp = (float)(PlotTop + PlotBottom - ryf.qrj(s2)) / C.xgh(8471);
+					float bxp = ryf.LineHeight;
+					float byp = (float)(PlotTop + PlotBottom - ryf.GetStringWidth(s2)) / C.xgh(8471);
 
-					GLRender.RenderText(viewer, new Vector3((double)bxp, (double)byp, ol), C.xgi(8475), (double)ryf.xbk, s2, yf);
+					GLRender.RenderText(viewer, new Vector3((double)bxp, (double)byp, ol), C.xgi(8475), (double)ryf.LineHeight, s2, yf);
 				}
 			}
 
 			if (ChartTitleAttribute.Visible && ChartTitleAttribute.Text.Length > C.hyd(8483))
 			{
-				Vector2 am = new Vector2((double)(PlotLeft + PlotRight - rf.qrj(ChartTitleAttribute.Text)) / C.xgi(8487), (double)(this.Extent.Height - rf.xbk));
+				Vector2 am = new Vector2((double)(PlotLeft + PlotRight - rf.GetStringWidth(ChartTitleAttribute.Text)) / C.xgi(8487), (double)(this.Extent.Height - rf.LineHeight));
 				GLRender.DrawGlText(viewer, new Vector3(am.X, am.Y, ol).ToFloat(), ChartTitleAttribute.Text, cf, C.hyd(8495) != 0);
 			}
 

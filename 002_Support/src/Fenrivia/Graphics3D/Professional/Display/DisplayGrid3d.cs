@@ -785,7 +785,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
 		internal void DrawBoundingBox2(Viewport viewer)
 		{
-			uint idx = LineStyle.kgy(viewer, (byte)'j', 0x7777);
+			uint idx = LineStyle.Apply(viewer, (byte)'j', 0x7777);
 			GlApi.Disable(GlApi.GL_LIGHTING);
 
 			// The box is drawn a quarter cell inside the grid extent on the low side and a quarter

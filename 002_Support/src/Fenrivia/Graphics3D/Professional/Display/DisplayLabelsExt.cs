@@ -293,13 +293,13 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 // CullFace removes below.
                 GLRender.SetFrontFaceWinding(this.DepthTestEnabled == true);
                 bool filled = false;
-                if (this.PolygonStyle.lwu)
+                if (this.PolygonStyle.Filled)
                 {
                     filled = true;
                     GLRender.SetCapabilityEnabled(GLRender.Capability.PolygonOffsetFill, true);
-                    GLRender.SetPolygonOffset(this.PolygonStyle.lwt.X, this.PolygonStyle.lwt.Y);
+                    GLRender.SetPolygonOffset(this.PolygonStyle.DepthOffset.X, this.PolygonStyle.DepthOffset.Y);
                     GLRender.SetPolygonMode(GLRender.PolygonFace.FrontAndBack, GLRender.PolygonFillMode.Fill);
-                    if (this.PolygonStyle.lws)
+                    if (this.PolygonStyle.Lighting)
                     {
                         GLRender.SetCapabilityEnabled(GLRender.Capability.Lighting, true);
                         GLRender.SetCullFace(false, false);
@@ -322,18 +322,18 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     }
                     this.RenderLabelGroup(viewport, pickId, alpha, offset, this.PolygonAttributes, this.PolygonIndices, !useHighlight);
                 }
-                if (this.PolygonStyle.lwx)
+                if (this.PolygonStyle.ShowWireframe)
                 {
                     // Outlines are drawn after the fill with the opposite polygon offset, so lines
                     // sit in front of the filled faces. During picking they are drawn only when
                     // there is no fill.
-                    if (pickId == 0 || !this.PolygonStyle.lwu)
+                    if (pickId == 0 || !this.PolygonStyle.Filled)
                     {
                         GLRender.SetCapabilityEnabled(GLRender.Capability.PolygonOffsetLine, true);
                         GLRender.SetCapabilityEnabled(GLRender.Capability.PolygonOffsetPoint, true);
-                        GLRender.SetPolygonOffset(-this.PolygonStyle.lwt.X, -this.PolygonStyle.lwt.Y);
+                        GLRender.SetPolygonOffset(-this.PolygonStyle.DepthOffset.X, -this.PolygonStyle.DepthOffset.Y);
                         GLRender.SetPolygonMode(GLRender.PolygonFace.FrontAndBack, GLRender.PolygonFillMode.Line);
-                        if (this.PolygonStyle.lws)
+                        if (this.PolygonStyle.Lighting)
                         {
                             GLRender.SetCapabilityEnabled(GLRender.Capability.Lighting, true);
                             GLRender.SetCullFace(false, false);
@@ -347,7 +347,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                         {
                             // With a fill, outline alpha is reduced by the percentage in lwv. For
                             // example, alpha 200 with lwv 25 gives 150.
-                            wireAlpha = (byte)((float)alpha * (float)(100 - this.PolygonStyle.lwv) / 100.0);
+                            wireAlpha = (byte)((float)alpha * (float)(100 - this.PolygonStyle.Transparency) / 100.0);
                             GLRender.PushAttributes(GLRender.AttributeMask.ColorBuffer);
                             GLRender.SetBlendFunction(GLRender.BlendSource.SrcAlpha, GLRender.BlendDestination.OneMinusSrcAlpha);
                             GLRender.SetCapabilityEnabled(GLRender.Capability.Blend, true);
@@ -359,7 +359,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                             }
                         }
                         GLRender.SetCapabilityEnabled(GLRender.Capability.LineSmooth, true);
-                        uint wireframeResult = this.PolygonStyle.Wireframe.kgy(viewport, wireAlpha, result);
+                        uint wireframeResult = this.PolygonStyle.Wireframe.Apply(viewport, wireAlpha, result);
                         if (highlight && pickId == 0)
                         {
                             GLRender.SetColorWithAlpha(viewport.Container.PickedIndicator, viewport.Container.PickedIndicator.A);
@@ -373,13 +373,13 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 }
                 if (this.PolygonStyle.ShowVertex)
                 {
-                    if (pickId == 0 || !this.PolygonStyle.lwu)
+                    if (pickId == 0 || !this.PolygonStyle.Filled)
                     {
                         GLRender.SetCapabilityEnabled(GLRender.Capability.PolygonOffsetLine, true);
                         GLRender.SetCapabilityEnabled(GLRender.Capability.PolygonOffsetPoint, true);
-                        GLRender.SetPolygonOffset(-this.PolygonStyle.lwt.X, -this.PolygonStyle.lwt.Y);
+                        GLRender.SetPolygonOffset(-this.PolygonStyle.DepthOffset.X, -this.PolygonStyle.DepthOffset.Y);
                         GLRender.SetPolygonMode(GLRender.PolygonFace.FrontAndBack, GLRender.PolygonFillMode.Point);
-                        if (this.PolygonStyle.lws)
+                        if (this.PolygonStyle.Lighting)
                         {
                             GLRender.SetCapabilityEnabled(GLRender.Capability.Lighting, true);
                             GLRender.SetCullFace(false, false);
@@ -390,7 +390,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                         }
                         GLRender.PushAttributes(GLRender.AttributeMask.Point);
                         GLRender.SetCapabilityEnabled(GLRender.Capability.DepthTest, true);
-                        uint vertexResult = this.PolygonStyle.Vertex.kgy(viewport, alpha, result);
+                        uint vertexResult = this.PolygonStyle.Vertex.Apply(viewport, alpha, result);
                         if (highlight && pickId == 0)
                         {
                             GLRender.SetColorWithAlpha(viewport.Container.PickedIndicator, viewport.Container.PickedIndicator.A);
@@ -558,12 +558,12 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 GLRender.PushAll();
                 GLRender.SetShadeModel(false);
                 GLRender.SetFrontFaceWinding(this.DepthTestEnabled == true);
-                if (this.PolygonStyle.lwu)
+                if (this.PolygonStyle.Filled)
                 {
                     GLRender.SetCapabilityEnabled(GLRender.Capability.PolygonOffsetFill, true);
-                    GLRender.SetPolygonOffset(this.PolygonStyle.lwt.X, this.PolygonStyle.lwt.Y);
+                    GLRender.SetPolygonOffset(this.PolygonStyle.DepthOffset.X, this.PolygonStyle.DepthOffset.Y);
                     GLRender.SetPolygonMode(GLRender.PolygonFace.FrontAndBack, GLRender.PolygonFillMode.Fill);
-                    if (this.PolygonStyle.lws)
+                    if (this.PolygonStyle.Lighting)
                     {
                         GLRender.SetCapabilityEnabled(GLRender.Capability.Lighting, true);
                         GLRender.SetCullFace(false, false);
@@ -588,13 +588,13 @@ namespace Fenrivia.Graphics3D.Professional.Display
                         i += 1;
                     }
                 }
-                if (this.PolygonStyle.lwx && !this.PolygonStyle.lwu)
+                if (this.PolygonStyle.ShowWireframe && !this.PolygonStyle.Filled)
                 {
                     GLRender.SetCapabilityEnabled(GLRender.Capability.PolygonOffsetLine, true);
                     GLRender.SetCapabilityEnabled(GLRender.Capability.PolygonOffsetPoint, true);
-                    GLRender.SetPolygonOffset(-this.PolygonStyle.lwt.X, -this.PolygonStyle.lwt.Y);
+                    GLRender.SetPolygonOffset(-this.PolygonStyle.DepthOffset.X, -this.PolygonStyle.DepthOffset.Y);
                     GLRender.SetPolygonMode(GLRender.PolygonFace.FrontAndBack, GLRender.PolygonFillMode.Line);
-                    if (this.PolygonStyle.lws)
+                    if (this.PolygonStyle.Lighting)
                     {
                         GLRender.SetCapabilityEnabled(GLRender.Capability.Lighting, true);
                         GLRender.SetCullFace(false, false);
@@ -604,7 +604,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                         GLRender.SetCapabilityEnabled(GLRender.Capability.ColorMaterial, true);
                     }
                     GLRender.SetCapabilityEnabled(GLRender.Capability.LineSmooth, true);
-                    uint wireframeResult = this.PolygonStyle.Wireframe.kgy(viewport, 1, pickId, false);
+                    uint wireframeResult = this.PolygonStyle.Wireframe.Apply(viewport, 1, pickId, false);
                     int i = 0;
                     while (i < count)
                     {
@@ -618,13 +618,13 @@ namespace Fenrivia.Graphics3D.Professional.Display
                         i += 1;
                     }
                 }
-                if (this.PolygonStyle.ShowVertex && !this.PolygonStyle.lwu)
+                if (this.PolygonStyle.ShowVertex && !this.PolygonStyle.Filled)
                 {
                     GLRender.SetCapabilityEnabled(GLRender.Capability.PolygonOffsetLine, true);
                     GLRender.SetCapabilityEnabled(GLRender.Capability.PolygonOffsetPoint, true);
-                    GLRender.SetPolygonOffset(-this.PolygonStyle.lwt.X, -this.PolygonStyle.lwt.Y);
+                    GLRender.SetPolygonOffset(-this.PolygonStyle.DepthOffset.X, -this.PolygonStyle.DepthOffset.Y);
                     GLRender.SetPolygonMode(GLRender.PolygonFace.FrontAndBack, GLRender.PolygonFillMode.Point);
-                    if (this.PolygonStyle.lws)
+                    if (this.PolygonStyle.Lighting)
                     {
                         GLRender.SetCapabilityEnabled(GLRender.Capability.Lighting, true);
                         GLRender.SetCullFace(false, false);
@@ -636,7 +636,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     GLRender.SetCapabilityEnabled(GLRender.Capability.DepthTest, true);
                     // The vertex pass uses a pixel height of 2, which RenderLabel treats as skip.
                     // Polygon labels therefore add no points in the pick pass.
-                    uint vertexResult = this.PolygonStyle.Vertex.kgy(viewport, 2, pickId, false);
+                    uint vertexResult = this.PolygonStyle.Vertex.Apply(viewport, 2, pickId, false);
                     int i = 0;
                     while (i < count)
                     {
@@ -685,11 +685,11 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     GlApi.PopMatrix();
                     Matrix4f modelView = new Matrix4f(values);
                     Vector3f origin = new Vector3f(0, 0, 0);
-                    Vector3f transformedOrigin = Matrix4f.mxc(modelView, origin);
+                    Vector3f transformedOrigin = Matrix4f.Transform(modelView, origin);
                     Vector3f xAxis = new Vector3f(1, 0, 0);
-                    xAxis = Matrix4f.mxc(modelView, xAxis);
+                    xAxis = Matrix4f.Transform(modelView, xAxis);
                     Vector3f yAxis = new Vector3f(0, 1, 0);
-                    yAxis = Matrix4f.mxc(modelView, yAxis);
+                    yAxis = Matrix4f.Transform(modelView, yAxis);
                     xAxis -= transformedOrigin;
                     yAxis -= transformedOrigin;
                     xAxis = xAxis.Unit();
@@ -698,7 +698,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 }
                 else
                 {
-                    orientation = new Transformer3(new Vector3(0, 0, 0), attribute.wsz.ToDouble(), attribute.wta.ToDouble());
+                    orientation = new Transformer3(new Vector3(0, 0, 0), attribute.XAxis.ToDouble(), attribute.YAxis.ToDouble());
                 }
 
                 GLYPHMETRICSFLOAT[][] glyphs = new GLYPHMETRICSFLOAT[lineCount][];
@@ -713,7 +713,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 {
                     // Each line gets its own display lists, one per character, which are deleted
                     // after the line is drawn.
-                    lists[line] = GlyphLoader.qpg(attribute.Font, attribute.wsy, attribute.Thickness, viewport.Container.xfw(), lines[line], false, out glyphs[line]);
+                    lists[line] = GlyphLoader.CreateOutlineLists(attribute.Font, attribute.GlyphDeviation, attribute.Thickness, viewport.Container.GetDeviceContext(), lines[line], false, out glyphs[line]);
                     lineHeight = 0;
                     lineWidth = 0;
                     for (int ch = 0; ch < lines[line].Length; ch++)
@@ -727,9 +727,9 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     // mpv is line spacing as a fraction of line height. The last line's extra gap
                     // is subtracted afterwards. For example, two lines 10 high with mpv 0.5 give
                     // 30 - 5 = 25.
-                    totalHeight += lineHeight * (1 + attribute.mpv);
+                    totalHeight += lineHeight * (1 + attribute.LineSpacing);
                 }
-                totalHeight -= lineHeight * attribute.mpv;
+                totalHeight -= lineHeight * attribute.LineSpacing;
                 // The glyph heights are averaged across lines, and the scale maps that average to
                 // attribute.Height. An all-empty text gives a zero average, which makes the scale
                 // infinite.
@@ -792,7 +792,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     {
                         // Each line moves down by the previous line's gap plus its own height, in
                         // scaled units.
-                        GlApi.Translatef(0f, (-scale * (lineHeights[line - 1] * attribute.mpv + lineHeights[line])), 0f);
+                        GlApi.Translatef(0f, (-scale * (lineHeights[line - 1] * attribute.LineSpacing + lineHeights[line])), 0f);
                     }
                     GlApi.PushMatrix();
                     GlApi.Scalef(scale * attribute.WidthFactor, scale, 1f);
@@ -828,19 +828,19 @@ namespace Fenrivia.Graphics3D.Professional.Display
             GlApi.Disable(GlApi.DEPTH_TEST);
             Font font = new Font(attribute.Font.FontFamily, pixelHeight, attribute.Font.Style);
             IntPtr fontHandle = font.ToHfont();
-            IntPtr previousFont = windows.GDI32_SelectObject(viewport.Container.xfw(), fontHandle);
+            IntPtr previousFont = windows.GDI32_SelectObject(viewport.Container.GetDeviceContext(), fontHandle);
             uint listId = GlApi.GenLists(1);
             TextMeasure measure = new TextMeasure(viewport, font);
             // Starting at 1 keeps box widths above zero when every line measures empty.
             float maxLineWidth = 1f;
-            float lineHeightPixels = measure.xbk;
+            float lineHeightPixels = measure.LineHeight;
             // Block height counts a gap after every line but the last. For example, 3 lines of 14
             // px with mpv 0.2 give 14*3*1.2 - 2.8 = 47.6 px.
-            float blockHeight = lineHeightPixels * lineCount * (1f + attribute.mpv) - lineHeightPixels * attribute.mpv;
+            float blockHeight = lineHeightPixels * lineCount * (1f + attribute.LineSpacing) - lineHeightPixels * attribute.LineSpacing;
             float currentWidth = 0f;
             for (int line = 0; line < lineCount; line++)
             {
-                currentWidth = measure.qrj(lines[line]);
+                currentWidth = measure.GetStringWidth(lines[line]);
                 maxLineWidth = Math.Max(maxLineWidth, currentWidth);
             }
             int direction = 1;
@@ -871,7 +871,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                         rasterPosition.X = anchor.X - maxLineWidth * 0.5f;
                         break;
                 }
-                float lineOffset = direction * ((line + 1) * lineHeightPixels + lineHeightPixels * attribute.mpv * line);
+                float lineOffset = direction * ((line + 1) * lineHeightPixels + lineHeightPixels * attribute.LineSpacing * line);
                 switch (attribute.VerticalAlignment)
                 {
                     case TextVerticalAlignment.Top:
@@ -892,19 +892,19 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 GlApi.RasterPos3f(rasterPosition.X, rasterPosition.Y, rasterPosition.Z);
                 for (int ch = 0; ch < lines[line].Length; ch++)
                 {
-                    if (wgl.UseFontBitmapsW(viewport.Container.xfw(), lines[line][ch], 1, (int)listId) == 1)
+                    if (wgl.UseFontBitmapsW(viewport.Container.GetDeviceContext(), lines[line][ch], 1, (int)listId) == 1)
                     {
                         GlApi.CallList(listId);
                     }
                 }
             }
             // Reselects the previous font, then deletes the temporary one.
-            windows.GDI32_SelectObject(viewport.Container.xfw(), previousFont);
+            windows.GDI32_SelectObject(viewport.Container.GetDeviceContext(), previousFont);
             int deletedFont = windows.GDI32_DeleteObject(fontHandle);
             GlApi.DeleteLists(listId, 1);
             // Everything below draws an optional background box, along with an outline and a
             // frame.
-            if (!attribute.wsw)
+            if (!attribute.ShowBackground)
             {
                 return;
             }
@@ -935,7 +935,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     lowerCorner.Y = anchor.Y - direction * blockHeight;
                     break;
             }
-            upperCorner.Y = lowerCorner.Y + direction * (blockHeight + lineHeightPixels * attribute.mpv);
+            upperCorner.Y = lowerCorner.Y + direction * (blockHeight + lineHeightPixels * attribute.LineSpacing);
             Vector3f upperLeft = new Vector3f(lowerCorner.X, upperCorner.Y, lowerCorner.Z);
             Vector3f lowerRight = new Vector3f(lowerCorner.X + maxLineWidth, lowerCorner.Y, lowerCorner.Z);
             // The box is placed slightly further back than the frame (0.001 against 0.0005) so
@@ -946,17 +946,17 @@ namespace Fenrivia.Graphics3D.Professional.Display
             Vector3f boxUpperLeft = GLRender.ProjectPointWithDepth(viewport, new Point((int)upperLeft.X, (int)upperLeft.Y), anchor.Z + depthOffset).ToFloat();
             Vector3f boxLowerRight = GLRender.ProjectPointWithDepth(viewport, new Point((int)lowerRight.X, (int)lowerRight.Y), anchor.Z + depthOffset).ToFloat();
             GLRender.SetPolygonMode(GLRender.PolygonFace.FrontAndBack, GLRender.PolygonFillMode.Fill);
-            GLRender.SetColorWithAlpha(attribute.mqb, (byte)255);
+            GLRender.SetColorWithAlpha(attribute.BackgroundColor, (byte)255);
             GLRender.BeginPrimitive(GLRender.PrimitiveMode.Quads);
             GLRender.SubmitVertex3fRef(ref boxLowerLeft);
             GLRender.SubmitVertex3fRef(ref boxUpperLeft);
             GLRender.SubmitVertex3fRef(ref boxUpperRight);
             GLRender.SubmitVertex3fRef(ref boxLowerRight);
             GLRender.EndPrimitive();
-            if (attribute.mqe)
+            if (attribute.ShowBorder)
             {
                 GLRender.SetPolygonMode(GLRender.PolygonFace.FrontAndBack, GLRender.PolygonFillMode.Line);
-                GLRender.SetColorWithAlpha(attribute.mqb, (byte)255);
+                GLRender.SetColorWithAlpha(attribute.BackgroundColor, (byte)255);
                 GLRender.BeginPrimitive(GLRender.PrimitiveMode.Quads);
                 GLRender.SubmitVertex3fRef(ref boxLowerLeft);
                 GLRender.SubmitVertex3fRef(ref boxUpperLeft);
@@ -969,7 +969,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             Vector3f frameUpperRight = GLRender.ProjectPointWithDepth(viewport, new Point((int)upperCorner.X, (int)upperCorner.Y), anchor.Z + depthOffset).ToFloat();
             Vector3f frameUpperLeft = GLRender.ProjectPointWithDepth(viewport, new Point((int)upperLeft.X, (int)upperLeft.Y), anchor.Z + depthOffset).ToFloat();
             Vector3f frameLowerRight = GLRender.ProjectPointWithDepth(viewport, new Point((int)lowerRight.X, (int)lowerRight.Y), anchor.Z + depthOffset).ToFloat();
-            uint frameResult = attribute.mqa.kgy(viewport, 0, 0, false);
+            uint frameResult = attribute.BorderLine.Apply(viewport, 0, 0, false);
             GLRender.BeginPrimitive(GLRender.PrimitiveMode.Quads);
             GLRender.SubmitVertex3fRef(ref frameLowerLeft);
             GLRender.SubmitVertex3fRef(ref frameUpperLeft);
@@ -1030,11 +1030,11 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 GlApi.PopMatrix();
                 Matrix4f modelView = new Matrix4f(values);
                 Vector3f origin = new Vector3f(0, 0, 0);
-                Vector3f transformedOrigin = Matrix4f.mxc(modelView, origin);
+                Vector3f transformedOrigin = Matrix4f.Transform(modelView, origin);
                 Vector3f xAxis = new Vector3f(1, 0, 0);
-                xAxis = Matrix4f.mxc(modelView, xAxis);
+                xAxis = Matrix4f.Transform(modelView, xAxis);
                 Vector3f yAxis = new Vector3f(0, 1, 0);
-                yAxis = Matrix4f.mxc(modelView, yAxis);
+                yAxis = Matrix4f.Transform(modelView, yAxis);
                 xAxis -= transformedOrigin;
                 yAxis -= transformedOrigin;
                 xAxis = xAxis.Unit();
@@ -1043,15 +1043,15 @@ namespace Fenrivia.Graphics3D.Professional.Display
             }
             else
             {
-                orientation = new Transformer3(new Vector3(0, 0, 0), attribute.wsz.ToDouble(), attribute.wta.ToDouble());
+                orientation = new Transformer3(new Vector3(0, 0, 0), attribute.XAxis.ToDouble(), attribute.YAxis.ToDouble());
             }
             float lineHeight = height;
-            float blockHeight = (lineHeight * lineCount) * (1 + attribute.mpv) - lineHeight * attribute.mpv;
+            float blockHeight = (lineHeight * lineCount) * (1 + attribute.LineSpacing) - lineHeight * attribute.LineSpacing;
             float maxWidth = 0f;
             float lineWidth = 0f;
             for (int line = 0; line < lineCount; line++)
             {
-                RectangleF lineBounds = measure.xub(lines[line]);
+                RectangleF lineBounds = measure.GetTextSize(lines[line]);
                 lineBounds.Size = lineBounds.Size + new Size(2, -1);
                 lineWidth = (float)((double)height / (double)(lineBounds.Height) * (double)(lineBounds.Width));
                 maxWidth = Math.Max(maxWidth, lineWidth);
@@ -1092,7 +1092,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             for (int line = 0; line < lineCount; line++)
             {
                 text = lines[line];
-                RectangleF bounds = measure.xub(text);
+                RectangleF bounds = measure.GetTextSize(text);
                 // The measured box is widened by 2 px and shortened by 1 px. The quad's width
                 // follows the bitmap's aspect ratio at the label's world height. For example,
                 // height 1 with a 40x10 box gives width 4.
@@ -1108,7 +1108,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
                 // The bitmap is a third taller than the line height so that descenders fit. Its
                 // width is the measured string width.
-                Bitmap bitmap = new System.Drawing.Bitmap((int)measure.qrj(text), measure.xbk + measure.xbk / 3, PixelFormat.Format32bppArgb);
+                Bitmap bitmap = new System.Drawing.Bitmap((int)measure.GetStringWidth(text), measure.LineHeight + measure.LineHeight / 3, PixelFormat.Format32bppArgb);
                 SolidBrush brush = new SolidBrush(attribute.Color);
                 Graphics graphics = Graphics.FromImage(bitmap);
                 try
@@ -1138,7 +1138,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 {
                     // Lines step down by a world-unit height plus the mpv gap, and the
                     // translations accumulate across iterations.
-                    GlApi.Translatef(0f, -(lineHeight * attribute.mpv + lineHeight), 0f);
+                    GlApi.Translatef(0f, -(lineHeight * attribute.LineSpacing + lineHeight), 0f);
                 }
                 GlApi.PushMatrix();
                 GlApi.Scalef(attribute.WidthFactor, 1f, 1f);
@@ -1221,11 +1221,11 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 GlApi.PopMatrix();
                 Matrix4f modelView = new Matrix4f(values);
                 Vector3f origin = new Vector3f(0, 0, 0);
-                Vector3f transformedOrigin = Matrix4f.mxc(modelView, origin);
+                Vector3f transformedOrigin = Matrix4f.Transform(modelView, origin);
                 Vector3f xAxis = new Vector3f(1, 0, 0);
-                xAxis = Matrix4f.mxc(modelView, xAxis);
+                xAxis = Matrix4f.Transform(modelView, xAxis);
                 Vector3f yAxis = new Vector3f(0, 1, 0);
-                yAxis = Matrix4f.mxc(modelView, yAxis);
+                yAxis = Matrix4f.Transform(modelView, yAxis);
                 xAxis -= transformedOrigin;
                 yAxis -= transformedOrigin;
                 xAxis = xAxis.Unit();
@@ -1234,16 +1234,16 @@ namespace Fenrivia.Graphics3D.Professional.Display
             }
             else
             {
-                orientation = new Transformer3(new Vector3(0, 0, 0), attribute.wsz.ToDouble(), attribute.wta.ToDouble());
+                orientation = new Transformer3(new Vector3(0, 0, 0), attribute.XAxis.ToDouble(), attribute.YAxis.ToDouble());
             }
 
             float lineHeight = height;
-            float blockHeight = (lineHeight * lineCount) * (1 + attribute.mpv) - lineHeight * attribute.mpv;
+            float blockHeight = (lineHeight * lineCount) * (1 + attribute.LineSpacing) - lineHeight * attribute.LineSpacing;
             float maxWidth = 0f;
             float lineWidth = 0f;
             for (int line = 0; line < lineCount; line++)
             {
-                RectangleF lineBounds = measure.xub(lines[line]);
+                RectangleF lineBounds = measure.GetTextSize(lines[line]);
                 lineBounds.Size = lineBounds.Size + new Size(2, -1);
                 lineWidth = (float)((double)height / (double)(lineBounds.Height) * (double)(lineBounds.Width));
                 maxWidth = Math.Max(maxWidth, lineWidth);
@@ -1284,7 +1284,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             for (int line = 0; line < lineCount; line++)
             {
                 text = lines[line];
-                RectangleF bounds = measure.xub(text);
+                RectangleF bounds = measure.GetTextSize(text);
                 bounds.Size = bounds.Size + new Size(2, -1);
                 double quadWidth = ((double)height / (double)(bounds.Height) * (double)(bounds.Width));
                 Vector3 corner0 = Vector3.Zero;
@@ -1293,7 +1293,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 Vector3 corner3 = new Vector3(0, height, 0);
                 corner0.Z = corner1.Z = corner2.Z = corner3.Z = 0.0001f;
 
-                Bitmap bitmap = new System.Drawing.Bitmap((int)measure.qrj(text), measure.xbk + measure.xbk / 3, PixelFormat.Format32bppArgb);
+                Bitmap bitmap = new System.Drawing.Bitmap((int)measure.GetStringWidth(text), measure.LineHeight + measure.LineHeight / 3, PixelFormat.Format32bppArgb);
                 SolidBrush brush = new SolidBrush(attribute.Color);
                 Graphics graphics = Graphics.FromImage(bitmap);
                 try
@@ -1320,7 +1320,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 GLRender.SetCapabilityEnabled(GLRender.Capability.PolygonOffsetFill, true);
                 if (line > 0)
                 {
-                    GlApi.Translatef(0f, -(lineHeight * attribute.mpv + lineHeight), 0f);
+                    GlApi.Translatef(0f, -(lineHeight * attribute.LineSpacing + lineHeight), 0f);
                 }
                 GlApi.PushMatrix();
                 GlApi.Scalef(attribute.WidthFactor, 1f, 1f);
@@ -1365,7 +1365,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             // This converts measured pixel widths into the same units as attribute.MaxLineWidth. For
             // example, Height 2, line height 20 px and WidthFactor 1 give a factor of 0.1, so a
             // 150 px run counts as 15 units.
-            float factor = attribute.Height / measure.xbk * attribute.WidthFactor;
+            float factor = attribute.Height / measure.LineHeight * attribute.WidthFactor;
             string current = "";
             for (int line = 0; line < lines.Length; line++)
             {
@@ -1373,7 +1373,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 {
                     string character = lines[line][ch].ToString();
                     current = current + character;
-                    width = measure.qrj(current) * factor;
+                    width = measure.GetStringWidth(current) * factor;
                     // When the new character pushes the width over the limit, the text before it
                     // is emitted and that character starts the next piece. A single character
                     // wider than the limit therefore still gets a line of its own.

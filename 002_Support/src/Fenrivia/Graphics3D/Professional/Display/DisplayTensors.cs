@@ -656,17 +656,6 @@ namespace Fenrivia.Graphics3D.Professional.Display
         }
 
         /// <summary>
-        /// The scale attribute, as ScaleAttribute
-        /// </summary>
-        internal ScaleAttribute mgb
-        {
-            get
-            {
-                return scaleAttribute ;
-            }
-        }
-
-        /// <summary>
         /// The principal values of a tensor
         /// </summary>
         internal Vector3 GetPrincipalValues ( int index )

@@ -56,13 +56,5 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
 			return listBase;
 		}
-
-		/// <summary>
-		/// Same as CreateOutlineLists.
-		/// </summary>
-		internal static uint qpg(Font font, float deviation, float extrusion, IntPtr hdc, string text, bool filled, out GLYPHMETRICSFLOAT[] glyphs)
-		{
-			return CreateOutlineLists(font, deviation, extrusion, hdc, text, filled, out glyphs);
-		}
 	}
 }
