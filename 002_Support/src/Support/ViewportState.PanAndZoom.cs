@@ -59,19 +59,11 @@ namespace Support
 		/// <summary>
 		/// Starts a pan, zoom or zoom window at the pressed point.
 		/// </summary>
-		public void hzt(MouseEventArgs e)
+		public void MouseDown(MouseEventArgs e)
 		{
 			firstOffset = new Vector2f(e.X, e.Y);
 			secondOffset = firstOffset;
 			previousBounds = viewBounds;
-		}
-
-		/// <summary>
-		/// Starts a drag at the mouse position; the same as hzt.
-		/// </summary>
-		public void MouseDown(MouseEventArgs e)
-		{
-			hzt(e);
 		}
 
 		/// <summary>

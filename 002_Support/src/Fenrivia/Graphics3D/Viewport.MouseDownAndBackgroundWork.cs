@@ -87,7 +87,7 @@ namespace Fenrivia.Graphics3D {
 				switch(CurrentViewMode) {
 				case GraphicsControlViewMode.ParallelView: case GraphicsControlViewMode.PerspectiveView: {
 					PlanarState.AnchorMode=ViewportState.ViewportAnchor.Pan;
-					PlanarState.hzt(e);
+					PlanarState.MouseDown(e);
 					break;}
 				case GraphicsControlViewMode.ParallelModel: case GraphicsControlViewMode.PerspectiveModel: case GraphicsControlViewMode.FirstPerson: {
 					ActiveCamera.MouseDown(e);
@@ -102,7 +102,7 @@ namespace Fenrivia.Graphics3D {
 				switch(CurrentViewMode) {
 				case GraphicsControlViewMode.ParallelView: case GraphicsControlViewMode.PerspectiveView: {
 					PlanarState.AnchorMode=ViewportState.ViewportAnchor.Zoom;
-					PlanarState.hzt(e);
+					PlanarState.MouseDown(e);
 					break;}
 				case GraphicsControlViewMode.ParallelModel: case GraphicsControlViewMode.PerspectiveModel: case GraphicsControlViewMode.FirstPerson: {
 					ActiveCamera.Action=Camera.actionType.zoom;
@@ -124,7 +124,7 @@ namespace Fenrivia.Graphics3D {
 				switch(CurrentViewMode) {
 				case GraphicsControlViewMode.ParallelView: case GraphicsControlViewMode.PerspectiveView: {
 					PlanarState.AnchorMode=ViewportState.ViewportAnchor.ZoomWindow;
-					PlanarState.hzt(e);
+					PlanarState.MouseDown(e);
 					break;}
 				// First-person mode is not listed here, so a zoom-window press in that mode does
 				// nothing.
