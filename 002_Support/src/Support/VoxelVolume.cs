@@ -28,7 +28,7 @@ namespace Support
     internal Vector3[] Gradients;
     internal Vector3 Center;
     internal string[] Labels = new string[100];
-    internal ok Lookup = new ok();
+    internal TetrahedronLookup Lookup = new TetrahedronLookup();
     internal int Resolution = 3;
     /// <summary>
     /// Cells, Densities and Gradients stay null until they are sized elsewhere.

@@ -4,7 +4,7 @@ namespace Support
   /// Lookup for contouring a voxel grid: how a grid cell splits into six tetrahedra that share
   /// the diagonal from corner 0 to corner 6.
   /// </summary>
-  internal class ok
+  internal class TetrahedronLookup
   {
     /// <summary>
     /// Offsets (x, y, z) of the eight cell corners, 0 to 3 on the bottom face and 4 to 7 above
