@@ -55,7 +55,7 @@ namespace Support
                     // CompareExchange returns the value it found. The swap took effect only if
                     // that value is still the snapshot b.
                     a = System.Threading.Interlocked.CompareExchange(ref changed, c, b);
-                } while ((object)a != (object)b);
+                } while (a != (object)b);
             }
             remove
             {
@@ -68,7 +68,7 @@ namespace Support
                     // event with no subscribers.
                     ChangeHandler c = (ChangeHandler)(Delegate.Remove(b, value));
                     a = System.Threading.Interlocked.CompareExchange(ref changed, c, b);
-                } while ((object)a != (object)b);
+                } while (a != (object)b);
             }
         }
 

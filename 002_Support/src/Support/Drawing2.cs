@@ -1059,7 +1059,7 @@ namespace Support
 				if (aspectRatio < Graphics3DManifestLoader.xgi(49709))
 				{
 					Size primaryMonitorSize = SystemInformation.PrimaryMonitorSize;
-					aspectRatio = (double)primaryMonitorSize.Width / (double)primaryMonitorSize.Height / Graphics3DManifestLoader.xgi(49717);
+					aspectRatio = primaryMonitorSize.Width / (double)primaryMonitorSize.Height / Graphics3DManifestLoader.xgi(49717);
 				}
 			}
 		}
@@ -1075,7 +1075,7 @@ namespace Support
 			if (aspectRatio < Graphics3DManifestLoader.xgi(50765))
 			{
 				Size primaryMonitorSize = SystemInformation.PrimaryMonitorSize;
-				aspectRatio = (double)primaryMonitorSize.Width / (double)primaryMonitorSize.Height / Graphics3DManifestLoader.xgi(50773);
+				aspectRatio = primaryMonitorSize.Width / (double)primaryMonitorSize.Height / Graphics3DManifestLoader.xgi(50773);
 			}
 		}
 

@@ -539,7 +539,7 @@ namespace Fenrivia.Graphics3D
 			else
 			{
 				// Maps index 0..count-1 onto 0..1. With 8 intervals, index 7 gives 1.0.
-				v = (float)index / (float)(GetIntervals() - 1);
+				v = index / (float)(GetIntervals() - 1);
 				return GetRamp().GetColor(v);
 			}
 		}

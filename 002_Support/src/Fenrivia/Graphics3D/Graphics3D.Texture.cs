@@ -136,7 +136,7 @@ namespace Fenrivia.Graphics3D
 
 			while( high < size ) {
 				low = high;
-				high = (int)high << 1;
+				high = high << 1;
 			}
 
 			if( size - low < high - size ) {
@@ -211,7 +211,7 @@ namespace Fenrivia.Graphics3D
 			// Each step of resolution below High halves both sides: power becomes 2^(High -
 			// resolution), so two steps down divides by 4.
 			int power = (int)TextureResolution.High - (int)resolution;
-			power = (int)System.Math.Pow( 2.0, (double)power );
+			power = (int)System.Math.Pow( 2.0, power);
 
 			// Now scale the bitmap
 			if( texture_width / power < 64 ) {
@@ -380,11 +380,11 @@ namespace Fenrivia.Graphics3D
 			// The loop steps 4 bytes per pixel, so it assumes GL.Bytes is 4; each pixel is written
 			// in B, G, R, A order.
 			while( dataptr < size ) {
-				this.pixelData[dataptr] = (byte)0xFF;
+				this.pixelData[dataptr] = 0xFF;
 
-				this.pixelData[dataptr + 1] = (byte)0x00;
-				this.pixelData[dataptr + 2] = (byte)0x00;
-				this.pixelData[dataptr + 3] = (byte)0xFF;
+				this.pixelData[dataptr + 1] = 0x00;
+				this.pixelData[dataptr + 2] = 0x00;
+				this.pixelData[dataptr + 3] = 0xFF;
 				dataptr = dataptr + 4;
 			}
 
@@ -410,18 +410,18 @@ namespace Fenrivia.Graphics3D
 				for( u = 0; u < w; u = u + 1 ) {
 					i = w * (int)GL.Bytes * v + u * (int)GL.Bytes;
 
-					color = (byte)0xFF;
+					color = 0xFF;
 
 					// Cells are 32 pixels square; cells whose row and column index sum to an even
 					// number are black, the rest white, all opaque.
 					if( ( ( u / 32 ) + ( v / 32 ) ) % 2 == 0 ) {
-						color = (byte)0x00;
+						color = 0x00;
 					}
 
 					this.pixelData[i] = color;
 					this.pixelData[i + 1] = color;
 					this.pixelData[i + 2] = color;
-					this.pixelData[i + 3] = (byte)255;
+					this.pixelData[i + 3] = 255;
 				}
 			}
 
@@ -545,10 +545,10 @@ namespace Fenrivia.Graphics3D
 			// With mipmaps every level is rebuilt, because TexSubImage2D would update only level 0
 			// and leave stale lower levels.
 			if( this.useMipmaps ) {
-				int result = glu.Build2DMipmaps( (int)GLTarget.Texture2D, (int)GL.Rgba, (int)Width, (int)Height, (int)GL.Bgra, (int)GL.UnsignedByte, this.pixelData );
+				int result = glu.Build2DMipmaps( (int)GLTarget.Texture2D, (int)GL.Rgba, Width, Height, (int)GL.Bgra, (int)GL.UnsignedByte, this.pixelData );
 			}
 			else {
-				GlApi.TexSubImage2D( (int)GLTarget.Texture2D, 0, 0, 0, (int)Width, (int)Height, (int)GL.Bgra, (int)GL.UnsignedByte, this.pixelData );
+				GlApi.TexSubImage2D( (int)GLTarget.Texture2D, 0, 0, 0, Width, Height, (int)GL.Bgra, (int)GL.UnsignedByte, this.pixelData );
 			}
 		}
 

@@ -592,7 +592,7 @@ namespace Fenrivia.Graphics3D
                             // maximum depth and one name. The name sits at offset 3, and this
                             // layout only holds while a single name is on the stack per hit. With
                             // 3 hits the names are read from offsets 3, 7 and 11.
-                            int index = (int)viewer.selectBuffer[c * 4 + 3];
+                            int index = viewer.selectBuffer[c * 4 + 3];
                             // An index is taken only when it falls inside the depth list and
                             // differs from the one just before it. That filters out consecutive
                             // repeats cheaply, and the Contains check below removes repeats that

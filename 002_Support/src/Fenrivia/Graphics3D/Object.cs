@@ -65,7 +65,7 @@ namespace Fenrivia.Graphics3D {
 					bw.Write((String) attributes[key]);
 				}
 			} else {
-				bw.Write((Int32) 0);
+				bw.Write(0);
 			}
 
 			// Write object footer.

@@ -79,7 +79,7 @@ namespace Fenrivia.Graphics3D
         {
             base.Save(bw);
             
-            SaveBlock savePoint = new SaveBlock(bw, (uint)3, Graphics3DManifestLoaderAlt.hyh (19662));
+            SaveBlock savePoint = new SaveBlock(bw, 3, Graphics3DManifestLoaderAlt.hyh (19662));
 
             bw.Write (pointSize);
 
@@ -95,7 +95,7 @@ namespace Fenrivia.Graphics3D
         {
             base.Restore(br);
 
-            RestoreBlock restorePoint = new RestoreBlock(br, (uint)3, Graphics3DManifestLoaderAlt.hyh (19662));
+            RestoreBlock restorePoint = new RestoreBlock(br, 3, Graphics3DManifestLoaderAlt.hyh (19662));
 
             pointSize = br.ReadInt32 ();
             pointColor = GBinaryReader.ReadColor(br);

@@ -52,7 +52,7 @@ namespace Fenrivia.Graphics3D
 			else
 			{
 				sizePosition = UnknownSize;
-				bw.Write((Int64) UnknownSize);
+				bw.Write(UnknownSize);
 			}
 		}
 
@@ -69,7 +69,7 @@ namespace Fenrivia.Graphics3D
 				Stream stream = bw.BaseStream;
 				long end = stream.Position;
 				stream.Position = sizePosition;
-				bw.Write((Int64) (end - bodyStart));
+				bw.Write(end - bodyStart);
 				bw.Flush();
 				stream.Position = end;
 			}

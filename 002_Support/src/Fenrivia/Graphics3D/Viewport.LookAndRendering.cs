@@ -35,9 +35,9 @@ namespace Fenrivia.Graphics3D {
             switch (this.ViewMode) {
             case GraphicsControlViewMode.ParallelView:
             case GraphicsControlViewMode.PerspectiveView: {
-                    ((ParallelViewSettings)this.Orientation).RotationX = Graphics3DManifestLoader.GetDouble(34999);
+                        Orientation.RotationX = Graphics3DManifestLoader.GetDouble(34999);
                     this.Orientation.RotationY = Graphics3DManifestLoader.GetDouble(35007);
-                    ((ParallelViewSettings)this.Orientation).RotationZ = Graphics3DManifestLoader.GetDouble(35015);
+                        Orientation.RotationZ = Graphics3DManifestLoader.GetDouble(35015);
                 } break;
 
             case GraphicsControlViewMode.ParallelModel:
@@ -62,9 +62,9 @@ namespace Fenrivia.Graphics3D {
             switch (this.ViewMode) {
             case GraphicsControlViewMode.ParallelView:
             case GraphicsControlViewMode.PerspectiveView: {
-                    ((ParallelViewSettings)this.Orientation).RotationX = Graphics3DManifestLoader.GetDouble(35047);
+                        Orientation.RotationX = Graphics3DManifestLoader.GetDouble(35047);
                     this.Orientation.RotationY = Graphics3DManifestLoader.GetDouble(35055);
-                    ((ParallelViewSettings)this.Orientation).RotationZ = Graphics3DManifestLoader.GetDouble(35063);
+                        Orientation.RotationZ = Graphics3DManifestLoader.GetDouble(35063);
                 } break;
 
             case GraphicsControlViewMode.ParallelModel:
@@ -86,9 +86,9 @@ namespace Fenrivia.Graphics3D {
             switch (this.ViewMode) {
             case GraphicsControlViewMode.ParallelView:
             case GraphicsControlViewMode.PerspectiveView: {
-                    ((ParallelViewSettings)this.Orientation).RotationX = Graphics3DManifestLoader.GetDouble(35095);
+                        Orientation.RotationX = Graphics3DManifestLoader.GetDouble(35095);
                     this.Orientation.RotationY = Graphics3DManifestLoader.GetDouble(35103);
-                    ((ParallelViewSettings)this.Orientation).RotationZ = Graphics3DManifestLoader.GetDouble(35111);
+                        Orientation.RotationZ = Graphics3DManifestLoader.GetDouble(35111);
                 } break;
 
             case GraphicsControlViewMode.ParallelModel:
@@ -110,9 +110,9 @@ namespace Fenrivia.Graphics3D {
             switch (this.ViewMode) {
             case GraphicsControlViewMode.ParallelView:
             case GraphicsControlViewMode.PerspectiveView: {
-                    ((ParallelViewSettings)this.Orientation).RotationX = Graphics3DManifestLoader.GetDouble(35143);
+                        Orientation.RotationX = Graphics3DManifestLoader.GetDouble(35143);
                     this.Orientation.RotationY = Graphics3DManifestLoader.GetDouble(35151);
-                    ((ParallelViewSettings)this.Orientation).RotationZ = Graphics3DManifestLoader.GetDouble(35159);
+                        Orientation.RotationZ = Graphics3DManifestLoader.GetDouble(35159);
                 } break;
 
             case GraphicsControlViewMode.ParallelModel:
@@ -134,9 +134,9 @@ namespace Fenrivia.Graphics3D {
             switch (this.ViewMode) {
             case GraphicsControlViewMode.ParallelView:
             case GraphicsControlViewMode.PerspectiveView: {
-                    ((ParallelViewSettings)this.Orientation).RotationX = Graphics3DManifestLoader.GetDouble(35191);
+                        Orientation.RotationX = Graphics3DManifestLoader.GetDouble(35191);
                     this.Orientation.RotationY = Graphics3DManifestLoader.GetDouble(35199);
-                    ((ParallelViewSettings)this.Orientation).RotationZ = Graphics3DManifestLoader.GetDouble(35207);
+                        Orientation.RotationZ = Graphics3DManifestLoader.GetDouble(35207);
                 } break;
 
             case GraphicsControlViewMode.ParallelModel:
@@ -157,9 +157,9 @@ namespace Fenrivia.Graphics3D {
             switch (this.ViewMode) {
             case GraphicsControlViewMode.ParallelView:
             case GraphicsControlViewMode.PerspectiveView: {
-                    ((ParallelViewSettings)this.Orientation).RotationX = Graphics3DManifestLoader.GetDouble(35239);
+                        Orientation.RotationX = Graphics3DManifestLoader.GetDouble(35239);
                     this.Orientation.RotationY = Graphics3DManifestLoader.GetDouble(35247);
-                    ((ParallelViewSettings)this.Orientation).RotationZ = Graphics3DManifestLoader.GetDouble(35255);
+                        Orientation.RotationZ = Graphics3DManifestLoader.GetDouble(35255);
                 } break;
 
             case GraphicsControlViewMode.ParallelModel:
@@ -180,9 +180,9 @@ namespace Fenrivia.Graphics3D {
             switch (this.ViewMode) {
             case GraphicsControlViewMode.ParallelView:
             case GraphicsControlViewMode.PerspectiveView: {
-                    ((ParallelViewSettings)this.Orientation).RotationX = Graphics3DManifestLoader.GetDouble(35287);
+                        Orientation.RotationX = Graphics3DManifestLoader.GetDouble(35287);
                     this.Orientation.RotationY = Graphics3DManifestLoader.GetDouble(35295);
-                    ((ParallelViewSettings)this.Orientation).RotationZ = Graphics3DManifestLoader.GetDouble(35303);
+                        Orientation.RotationZ = Graphics3DManifestLoader.GetDouble(35303);
                 } break;
 
             case GraphicsControlViewMode.ParallelModel:
@@ -492,9 +492,9 @@ namespace Fenrivia.Graphics3D {
                     // and a factor of 0.5, outboard is 1.
                     double outboard = width * Graphics3DManifestLoader.GetDouble(35731);
                     double left = Graphics3DManifestLoader.GetDouble(35739);
-                    double right = (double)this.Width;
+                    double right = Width;
                     double bottom = Graphics3DManifestLoader.GetDouble(35747);
-                    double top = (double)this.Height;
+                    double top = Height;
                     GLRender.BeginPrimitive((GLRender.PrimitiveMode)Graphics3DManifestLoader.GetInt32(35755));
                     // The vertices form four pairs. The first two pairs span the full width, at
                     // the bottom and top edges. The last two pairs span the full height, at the

@@ -194,7 +194,7 @@ namespace Fenrivia.Graphics3D {
 						if(rubberLine==null) {
 							Line anchorLine=new Line(worldPoint,worldPoint);
 							anchorLine.Name =RubberLineName;
-							AddEntityWithWorldCoordinateSystem((IEntity)anchorLine);
+							AddEntityWithWorldCoordinateSystem(anchorLine);
 							anchorLine.Visible=false;
 							Line screenLine=new Line();
 							screenLine.Name =RubberLineName;
@@ -235,7 +235,7 @@ namespace Fenrivia.Graphics3D {
 						if(rubberLine==null) {
 							Line anchorLine=new Line(worldPoint,worldPoint);
 							anchorLine.Name =RubberLineName;
-							AddEntityWithWorldCoordinateSystem((IEntity)anchorLine);
+							AddEntityWithWorldCoordinateSystem(anchorLine);
 							anchorLine.Visible=false;
 							Line screenLine=new Line();
 							screenLine.Name =RubberLineName;

@@ -334,7 +334,7 @@ namespace Fenrivia.Graphics3D
             // ratio divide by zero.
             if (Height != Consts.ZERO)
             {
-                glu.Perspective(FieldOfView, (double)Width / (double)Height, NearClip, FarClip);
+                glu.Perspective(FieldOfView, Width / (double)Height, NearClip, FarClip);
             }
         }
 

@@ -345,7 +345,7 @@ namespace Fenrivia.Graphics3D
             FieldOfView = 35f;
             // Tangent of half the field of view in radians: FieldOfView * pi / 360. For the
             // default 35 degrees that is tan(17.5°), about 0.315.
-            FovTangent = (float)Math.Tan((double)FieldOfView * 3.1415926535897931 / 360.0);
+            FovTangent = (float)Math.Tan(FieldOfView * 3.1415926535897931 / 360.0);
             ModelBounds = new Cube(-1.5, 1.5, -1.5, 1.5, -1.5, 1.5);
             IsOrthographic = false;
             ScreenOrigin = new Point(0, 0);

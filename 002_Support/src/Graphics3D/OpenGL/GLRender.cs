@@ -423,7 +423,7 @@ namespace Graphics3D.OpenGL
 		static internal void SetClearColor(WinColor clr)
 		{
 			// Alpha is always 1 here, whatever the colour's own alpha.
-			GlApi.ClearColor((float)clr.R / (float)255, (float)clr.G / (float)255, (float)clr.B / (float)255, (float)(1));
+			GlApi.ClearColor(clr.R / (float)255, clr.G / (float)255, clr.B / (float)255, 1);
 		}
 
 		static internal void SetGlCapabilityEnabled(int item, bool state)
@@ -957,7 +957,7 @@ namespace Graphics3D.OpenGL
 
 		static internal void UploadTexture1D(int level, TextureInternalFormat components, int width, bool border, PixelFormat format, ScalarType type, Array data)
 		{
-			GlApi.TexImage1D(GlApi.GL_TEXTURE_1D, (int)level, (int)components, width, border ? GlApi.GL_TRUE : GlApi.GL_FALSE, (int)format, (int)type, data);
+			GlApi.TexImage1D(GlApi.GL_TEXTURE_1D, level, (int)components, width, border ? GlApi.GL_TRUE : GlApi.GL_FALSE, (int)format, (int)type, data);
 		} 
 
 		static internal void SetClientStateEnabled(ClientArrayKind c, bool enabled)
@@ -972,9 +972,9 @@ namespace Graphics3D.OpenGL
 		static internal void SetVertexPointer(byte size, ScalarType type, Array array, int index)
 		{
 			if (array != null)
-				GlApi.VertexPointer((int)size, (int)type, 0, array);
+				GlApi.VertexPointer(size, (int)type, 0, array);
 			else
-				GlApi.VertexPointer((int)size, (int)type, 0, IntPtr.Zero);
+				GlApi.VertexPointer(size, (int)type, 0, IntPtr.Zero);
 		}
 
 		static internal void SetNormalPointer(ScalarType type, Array array, int index)
@@ -1187,12 +1187,12 @@ namespace Graphics3D.OpenGL
 			i = Math.Max(0, Math.Min(i, slices * 2));
 			j = Math.Max(0, Math.Min(j, slices));
 
-			double d = (double)slices;
+			double d = slices;
 			// u runs from 0 to 1 as i goes 0..2*slices, which gives a full turn in longitude, and
 			// v runs 0..1 from pole to pole. For example, slices 8, i 8 and j 4 give tx = pi and
 			// ty = pi/2, so the point is (-1, 0, 0).
-			double u = (double)i / d * 0.5;
-			double v = (double)j / d;
+			double u = i / d * 0.5;
+			double v = j / d;
 			double tx = 2 * Math.PI * u;
 			double ty = Math.PI * v;
 			double cy = -Math.Cos(ty);
@@ -1428,7 +1428,7 @@ namespace Graphics3D.OpenGL
 					GLYPHMETRICSFLOAT[] gmfs = new GLYPHMETRICSFLOAT[128];
 					for (int i = 0; i < text.Length; ++i)
 					{
-						if (wgl.UseFontOutlinesW(viewer.Container.h_dc, ((int)text[i]), 1, ((int)base_list), 10.0f, 0.5f, 0, gmfs) == 1)
+						if (wgl.UseFontOutlinesW(viewer.Container.h_dc, text[i], 1, ((int)base_list), 10.0f, 0.5f, 0, gmfs) == 1)
 						{
 							GlApi.CallList(base_list);
 						}
@@ -1871,7 +1871,7 @@ namespace Graphics3D.OpenGL
 			else if (image.Width <= 0 || image.Height <= 0) return null;
 			int i = 0;
 
-			i = (int)(image.Width * 4 * image.Height);
+			i = image.Width * 4 * image.Height;
 			byte[] data = new byte[i];
 			bool result = CopyBitmapToBytes(image, data);
 			if (!result) return null;
@@ -1969,7 +1969,7 @@ namespace Graphics3D.OpenGL
 					if (jpegEncoder != null)
 					{
 						EncoderParameters encoderParameters = new EncoderParameters(1);
-						EncoderParameter qualityParam = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)talitY);
+						EncoderParameter qualityParam = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, talitY);
 						encoderParameters.Param[0] = qualityParam;
 
 						image.Save(pFileName, jpegEncoder, encoderParameters);

@@ -72,7 +72,7 @@ namespace Fenrivia.Graphics3D.Base
 
 		public override int GetHashCode()
 		{
-			return (int)this.UnitNormal.GetHashCode();
+			return this.UnitNormal.GetHashCode();
 		}
 
 		/// <summary>Get the unit normal from a dip angle.</summary>

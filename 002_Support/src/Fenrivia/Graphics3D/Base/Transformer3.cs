@@ -107,12 +107,12 @@ namespace Fenrivia.Graphics3D.Base
 			double rotAngleInX, double rotAngleInY,double rotAngleInZ,
 			double dx, double dy, double dz)
 		{
-			double ctx = Math.Cos(((double)rotAngleInX*Math.PI)/((double)180));
-			double stx = Math.Sin(((double)rotAngleInX*Math.PI)/((double)180));
-			double cty = Math.Cos(((double)rotAngleInY*Math.PI)/((double)180));
-			double sty = Math.Sin(((double)rotAngleInY*Math.PI)/((double)180));
-			double ctz = Math.Cos(((double)rotAngleInZ*Math.PI)/((double)180));
-			double stz = Math.Sin(((double)rotAngleInZ*Math.PI)/((double)180));
+			double ctx = Math.Cos(((double)rotAngleInX*Math.PI)/ 180);
+			double stx = Math.Sin(((double)rotAngleInX*Math.PI)/ 180);
+			double cty = Math.Cos(((double)rotAngleInY*Math.PI)/ 180);
+			double sty = Math.Sin(((double)rotAngleInY*Math.PI)/ 180);
+			double ctz = Math.Cos(((double)rotAngleInZ*Math.PI)/ 180);
+			double stz = Math.Sin(((double)rotAngleInZ*Math.PI)/ 180);
 
 			double g = ctx*sty;
 			double h = stx*sty;

@@ -53,8 +53,8 @@ namespace Fenrivia.Graphics3D.Base
 		/// <param name="y">Y element.</param>
 		public Vector2f(float x, float y)
 		{
-			m_x = (float)x;
-			m_y = (float)y;
+			m_x = x;
+			m_y = y;
 		}
 
 		/// <summary>

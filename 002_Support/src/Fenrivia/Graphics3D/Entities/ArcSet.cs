@@ -257,7 +257,7 @@ namespace Fenrivia.Graphics3D.Entities
             {
                 // Copies every field, including direction and chordalError, so the copy
                 // tessellates identically. A null source throws NullReferenceException.
-                Arc s = source as Arc;
+                Arc s = source;
                 this.color = s.color;
                 center = s.center;
                 radius = s.radius;
@@ -822,7 +822,7 @@ namespace Fenrivia.Graphics3D.Entities
                     previous = current;
                     EventHandler newDel = (EventHandler)System.Delegate.Combine(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(ref this.onTriggersInvalidate, newDel, previous);
-                } while ((System.Object)current != (System.Object)previous);
+                } while (current != (System.Object)previous);
             }
 
             remove
@@ -835,7 +835,7 @@ namespace Fenrivia.Graphics3D.Entities
                     previous = current;
                     EventHandler newDel = (EventHandler)System.Delegate.Remove(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(ref this.onTriggersInvalidate, newDel, previous);
-                } while ((System.Object)current != (System.Object)previous);
+                } while (current != (System.Object)previous);
             }
         }
         /// <summary>
@@ -853,7 +853,7 @@ namespace Fenrivia.Graphics3D.Entities
                     previous = current;
                     EventHandler newDel = (EventHandler)System.Delegate.Combine(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(ref this.onTriggersUpdateView, newDel, previous);
-                } while ((System.Object)current != (System.Object)previous);
+                } while (current != (System.Object)previous);
             }
 
             remove
@@ -866,7 +866,7 @@ namespace Fenrivia.Graphics3D.Entities
                     previous = current;
                     EventHandler newDel = (EventHandler)System.Delegate.Remove(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(ref this.onTriggersUpdateView, newDel, previous);
-                } while ((System.Object)current != (System.Object)previous);
+                } while (current != (System.Object)previous);
             }
         }
 
@@ -1108,7 +1108,7 @@ namespace Fenrivia.Graphics3D.Entities
                     previous = current;
                     EventHandler newDel = (EventHandler)System.Delegate.Combine(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(ref this.onNameChanged, newDel, previous);
-                } while ((System.Object)current != (System.Object)previous);
+                } while (current != (System.Object)previous);
             }
 
             remove
@@ -1121,7 +1121,7 @@ namespace Fenrivia.Graphics3D.Entities
                     previous = current;
                     EventHandler newDel = (EventHandler)System.Delegate.Remove(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(ref this.onNameChanged, newDel, previous);
-                } while ((System.Object)current != (System.Object)previous);
+                } while (current != (System.Object)previous);
             }
         }
 
@@ -1140,7 +1140,7 @@ namespace Fenrivia.Graphics3D.Entities
                     previous = current;
                     EventHandler newDel = (EventHandler)System.Delegate.Combine(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(ref this.onPropertyValueChanged, newDel, previous);
-                } while ((System.Object)current != (System.Object)previous);
+                } while (current != (System.Object)previous);
             }
 
             remove
@@ -1153,7 +1153,7 @@ namespace Fenrivia.Graphics3D.Entities
                     previous = current;
                     EventHandler newDel = (EventHandler)System.Delegate.Remove(previous, value);
                     current = System.Threading.Interlocked.CompareExchange(ref this.onPropertyValueChanged, newDel, previous);
-                } while ((System.Object)current != (System.Object)previous);
+                } while (current != (System.Object)previous);
             }
         }
         #endregion

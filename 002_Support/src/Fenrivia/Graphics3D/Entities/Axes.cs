@@ -283,7 +283,7 @@ namespace Fenrivia.Graphics3D.Entities
 			GlApi.PopMatrix();
 
 			GlApi.PushMatrix();
-			GlApi.Translatef((float)AxisLength, (float)0, (float)0);
+			GlApi.Translatef((float)AxisLength, 0, 0);
 			GlApi.Rotatef(-90, -3, -1, 0);
 			glu.Cylinder(Quadric, ShaftRadius, 0, dist, 6, 10);
 			GlApi.PopMatrix();
@@ -291,7 +291,7 @@ namespace Fenrivia.Graphics3D.Entities
 			GlApi.PushMatrix();
 			// Texturing is turned off while the label is drawn, then turned back on.
 			GlApi.Disable(GlApi.GL_TEXTURE_2D);
-			GlApi.Translatef(d, (float)0, (float)0);
+			GlApi.Translatef(d, 0, 0);
 			GlApi.Rotatef(-90, -3, -1, 0);
 			GLRender.DrawGlText(viewer, new Vector3f(0, 0, 0), label, GLRender.ScaleFontToSize(counter.Size(), LabelAttribute.Font), false);
 			GlApi.Enable(GlApi.GL_TEXTURE_2D);
@@ -441,10 +441,10 @@ namespace Fenrivia.Graphics3D.Entities
 			default:
 				// yrot is converted at 360/255 degrees per unit, then 360° is added. Top and
 				// Bottom views skip this rotation.
-				GlApi.Rotatef((float)viewport.yrot * 360 / 255 + (float)360.0, (float)0, (float)1, (float)0);
+				GlApi.Rotatef((float)viewport.yrot * 360 / 255 + (float)360.0, 0, 1, 0);
 				break;
 			}
-			PolygonMesh.DrawSelf(viewport, (byte)1, 100, true);
+			PolygonMesh.DrawSelf(viewport, 1, 100, true);
 
 			// With a BackgroundType of 0, the letters use the inverse of the solid background
 			// colour so they stay readable.

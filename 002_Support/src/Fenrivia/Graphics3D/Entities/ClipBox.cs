@@ -548,8 +548,8 @@ namespace Fenrivia.Graphics3D.Entities
         {
             // Screen position where the drag started. Resize, slide and move measure from here;
             // rotate advances it on each move event.
-            m_startPoint[0] = (float)e.X;
-            m_startPoint[1] = (float)e.Y;
+            m_startPoint[0] = e.X;
+            m_startPoint[1] = e.Y;
 
             m_pickedID = 32;
             int systemID = -1;
@@ -756,8 +756,8 @@ namespace Fenrivia.Graphics3D.Entities
             if (this.m_action == actionType.Slide)
             {
                 Vector3 normal = ((Quad)this.Children[this.m_pickedID]).Normal;
-                this.m_endPoint[0] = (float)e.X;
-                this.m_endPoint[1] = (float)e.Y;
+                this.m_endPoint[0] = e.X;
+                this.m_endPoint[1] = e.Y;
                 Vector3 point3 = this.GetCurrentCenter();
                 Vector3 point4 = GLRender.ProjectToWindow(viewer, point3);
                 Point point = new Point();
@@ -869,8 +869,8 @@ namespace Fenrivia.Graphics3D.Entities
             }
             if (this.m_action == actionType.Move)
             {
-                this.m_endPoint[0] = (float)e.X;
-                this.m_endPoint[1] = (float)e.Y;
+                this.m_endPoint[0] = e.X;
+                this.m_endPoint[1] = e.Y;
                 // The ray is intersected with the plane of the picked face. Both mouse points are
                 // then unprojected at that hit point's screen depth, so the box follows the cursor
                 // in that plane.

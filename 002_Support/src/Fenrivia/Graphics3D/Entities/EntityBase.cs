@@ -587,9 +587,9 @@ namespace Fenrivia.Graphics3D.Entities
             // id.
             while (i < list_global.Count)
             {
-                uint val_global = (uint)list_global[i];
+                uint val_global = list_global[i];
                 if (IsPickInRange(val_global))    // 自分の子孫が持つインデックスか
-                    list_local.Add((uint)val_global - FirstPick);    // 自オブジェクトからみたローカル名に変換して追加する
+                    list_local.Add(val_global - FirstPick);    // 自オブジェクトからみたローカル名に変換して追加する
                 i++;
             }
 

@@ -113,7 +113,7 @@ namespace Fenrivia.Graphics3D.Entities
             
             // Write order must match Restore: position, colour, point attribute data, then the
             // footer.
-            SaveBlock block = new SaveBlock(bw, (uint)Tag.POINT, Constants.SERVICE_PACKET_POINT);
+            SaveBlock block = new SaveBlock(bw, Tag.POINT, Constants.SERVICE_PACKET_POINT);
             pointPosition.Save(bw);
             GBinaryWriter.Write(pointColor, bw);
             // Saves through kuv but Restore reads back through PointAttribute. Both must refer to
@@ -131,7 +131,7 @@ namespace Fenrivia.Graphics3D.Entities
         {
             base.Restore(br);
             
-            RestoreBlock block = new RestoreBlock(br, (uint)Tag.POINT, Constants.SERVICE_PACKET_POINT);
+            RestoreBlock block = new RestoreBlock(br, Tag.POINT, Constants.SERVICE_PACKET_POINT);
 
             // The position is restored into the field directly, so no update event fires.
             pointPosition.Restore(br);

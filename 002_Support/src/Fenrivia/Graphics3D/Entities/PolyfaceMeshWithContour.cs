@@ -111,7 +111,7 @@ namespace Fenrivia.Graphics3D.Entities
 				{
 					// The value array is indexed by vertex, as is the vertex array, so AddVertex
 					// must keep both the same length.
-					displayPolygonsWithContour.AddVertex(vertexArray.Array[(int)(v[j])], colorArray[(int)(c[j])], valueArray.Array[(int)(v[j])]);
+					displayPolygonsWithContour.AddVertex(vertexArray.Array[v[j]], colorArray[c[j]], valueArray.Array[v[j]]);
 				}
 				// Each face is closed as one display object, so a pick gives its face index.
 				int id = displayPolygonsWithContour.MarkObject();

@@ -50,7 +50,7 @@ namespace Fenrivia.Graphics3D.Entities
 					{
 						// In vertex-colour mode the colour index comes from faceColorIndices, one
 						// row per face and one column per corner, not from faceColorArray.
-						polys.AddVertex(vertexArray.Array[(int) v[j]], colorArray[(int) (faceColorIndices[i, j])]);
+						polys.AddVertex(vertexArray.Array[v[j]], colorArray[faceColorIndices[i, j]]);
 					}
                     // MarkObject is called once per face, after all its corners, so each polygon
                     // closes with SingleColor.
@@ -65,7 +65,7 @@ namespace Fenrivia.Graphics3D.Entities
 					int[] c = faceColorArray.Array[i];
 					for (int j = 0; j < v.Length; j++)
 					{
-						polys.AddVertex(vertexArray.Array[(int) v[j]],  colorArray[(int) c[j]]);
+						polys.AddVertex(vertexArray.Array[v[j]],  colorArray[c[j]]);
 					}
 					polys.MarkObject(SingleColor);
 				}

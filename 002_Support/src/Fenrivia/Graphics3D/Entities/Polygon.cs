@@ -194,7 +194,7 @@ namespace Fenrivia.Graphics3D.Entities
 		public override void Save(BinaryWriter bw)
 		{
 			base.Save(bw);
-			SaveBlock block = new SaveBlock(bw, (uint)0x00000000, "Geometry.Entities.Polygon");
+			SaveBlock block = new SaveBlock(bw, 0x00000000, "Geometry.Entities.Polygon");
 
 			m_normal.Save(bw);
 			GBinaryWriter.Write(this.polygonColor, bw);
@@ -218,7 +218,7 @@ namespace Fenrivia.Graphics3D.Entities
 		public override void Restore(BinaryReader br)
 		{
 			base.Restore(br);
-			RestoreBlock block = new RestoreBlock(br, (uint)0x00000000, "Geometry.Entities.Polygon");
+			RestoreBlock block = new RestoreBlock(br, 0x00000000, "Geometry.Entities.Polygon");
 
 			// Fields must be read in the same order Save writes them: normal, colour, count,
 			// vertices, attributes.
@@ -524,7 +524,7 @@ namespace Fenrivia.Graphics3D.Entities
 		public override void Save(BinaryWriter bw)
 		{
 			base.Save(bw);
-			SaveBlock block = new SaveBlock(bw, (uint)0x00000000, "Geometry.Entities.Triangle");
+			SaveBlock block = new SaveBlock(bw, 0x00000000, "Geometry.Entities.Triangle");
 			block.SaveFooter(bw);
 		}
 
@@ -535,7 +535,7 @@ namespace Fenrivia.Graphics3D.Entities
 		public override void Restore(BinaryReader br)
 		{
 			base.Restore(br);
-			RestoreBlock block = new RestoreBlock(br, (uint)0x00000000, "Geometry.Entities.Triangle");
+			RestoreBlock block = new RestoreBlock(br, 0x00000000, "Geometry.Entities.Triangle");
 			// Restoring appends to the three vertices the constructor already made. Removing the
 			// first three drops the defaults so that only the restored vertices remain.
 			this.vertexArray.RemoveRange(0, 3);

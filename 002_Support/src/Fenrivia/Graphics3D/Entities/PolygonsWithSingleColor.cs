@@ -80,7 +80,7 @@ namespace Fenrivia.Graphics3D.Entities
 		public override void Save(BinaryWriter bw)
 		{
 			base.Save(bw);
-			SaveBlock block = new SaveBlock(bw, (uint)0x00000000, "Geometry.Entities.PolygonsWithSingleColor");
+			SaveBlock block = new SaveBlock(bw, 0x00000000, "Geometry.Entities.PolygonsWithSingleColor");
 
 			// Only the colour is written here, after the base block, and Restore reads it back in
 			// the same place.
@@ -95,7 +95,7 @@ namespace Fenrivia.Graphics3D.Entities
 		public override void Restore(BinaryReader br)
 		{
 			base.Restore(br);
-			RestoreBlock block = new RestoreBlock(br, (uint)0x00000000, "Geometry.Entities.PolygonsWithSingleColor");
+			RestoreBlock block = new RestoreBlock(br, 0x00000000, "Geometry.Entities.PolygonsWithSingleColor");
 			this.singleColor = GBinaryReader.ReadColor(br);
 			block.RestoreFooter(br);
 		}

@@ -269,7 +269,7 @@ namespace Fenrivia.Graphics3D.Entities
 		public override void Save(BinaryWriter bw)
 		{
 			base.Save(bw);
-			SaveBlock block = new SaveBlock(bw, (uint)0x00000000, "Geometry.Entities.PolygonsWithTexture");
+			SaveBlock block = new SaveBlock(bw, 0x00000000, "Geometry.Entities.PolygonsWithTexture");
 
 			origin.Save(bw);
 			directionX.Save(bw);
@@ -293,7 +293,7 @@ namespace Fenrivia.Graphics3D.Entities
 		public override void Restore(BinaryReader br)
 		{
 			base.Restore(br);
-			RestoreBlock block = new RestoreBlock(br, (uint)0x00000000, "Geometry.Entities.PolygonsWithTexture");
+			RestoreBlock block = new RestoreBlock(br, 0x00000000, "Geometry.Entities.PolygonsWithTexture");
 			this.origin.Restore(br);
 			this.directionX.Restore(br);
 			this.directionY.Restore(br);

@@ -69,7 +69,7 @@ namespace Fenrivia.Graphics3D.Entities {
 
 				// The value is clamped into the limits before scaling. Equal limits make the
 				// divisor zero. Example: 30 segments, limits 0..100, value 50 gives extent 15.
-				float value = (float)Math.Min(maximumValue, Math.Max(Value, Minimum));
+				float value = Math.Min(maximumValue, Math.Max(Value, Minimum));
 				int extent = (int)(numSegments * (value - minimumValue) / (maximumValue - minimumValue));
 				GLRender.SetCapabilityEnabled(GLRender.Capability.Lighting, false);
 				GLRender.SetPolygonMode(GLRender.PolygonFace.FrontAndBack, GLRender.PolygonFillMode.Fill);

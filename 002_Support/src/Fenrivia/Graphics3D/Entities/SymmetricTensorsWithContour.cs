@@ -230,7 +230,7 @@ namespace Fenrivia.Graphics3D.Entities
             
             // Write order must match Restore exactly: count, then position and tensor pairs, then
             // contour flag, colour mode and scale data, then the footer.
-            SaveBlock block = new SaveBlock(bw, (uint)Tag.SYMMETRIC_TENSORS, Constants.SERVICE_PACKET_SYMMETRIC_TENSORS);
+            SaveBlock block = new SaveBlock(bw, Tag.SYMMETRIC_TENSORS, Constants.SERVICE_PACKET_SYMMETRIC_TENSORS);
             // The count comes from positions alone. Saving assumes the tensors array is at least
             // as long.
             bw.Write(positions.Count);
@@ -253,7 +253,7 @@ namespace Fenrivia.Graphics3D.Entities
         {
             base.Restore(br);
 
-            RestoreBlock block = new RestoreBlock(br, (uint)Tag.SYMMETRIC_TENSORS, Constants.SERVICE_PACKET_SYMMETRIC_TENSORS);
+            RestoreBlock block = new RestoreBlock(br, Tag.SYMMETRIC_TENSORS, Constants.SERVICE_PACKET_SYMMETRIC_TENSORS);
 
             // Items are appended, not replaced, so restoring into a container that already holds
             // data adds to it. Call Clear first for an exact load.

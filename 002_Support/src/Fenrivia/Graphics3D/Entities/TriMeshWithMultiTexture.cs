@@ -341,7 +341,7 @@ namespace Fenrivia.Graphics3D.Entities
                 }
                 papaObjectTable.Add(face);
             }
-            ((EntityBase)this).NeedsUpdate = false;
+            this.NeedsUpdate = false;
         }
         public override List<string> Query(Viewport viewer, Point win, int localPick)
         {

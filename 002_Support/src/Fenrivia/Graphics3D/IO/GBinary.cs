@@ -102,7 +102,7 @@ namespace Fenrivia.Graphics3D.IO
                 bw.Write(objList.Count);
                 foreach (Object obj in objList)
                 {
-                    bw.Write(((Object)obj).GetType().FullName);
+                    bw.Write(obj.GetType().FullName);
                     obj.Save(bw);
                 }
             }

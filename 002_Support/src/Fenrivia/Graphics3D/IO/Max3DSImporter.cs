@@ -243,7 +243,7 @@ namespace Fenrivia.Graphics3D.IO
                     switch (chunk.ChunkId)
                     {
                         case MainChunkId:
-                            ParseTopLevelChunks(objects, materials, fileEnd, filePos, (long)chunk.ChunkLength, reader);
+                            ParseTopLevelChunks(objects, materials, fileEnd, filePos, chunk.ChunkLength, reader);
                             break;
                         default:
                             reader.BaseStream.Seek(filePos + chunk.ChunkLength, SeekOrigin.Begin);
@@ -286,7 +286,7 @@ namespace Fenrivia.Graphics3D.IO
                         uint version = reader.ReadUInt32();
                         break;
                     case EditChunkId:
-                        ParseEditorChunks(objects, materials, fileEnd, currentPos, (long)chunk.ChunkLength, reader);
+                        ParseEditorChunks(objects, materials, fileEnd, currentPos, chunk.ChunkLength, reader);
                         break;
                     case NamedObjectChunkId:
                         string str = readString(reader);
@@ -313,7 +313,7 @@ namespace Fenrivia.Graphics3D.IO
                 switch (chunk.ChunkId)
                 {
                     case TriMeshChunkId:
-                        ParseTriMeshChunks(objects, materials, fileEnd, reader, currentPos, (long)chunk.ChunkLength, name);
+                        ParseTriMeshChunks(objects, materials, fileEnd, reader, currentPos, chunk.ChunkLength, name);
                         break;
                     default:
                         reader.BaseStream.Seek(currentPos + chunk.ChunkLength, SeekOrigin.Begin);
@@ -340,10 +340,10 @@ namespace Fenrivia.Graphics3D.IO
                         uint version = reader.ReadUInt32();
                         break;
                     case NamedObjectChunkId:
-                        ParseNamedObject(objects, materials, fileEnd, currentPos, (long)chunk.ChunkLength, reader);
+                        ParseNamedObject(objects, materials, fileEnd, currentPos, chunk.ChunkLength, reader);
                         break;
                     case KeyframeChunkId:
-                        ParseMaterialChunks(materials, fileEnd, currentPos, (long)chunk.ChunkLength, reader);
+                        ParseMaterialChunks(materials, fileEnd, currentPos, chunk.ChunkLength, reader);
                         break;
                     default:
                         reader.BaseStream.Seek(currentPos + chunk.ChunkLength, SeekOrigin.Begin);
@@ -516,7 +516,7 @@ namespace Fenrivia.Graphics3D.IO
                         material.Shininess = (float)val / 255.0f;
                         break;
                     case ReflectionMapChunkId:
-                        ParseTextureMap(material, fileEnd, currentPos, (long)chunk.ChunkLength, reader);
+                        ParseTextureMap(material, fileEnd, currentPos, chunk.ChunkLength, reader);
                         break;
                     default:
                         reader.BaseStream.Seek(currentPos + chunk.ChunkLength, SeekOrigin.Begin);
@@ -572,7 +572,7 @@ namespace Fenrivia.Graphics3D.IO
                         material.Shininess = (float)val / 255.0f;
                         break;
                     case ReflectionMapChunkId:
-                        ParseTextureMap(material, fileEnd, currentPos, (long)chunk.ChunkLength, reader);
+                        ParseTextureMap(material, fileEnd, currentPos, chunk.ChunkLength, reader);
                         break;
                     default:
                         reader.BaseStream.Seek(currentPos + chunk.ChunkLength, SeekOrigin.Begin);

@@ -90,7 +90,7 @@ namespace Fenrivia.Graphics3D.IO
                 TR.Close();
 
                 //２周目のファイル読込（頂点Setとポリゴンなど）
-                TR = new StreamReader((Stream)File.Open(fileName, FileMode.Open));
+                TR = new StreamReader(File.Open(fileName, FileMode.Open));
                 while ((vVal = TR.Peek()) != -1)
                 {
                     char ch = (char)vVal;
@@ -269,9 +269,9 @@ namespace Fenrivia.Graphics3D.IO
             // to 0–255. For example, 0.5 gives 127 because the cast truncates. A component above 1
             // makes FromArgb throw.
             Color color = Color.FromArgb(255,
-                                        (int)(inOutMtl.AmbientColor[0] * (float)255),
-                                        (int)(inOutMtl.AmbientColor[1] * (float)255),
-                                        (int)(inOutMtl.AmbientColor[2] * (float)255));
+                                        (int)(inOutMtl.AmbientColor[0] * 255),
+                                        (int)(inOutMtl.AmbientColor[1] * 255),
+                                        (int)(inOutMtl.AmbientColor[2] * 255));
 
             a.Color = color;
 

@@ -48,16 +48,16 @@ namespace Fenrivia.Graphics3D.Utilities
 
 			// setup the light
 			float[] l_Ambient = new float[Graphics3DManifestLoader.hyd(120477)];
-			Graphics3DManifestLoader.hyd((System.Array) l_Ambient, 120481);
+			Graphics3DManifestLoader.hyd(l_Ambient, 120481);
 			m_Ambient = l_Ambient;
 			float[] l_Diffuse = new float[Graphics3DManifestLoader.hyd(120498)];
-			Graphics3DManifestLoader.hyd((System.Array) l_Diffuse, 120502);
+			Graphics3DManifestLoader.hyd(l_Diffuse, 120502);
 			diffuseColors = l_Diffuse;
 			float[] l_Specular = new float[Graphics3DManifestLoader.hyd(120519)];
-			Graphics3DManifestLoader.hyd((System.Array) l_Specular, 120523);
+			Graphics3DManifestLoader.hyd(l_Specular, 120523);
 			specularColors = l_Specular;
 			float[] l_Position = new float[Graphics3DManifestLoader.hyd(120540)];
-			Graphics3DManifestLoader.hyd((System.Array) l_Position, 120544);
+			Graphics3DManifestLoader.hyd(l_Position, 120544);
 			positionVector = l_Position;
 			float[] l_Direction = new float[Graphics3DManifestLoader.hyd(120557)];
 			l_Direction[Graphics3DManifestLoader.hyd(120561)] = Graphics3DManifestLoader.xgh(120565);

@@ -95,7 +95,7 @@ namespace Fenrivia.Graphics3D.Professional.Display {
             if (lineSettings != null) {                
                 // The line attribute may consume depth values, so its result replaces the base
                 // value before any vertices are submitted.
-                depthValue = (uint)lineSettings.Render(viewer, layer, depthValue,false);                
+                depthValue = lineSettings.Render(viewer, layer, depthValue, false);                
             }
 
 

@@ -52,7 +52,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             // Clear runs before the base copy so the draw flags are reset rather than carried over
             // from this object's old contents.
             Clear();
-            base.Copy((IObject)(source));
+            base.Copy(source);
             DisplayBasePolygons source2 = (DisplayBasePolygons)(source);
             this.WindingFlipped = source2.WindingFlipped;
             
@@ -305,7 +305,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 {
                     GLRender.SetCapabilityEnabled(GLRender.Capability.CullFace, false);
                 }
-                uint nPickWireframe = Attributes.Wireframe.Render(viewer, (byte)GLRender.PP_NORMAL_RENDER_INTENSITY_LEVEL, nPick, false);
+                uint nPickWireframe = Attributes.Wireframe.Render(viewer, GLRender.PP_NORMAL_RENDER_INTENSITY_LEVEL, nPick, false);
                 DrawObjectsSimple(viewer);
             }
 
@@ -327,7 +327,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 }
 
                 
-                uint nPickVertex = Attributes.Vertex.Render(viewer, (byte)GLRender.PP_NORMAL_RENDER_INTENSITY_LEVEL, nPick, false);
+                uint nPickVertex = Attributes.Vertex.Render(viewer, GLRender.PP_NORMAL_RENDER_INTENSITY_LEVEL, nPick, false);
                 
                 DrawObjectsSimple(viewer);
             }

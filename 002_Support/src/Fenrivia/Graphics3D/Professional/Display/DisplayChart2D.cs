@@ -406,7 +406,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			Transform.Offset.Y = (PlotBottom * yq - PlotTop * yp) / (yq - yp);
 
 			GLRender.SetColorWithAlpha(Frame.FrameColor, order);
-			GLRender.SetLineWidth((double)Frame.LineWidth);
+			GLRender.SetLineWidth(Frame.LineWidth);
 			GLRender.BeginPrimitive((GLRender.PrimitiveMode)C.hyd(8155));
 			GLRender.SubmitVertexXYZ(PlotLeft, PlotTop, ol);
 			GLRender.SubmitVertexXYZ(PlotLeft, PlotBottom, ol);
@@ -577,7 +577,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			}
 
 			GLRender.SetColorWithAlpha(Frame.FrameColor, order);
-			GLRender.SetLineWidth((double)Frame.LineWidth);
+			GLRender.SetLineWidth(Frame.LineWidth);
 
 			if (s1.Length > C.hyd(8443))
 			{
@@ -586,7 +586,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 					float ax = (float)(PlotRight + PlotLeft - ryf.GetStringWidth(s1)) / C.xgh(8447);
 					float ay = (float)(PlotBottom - yh - xh - ryf.LineHeight * C.xgi(8451));
 
-					GLRender.RenderText(viewer, new Vector3((double)ax, (double)ay, ol), C.xgi(8459), (double)ryf.LineHeight, s1, yf);
+					GLRender.RenderText(viewer, new Vector3((double)ax, (double)ay, ol), C.xgi(8459), ryf.LineHeight, s1, yf);
 				}
 			}
 
@@ -597,7 +597,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 					float bxp = ryf.LineHeight;
 					float byp = (float)(PlotTop + PlotBottom - ryf.GetStringWidth(s2)) / C.xgh(8471);
 
-					GLRender.RenderText(viewer, new Vector3((double)bxp, (double)byp, ol), C.xgi(8475), (double)ryf.LineHeight, s2, yf);
+					GLRender.RenderText(viewer, new Vector3((double)bxp, (double)byp, ol), C.xgi(8475), ryf.LineHeight, s2, yf);
 				}
 			}
 

@@ -131,7 +131,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				if (i == pick)
 				{
 					int pt = System.Environment.TickCount - time;
-					double esti = pt * ((double)GetObjectCount() / (double)pick) / 1000.0;
+					double esti = pt * (GetObjectCount() / (double)pick) / 1000.0;
 					if (esti > renderTimeLimit && contourPhase == 0 &&  c == 0)
 					{
 						contourPhase = 2;

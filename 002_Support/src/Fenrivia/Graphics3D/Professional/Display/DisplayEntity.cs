@@ -208,7 +208,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                                         // The bitmap here comes from the viewport's
                                         // BackgroundImage, while the test above checks the
                                         // container's image.
-                                        this.sphereEnvironmentTexture.Bitmap = (Bitmap)viewer.BackgroundImage;
+                                        this.sphereEnvironmentTexture.Bitmap = viewer.BackgroundImage;
                                     }
                                     else
                                     {

@@ -176,7 +176,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			newSize = Math.Max(1, newSize);
 			Font fTemp = new Font(
 				font.FontFamily,
-				(float) newSize,
+                 newSize,
 				font.Style);
 
 			return fTemp;
@@ -465,7 +465,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 							{
 								// Scales the line alpha by the face opacity. For example, alpha
 								// 255 with Transparency 55 gives about 199.
-								lineAlpha = (byte) ((float) alpha * (float) (255 - polygonStyle.Transparency) / 256.0);
+								lineAlpha = (byte) (alpha * (float) (255 - polygonStyle.Transparency) / 256.0);
 
 								// lines over drawn faces are blended
 								GLRender.PushAttributes( GLRender.AttributeMask.All);
@@ -775,7 +775,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 						// style.
 						uint lineResult = polygonStyle.Wireframe.Apply( 
 							view,
-							(byte) 0xff,
+                             0xff,
 							pickIndex,
 							true );
 
@@ -820,7 +820,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 						GLRender.SetCapabilityEnabled( GLRender.Capability.PointSmooth, true);
 						uint pointResult = polygonStyle.Vertex.Apply( 
 							view,
-							(byte) 0xff,
+                             0xff,
 							pickIndex,
 							true );
 
@@ -1369,7 +1369,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				GLRender.PolygonFillMode.Fill);
 
 			GLRender.SetColorWithAlpha(
-				m_attText.BackgroundColor, (byte) 0xff);
+				m_attText.BackgroundColor, 0xff);
 
 			GLRender.BeginPrimitive(
 				GLRender.PrimitiveMode.Quads);
@@ -1394,7 +1394,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 					GLRender.PolygonFillMode.Line);
 
 				GLRender.SetColorWithAlpha(
-					m_attText.BackgroundColor, (byte) 0xff);
+					m_attText.BackgroundColor, 0xff);
 
 				GLRender.BeginPrimitive(
 					GLRender.PrimitiveMode.Quads);
@@ -1435,7 +1435,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
 			uint lineResult = m_attText.BorderLine.Apply(
 				view,
-				(byte) 0xff,
+                 0xff,
 				0u,
 				false );
 
@@ -1669,7 +1669,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 				GlApi.Enable( 0x0DE1 );
 
 				bool valid = texture.Validate();
-				GLRender.BindTexture( (byte) 0, texture.ID );
+				GLRender.BindTexture(0, texture.ID );
 
 				GlApi.Enable( 0x0BE2 );
 				GlApi.BlendFunc( 0x0302, 0x0303 );
@@ -1802,7 +1802,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             // The block must be written as version 1 under this tag, with polygon style before
             // text style, matching the read order in Restore.
             SaveBlock sb = new SaveBlock(bw,
-                (uint) 1,
+                 1,
                 "DisplayLabels" );
 
             polygonStyle.Save( bw );
@@ -1820,7 +1820,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
             // Reads in the same order as Save. The block version and tag must match.
             RestoreBlock rb = new RestoreBlock(br,
-                (uint) 1,
+                 1,
                 "DisplayLabels" );
 
             polygonStyle.Restore( br );

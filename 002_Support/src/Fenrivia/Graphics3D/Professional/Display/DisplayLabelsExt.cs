@@ -347,7 +347,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                         {
                             // With a fill, outline alpha is reduced by the percentage in lwv. For
                             // example, alpha 200 with lwv 25 gives 150.
-                            wireAlpha = (byte)((float)alpha * (float)(100 - this.PolygonStyle.Transparency) / 100.0);
+                            wireAlpha = (byte)(alpha * (float)(100 - this.PolygonStyle.Transparency) / 100.0);
                             GLRender.PushAttributes(GLRender.AttributeMask.ColorBuffer);
                             GLRender.SetBlendFunction(GLRender.BlendSource.SrcAlpha, GLRender.BlendDestination.OneMinusSrcAlpha);
                             GLRender.SetCapabilityEnabled(GLRender.Capability.Blend, true);
@@ -946,7 +946,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             Vector3f boxUpperLeft = GLRender.ProjectPointWithDepth(viewport, new Point((int)upperLeft.X, (int)upperLeft.Y), anchor.Z + depthOffset).ToFloat();
             Vector3f boxLowerRight = GLRender.ProjectPointWithDepth(viewport, new Point((int)lowerRight.X, (int)lowerRight.Y), anchor.Z + depthOffset).ToFloat();
             GLRender.SetPolygonMode(GLRender.PolygonFace.FrontAndBack, GLRender.PolygonFillMode.Fill);
-            GLRender.SetColorWithAlpha(attribute.BackgroundColor, (byte)255);
+            GLRender.SetColorWithAlpha(attribute.BackgroundColor, 255);
             GLRender.BeginPrimitive(GLRender.PrimitiveMode.Quads);
             GLRender.SubmitVertex3fRef(ref boxLowerLeft);
             GLRender.SubmitVertex3fRef(ref boxUpperLeft);
@@ -956,7 +956,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             if (attribute.ShowBorder)
             {
                 GLRender.SetPolygonMode(GLRender.PolygonFace.FrontAndBack, GLRender.PolygonFillMode.Line);
-                GLRender.SetColorWithAlpha(attribute.BackgroundColor, (byte)255);
+                GLRender.SetColorWithAlpha(attribute.BackgroundColor, 255);
                 GLRender.BeginPrimitive(GLRender.PrimitiveMode.Quads);
                 GLRender.SubmitVertex3fRef(ref boxLowerLeft);
                 GLRender.SubmitVertex3fRef(ref boxUpperLeft);
@@ -1130,7 +1130,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 GlApi.Disable(GlApi.CULL_FACE);
                 GlApi.Enable(GlApi.TEXTURE_2D);
                 bool valid = texture.Validate();
-                GLRender.BindTexture((byte)0, texture.ID);
+                GLRender.BindTexture(0, texture.ID);
                 GlApi.Enable(GlApi.BLEND);
                 GlApi.BlendFunc(GlApi.SRC_ALPHA, GlApi.ONE_MINUS_SRC_ALPHA);
                 GLRender.SetCapabilityEnabled(GLRender.Capability.PolygonOffsetFill, true);
@@ -1207,7 +1207,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             {
                 lines = new string[] { text };
             }
-            lines = this.WrapLines(lines, viewport, attribute, (float)pixelHeight);
+            lines = this.WrapLines(lines, viewport, attribute, pixelHeight);
             int lineCount = lines.Length;
             Font font = new Font(baseFont.FontFamily, pixelHeight, baseFont.Style);
             TextMeasure measure = new TextMeasure(viewport, font);
@@ -1314,7 +1314,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 GlApi.Disable(GlApi.CULL_FACE);
                 GlApi.Enable(GlApi.TEXTURE_2D);
                 bool valid = texture.Validate();
-                GLRender.BindTexture((byte)0, texture.ID);
+                GLRender.BindTexture(0, texture.ID);
                 GlApi.Enable(GlApi.BLEND);
                 GlApi.BlendFunc(GlApi.SRC_ALPHA, GlApi.ONE_MINUS_SRC_ALPHA);
                 GLRender.SetCapabilityEnabled(GLRender.Capability.PolygonOffsetFill, true);

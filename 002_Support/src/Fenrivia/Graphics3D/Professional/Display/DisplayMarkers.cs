@@ -177,7 +177,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 case sketchMode.Never: useSketchMode = false; break;
                 // Auto only sketches above the shared limit, so with the default of 50000 a set of
                 // 50000 markers is still drawn as full shapes.
-                case sketchMode.Auto: useSketchMode &= (int)this.VertexCount > sketchThreshold; break;
+                case sketchMode.Auto: useSketchMode &= VertexCount > sketchThreshold; break;
                 case sketchMode.Normal: break;
             }
             // Point markers always go through the plain point path, whatever the sketch setting.

@@ -23,7 +23,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 		public DisplayPointsWithColorTable(bool useAliasColor)
 		{
 			colorTableDirty = false;
-			SetDotSize((ushort)PointsAttribute.DOTIMAGE_SMALL);
+			SetDotSize(PointsAttribute.DOTIMAGE_SMALL);
 			useStringColors = useAliasColor;
 			if (useStringColors)
 			{

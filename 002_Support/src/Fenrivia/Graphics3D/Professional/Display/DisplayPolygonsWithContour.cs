@@ -168,7 +168,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     uvw = 0.5 ;
                 }
 
-                uvw *= (double)Contour_Field.GetIntervals () / (double)Contour_Field.ColorCount ;
+                uvw *= Contour_Field.GetIntervals() / (double)Contour_Field.ColorCount ;
 
                 uvw += 0.5 / Contour_Field.ColorCount ;
 

@@ -99,7 +99,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                 if (index == sampleCount)
                 {
                     int elapsed = Environment.TickCount - startTicks;
-                    double estimated = elapsed * ((double)count / (double)sampleCount) / Support.Graphics3DManifestLoader.GetDouble(57057);
+                    double estimated = elapsed * (count / (double)sampleCount) / Support.Graphics3DManifestLoader.GetDouble(57057);
                     // The switch to sketch mode happens only once, on a normal pass, and a repaint
                     // is requested so the next frame draws points.
                     if (estimated > lodThreshold && sketchState == 0 && currCount == 0)
@@ -192,7 +192,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
         // find the hit point and ray direction
         Vector3 bad=Vector3.NotValid;
         // An index outside the sphere range gives Vector3.NotValid.
-        if(localPick<(int)(Support.Graphics3DManifestLoader.GetInt32(57173))) return(bad); 
+        if(localPick< Support.Graphics3DManifestLoader.GetInt32(57173)) return(bad); 
         if(localPick>=GetObjectCount()) return(bad);
         Vector3 center; double radius;
         Matrix4 mat=GetWorldTransform();

@@ -265,10 +265,10 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			// Head length and radius are fractions of the unit arrow, taken from ArrowSize height
 			// and width. With the default size (10, 3), headLength = 3 / (1 + sqrt 5) ≈ 0.927 and
 			// headRadius = 10 / (2 sqrt 3) ≈ 2.887.
-			double headLength = (double)this.ArrowSize.Height / (1.0 + Math.Sqrt (5.0));
-			double headRadius = (double)this.ArrowSize.Width / (2.0 * Math.Sqrt(3.0));
+			double headLength = ArrowSize.Height / (1.0 + Math.Sqrt (5.0));
+			double headRadius = ArrowSize.Width / (2.0 * Math.Sqrt(3.0));
 			// ArrowBodySize is a percent, so the default of 1 gives a body radius of 0.01.
-			double bodyRadius = (double)this.ArrowBodySize / 100.0;
+			double bodyRadius = ArrowBodySize / 100.0;
 			double bodyLength = 1.0 - headLength;
 			// When the body is thinner than the head, the cylinder is lengthened so that it
 			// reaches into the cone up to where the cone narrows to the body radius. With the

@@ -47,7 +47,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
 			for (int k = 0; k < count; k++)
 			{
-				if (wgl.UseFontOutlinesW(hdc, (int) text[k], 1, (int) (listBase + k), deviation, extrusion, format, metrics) == 1)
+				if (wgl.UseFontOutlinesW(hdc, text[k], 1, (int) (listBase + k), deviation, extrusion, format, metrics) == 1)
 					glyphs[k] = metrics[0];
 			}
 
