@@ -917,7 +917,7 @@ namespace PolygonsExample
                 m_showWireframe = mesh.ShowWireframe;
                 m_dashStyle = mesh.WireframeStyle;
 
-                mesh.Transparency = (int)50;
+                mesh.Transparency = 50;
                 mesh.ShowWireframe = true;
                 mesh.WireframeStyle = System.Drawing.Drawing2D.DashStyle.Dot;
             }
@@ -929,7 +929,7 @@ namespace PolygonsExample
                 m_showWireframe = polygons.ShowWireframe;
                 m_dashStyle = polygons.WireframeStyle;
 
-                polygons.Transparency = (int)50;
+                polygons.Transparency = 50;
                 polygons.ShowWireframe = true;
                 polygons.WireframeStyle = System.Drawing.Drawing2D.DashStyle.Dot;
             }
