@@ -345,7 +345,7 @@ namespace Fenrivia.Graphics3D
             FieldOfView = 35f;
             // Tangent of half the field of view in radians: FieldOfView * pi / 360. For the
             // default 35 degrees that is tan(17.5°), about 0.315.
-            FovTangent = (float)Math.Tan(FieldOfView * 3.1415926535897931 / 360.0);
+            FovTangent = (float)Math.Tan(FieldOfView * Math.PI / 360.0);
             ModelBounds = new Cube(-1.5, 1.5, -1.5, 1.5, -1.5, 1.5);
             IsOrthographic = false;
             ScreenOrigin = new Point(0, 0);
@@ -562,7 +562,7 @@ namespace Fenrivia.Graphics3D
                     // The parallel and perspective modes store the inverse of the plane's frame
                     // followed by a quarter turn about X (pi/2). GetRotationValues and
                     // GetRotationMatrix apply the same quarter turn, so these must stay matched.
-                    this.Orientation.Set_Rotate(transformer3_.ToMatrix4().Inverse() * Matrix4.SetToRotateX(1.5707963267948966));
+                    this.Orientation.Set_Rotate(transformer3_.ToMatrix4().Inverse() * Matrix4.SetToRotateX(MathConstants.HalfPi));
                     break;
                 case GraphicsControlViewMode.ParallelModel:
                 case GraphicsControlViewMode.PerspectiveModel:
@@ -572,8 +572,8 @@ namespace Fenrivia.Graphics3D
                     Axes3 axes = new Axes3(dx, dy, dx & dy);
                     // The spherical angles and the pitch come back in degrees and are converted to
                     // radians here.
-                    Vector2 vector2_1 = Orientation3.GetSphericalAngles(axes.e3) * 3.1415926535897931 / 180.0;
-                    double num1 = axes.Pitch() * 3.1415926535897931 / 180.0;
+                    Vector2 vector2_1 = Orientation3.GetSphericalAngles(axes.e3) * Math.PI / 180.0;
+                    double num1 = axes.Pitch() * Math.PI / 180.0;
                     // When the first spherical angle is within epsilon of pi/2, the view is
                     // straight along the pole and the second angle is undefined. It is forced to
                     // zero. The roll is then taken from the angle between e1 and world X, and its
@@ -582,7 +582,7 @@ namespace Fenrivia.Graphics3D
                     {
                         vector2_1.Y = 0.0;
                         Vector3 vector3_1 = new Vector3(1.0, 0.0, 0.0);
-                        num1 = Math.Acos(axes.e1 | vector3_1) * 180.0 / 3.1415926535897931;
+                        num1 = Math.Acos(axes.e1 | vector3_1) * 180.0 / Math.PI;
                         double num2 = new Vector3(0.0, 1.0, 0.0) | axes.e1 & vector3_1;
                         if (num2 < 0.0)
                             num1 = -num1;
@@ -591,7 +591,7 @@ namespace Fenrivia.Graphics3D
                     {
                         vector2_1.Y = 0.0;
                         Vector3 vector3_1 = new Vector3(1.0, 0.0, 0.0);
-                        num1 = Math.Acos(axes.e1 | vector3_1) * 180.0 / 3.1415926535897931;
+                        num1 = Math.Acos(axes.e1 | vector3_1) * 180.0 / Math.PI;
                         double num2 = new Vector3(0.0, 1.0, 0.0) | axes.e1 & vector3_1;
                         if (num2 < 0.0)
                             num1 = -num1;
@@ -635,7 +635,7 @@ namespace Fenrivia.Graphics3D
             {
                 case GraphicsControlViewMode.ParallelView:
                 case GraphicsControlViewMode.PerspectiveView:
-                    Fenrivia.Graphics3D.Base.Matrix4 matrix4_ = Fenrivia.Graphics3D.Base.Matrix4.SetToRotateX(1.5707963267948966);
+                    Fenrivia.Graphics3D.Base.Matrix4 matrix4_ = Fenrivia.Graphics3D.Base.Matrix4.SetToRotateX(MathConstants.HalfPi);
                     Fenrivia.Graphics3D.Base.Matrix4 matrix41 = this.Orientation.Rotate_;
                     // The quarter turn about X is applied after the stored rotation, matching
                     // SetViewToFaceMe.
@@ -656,7 +656,7 @@ namespace Fenrivia.Graphics3D
             {
                 case GraphicsControlViewMode.ParallelView:
                 case GraphicsControlViewMode.PerspectiveView:
-                    Fenrivia.Graphics3D.Base.Matrix4 matrix4_ = Fenrivia.Graphics3D.Base.Matrix4.SetToRotateX(1.5707963267948966);
+                    Fenrivia.Graphics3D.Base.Matrix4 matrix4_ = Fenrivia.Graphics3D.Base.Matrix4.SetToRotateX(MathConstants.HalfPi);
                     Fenrivia.Graphics3D.Base.Matrix4 matrix41 = this.Orientation.Rotate_;
                     matrix41 *= matrix4_;
                     return matrix41;
