@@ -172,11 +172,11 @@ namespace Support {
 		/// </summary>
 		public System.Double Determinant {
 			get {
-				double num1 = (this.dblM22 * this.dblM33) - (this.dblM23 * this.dblM32);
-				double num2 = (this.dblM23 * this.dblM31) - (this.dblM21 * this.dblM33);
-				double num3 = (this.dblM21 * this.dblM32) - (this.dblM22 * this.dblM31);
+				double cofactor11 = (this.dblM22 * this.dblM33) - (this.dblM23 * this.dblM32);
+				double cofactor12 = (this.dblM23 * this.dblM31) - (this.dblM21 * this.dblM33);
+				double cofactor13 = (this.dblM21 * this.dblM32) - (this.dblM22 * this.dblM31);
 
-				return (this.dblM11 * num1) + (this.dblM12 * num2) + (this.dblM13 * num3);
+				return (this.dblM11 * cofactor11) + (this.dblM12 * cofactor12) + (this.dblM13 * cofactor13);
 			}
 		}
 

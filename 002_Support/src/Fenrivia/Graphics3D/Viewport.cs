@@ -558,11 +558,11 @@ namespace Fenrivia.Graphics3D
             {
                 case GraphicsControlViewMode.ParallelView:
                 case GraphicsControlViewMode.PerspectiveView:
-                    Transformer3 transformer3_ = new Transformer3(Vector3.Zero, dx, dy);
+                    Transformer3 planeFrame = new Transformer3(Vector3.Zero, dx, dy);
                     // The parallel and perspective modes store the inverse of the plane's frame
                     // followed by a quarter turn about X (pi/2). GetRotationValues and
                     // GetRotationMatrix apply the same quarter turn, so these must stay matched.
-                    this.Orientation.Set_Rotate(transformer3_.ToMatrix4().Inverse() * Matrix4.SetToRotateX(MathConstants.HalfPi));
+                    this.Orientation.Set_Rotate(planeFrame.ToMatrix4().Inverse() * Matrix4.SetToRotateX(MathConstants.HalfPi));
                     break;
                 case GraphicsControlViewMode.ParallelModel:
                 case GraphicsControlViewMode.PerspectiveModel:
@@ -572,33 +572,33 @@ namespace Fenrivia.Graphics3D
                     Axes3 axes = new Axes3(dx, dy, dx & dy);
                     // The spherical angles and the pitch come back in degrees and are converted to
                     // radians here.
-                    Vector2 vector2_1 = Orientation3.GetSphericalAngles(axes.e3) * Math.PI / 180.0;
-                    double num1 = axes.Pitch() * Math.PI / 180.0;
+                    Vector2 sphericalAngles = Orientation3.GetSphericalAngles(axes.e3) * Math.PI / 180.0;
+                    double roll = axes.Pitch() * Math.PI / 180.0;
                     // When the first spherical angle is within epsilon of pi/2, the view is
                     // straight along the pole and the second angle is undefined. It is forced to
                     // zero. The roll is then taken from the angle between e1 and world X, and its
                     // sign comes from whether e1 × X points along +Y.
-                    if (Math3.DoubleEqualityTest(Math.Abs(vector2_1.X), Math.Asin(1.0), Axes3.epsilon))
+                    if (Math3.DoubleEqualityTest(Math.Abs(sphericalAngles.X), Math.Asin(1.0), Axes3.epsilon))
                     {
-                        vector2_1.Y = 0.0;
-                        Vector3 vector3_1 = new Vector3(1.0, 0.0, 0.0);
-                        num1 = Math.Acos(axes.e1 | vector3_1) * 180.0 / Math.PI;
-                        double num2 = new Vector3(0.0, 1.0, 0.0) | axes.e1 & vector3_1;
-                        if (num2 < 0.0)
-                            num1 = -num1;
+                        sphericalAngles.Y = 0.0;
+                        Vector3 worldX = new Vector3(1.0, 0.0, 0.0);
+                        roll = Math.Acos(axes.e1 | worldX) * 180.0 / Math.PI;
+                        double side = new Vector3(0.0, 1.0, 0.0) | axes.e1 & worldX;
+                        if (side < 0.0)
+                            roll = -roll;
                     }
-                    if (Math3.DoubleEqualityTest(Math.Abs(vector2_1.X), -Math.Asin(1.0), Axes3.epsilon))
+                    if (Math3.DoubleEqualityTest(Math.Abs(sphericalAngles.X), -Math.Asin(1.0), Axes3.epsilon))
                     {
-                        vector2_1.Y = 0.0;
-                        Vector3 vector3_1 = new Vector3(1.0, 0.0, 0.0);
-                        num1 = Math.Acos(axes.e1 | vector3_1) * 180.0 / Math.PI;
-                        double num2 = new Vector3(0.0, 1.0, 0.0) | axes.e1 & vector3_1;
-                        if (num2 < 0.0)
-                            num1 = -num1;
+                        sphericalAngles.Y = 0.0;
+                        Vector3 worldX = new Vector3(1.0, 0.0, 0.0);
+                        roll = Math.Acos(axes.e1 | worldX) * 180.0 / Math.PI;
+                        double side = new Vector3(0.0, 1.0, 0.0) | axes.e1 & worldX;
+                        if (side < 0.0)
+                            roll = -roll;
                     }
                     // The camera orientation components are ordered as first spherical angle,
                     // second spherical angle, roll.
-                    ActiveCamera.Orientation = new Fenrivia.Graphics3D.Base.Vector3(vector2_1.X, vector2_1.Y, num1);
+                    ActiveCamera.Orientation = new Fenrivia.Graphics3D.Base.Vector3(sphericalAngles.X, sphericalAngles.Y, roll);
                     break;
             }
             // The look-at point is set after the orientation in every mode, and the container is
@@ -612,13 +612,13 @@ namespace Fenrivia.Graphics3D
             Fenrivia.Graphics3D.Entities.DrawingBoard drawingBoard=new DrawingBoard();
             // The frame is built from three points: the origin, origin + dx and origin + dy. Plane
             // coordinates (x, y, 0) then map onto that plane.
-            Transformer3 transformer3_1 = new Transformer3(ori, dx + ori, dy + ori);
+            Transformer3 boardFrame = new Transformer3(ori, dx + ori, dy + ori);
             // The corners go counter-clockwise in plane space. For width 200 and height 100 they
             // are (0,0), (200,0), (200,100) and (0,100) before transforming.
-            drawingBoard.V1 = transformer3_1.Transform(new Vector3(0.0, 0.0, 0.0));
-            drawingBoard.V2 = transformer3_1.Transform(new Vector3(width, 0.0, 0.0));
-            drawingBoard.V3 = transformer3_1.Transform(new Vector3(width, height, 0.0));
-            drawingBoard.V4 = transformer3_1.Transform(new Vector3(0.0, height, 0.0));
+            drawingBoard.V1 = boardFrame.Transform(new Vector3(0.0, 0.0, 0.0));
+            drawingBoard.V2 = boardFrame.Transform(new Vector3(width, 0.0, 0.0));
+            drawingBoard.V3 = boardFrame.Transform(new Vector3(width, height, 0.0));
+            drawingBoard.V4 = boardFrame.Transform(new Vector3(0.0, height, 0.0));
             // The view turns to face the board, but the board itself is only returned; it is not
             // added to any entity list here.
             this.SetViewToFaceMe(ori, dx, dy);
@@ -635,12 +635,12 @@ namespace Fenrivia.Graphics3D
             {
                 case GraphicsControlViewMode.ParallelView:
                 case GraphicsControlViewMode.PerspectiveView:
-                    Fenrivia.Graphics3D.Base.Matrix4 matrix4_ = Fenrivia.Graphics3D.Base.Matrix4.SetToRotateX(MathConstants.HalfPi);
-                    Fenrivia.Graphics3D.Base.Matrix4 matrix41 = this.Orientation.Rotate_;
+                    Fenrivia.Graphics3D.Base.Matrix4 quarterTurn = Fenrivia.Graphics3D.Base.Matrix4.SetToRotateX(MathConstants.HalfPi);
+                    Fenrivia.Graphics3D.Base.Matrix4 rotation = this.Orientation.Rotate_;
                     // The quarter turn about X is applied after the stored rotation, matching
                     // SetViewToFaceMe.
-                    matrix41 *= matrix4_;
-                    return matrix41.ToArray();
+                    rotation *= quarterTurn;
+                    return rotation.ToArray();
                 case GraphicsControlViewMode.ParallelModel:
                 case GraphicsControlViewMode.PerspectiveModel:
                 case GraphicsControlViewMode.FirstPerson:
@@ -656,10 +656,10 @@ namespace Fenrivia.Graphics3D
             {
                 case GraphicsControlViewMode.ParallelView:
                 case GraphicsControlViewMode.PerspectiveView:
-                    Fenrivia.Graphics3D.Base.Matrix4 matrix4_ = Fenrivia.Graphics3D.Base.Matrix4.SetToRotateX(MathConstants.HalfPi);
-                    Fenrivia.Graphics3D.Base.Matrix4 matrix41 = this.Orientation.Rotate_;
-                    matrix41 *= matrix4_;
-                    return matrix41;
+                    Fenrivia.Graphics3D.Base.Matrix4 quarterTurn = Fenrivia.Graphics3D.Base.Matrix4.SetToRotateX(MathConstants.HalfPi);
+                    Fenrivia.Graphics3D.Base.Matrix4 rotation = this.Orientation.Rotate_;
+                    rotation *= quarterTurn;
+                    return rotation;
                 case GraphicsControlViewMode.ParallelModel:
                 case GraphicsControlViewMode.PerspectiveModel:
                 case GraphicsControlViewMode.FirstPerson:

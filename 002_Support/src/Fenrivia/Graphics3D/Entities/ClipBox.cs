@@ -1055,23 +1055,23 @@ namespace Fenrivia.Graphics3D.Entities
             // along the ray.
             Vector3 u = (point2 - point).Unit();
             point -= center;
-            double num = 1.0;
-            double num2 = 2.0 * (u | point);
+            double a = 1.0;
+            double b = 2.0 * (u | point);
             // The quadratic is t² + b t + c = 0 with c = |p - center|² - r².
-            double num3 = point.LengthSq() - radius * radius;
-            double num4 = (num2 * num2) - (4.0 * num * num3);
-            if (num4 < 0f)
+            double c = point.LengthSq() - radius * radius;
+            double discriminant = (b * b) - (4.0 * a * c);
+            if (discriminant < 0f)
             {
                 return vector;
             }
-            if (num <= 0f)
+            if (a <= 0f)
             {
                 return vector;
             }
             // Takes the smaller root, the hit nearer the eye. Example: start 5 from the center,
             // aimed at it, radius 2: b = -10, c = 21, discriminant 16, t = 3, a point 2 from the
             // center.
-            double t = (-(num2 + Math.Sqrt(num4)) * 0.5) / num;
+            double t = (-(b + Math.Sqrt(discriminant)) * 0.5) / a;
             vector = point + (u * t) + center;
             return vector;
 
@@ -1119,13 +1119,13 @@ namespace Fenrivia.Graphics3D.Entities
             Vector3 vector = (vectorB - result).Unit();
             Vector3 vector2 = q.GetCenter();
             Vector3 normal = q.Normal;
-            double num = vector2 | normal;
-            double num2 = normal | vector;
-            if (num2 == 0f)
+            double planeOffset = vector2 | normal;
+            double denominator = normal | vector;
+            if (denominator == 0f)
             {
                 return Vector3.NotValid;
             }
-            return result + (vector * ((num - (normal | result)) / num2));
+            return result + (vector * ((planeOffset - (normal | result)) / denominator));
 
         }
 
