@@ -13,8 +13,7 @@ using Fenrivia.Graphics3D.IO;
 namespace Fenrivia.Graphics3D.Professional.Display {  
     using Base;
     using Interfaces;
-    using Aer =  global::Graphics3D.OpenGL.GLRender;
-    using Container = global::Graphics3D.OpenGL.GLRender;
+    using GLRender =  global::Graphics3D.OpenGL.GLRender;
     /// <summary>
     /// Draws its vertices as line segments, two consecutive vertices per segment, with optional
     /// point markers at the vertices, and supports picking and contour interpolation along those
@@ -82,14 +81,14 @@ namespace Fenrivia.Graphics3D.Professional.Display {
             // objectName 0 means a normal colour pass; any other value is a pick pass, so stipple
             // and the 1D contour texture are only enabled for colour output.
             if (objectName == 0) {
-                Aer.SetCapabilityEnabled(Aer.Capability.LineStipple, true);
+                GLRender.SetCapabilityEnabled(GLRender.Capability.LineStipple, true);
             }           
 
             if (HasScalars && objectName == 0) {
-                Aer.SetCapabilityEnabled(Aer.Capability.Texture1D, true);
+                GLRender.SetCapabilityEnabled(GLRender.Capability.Texture1D, true);
             }
            
-            Aer.SetCapabilityEnabled(Aer.Capability.Blend, true);
+            GLRender.SetCapabilityEnabled(GLRender.Capability.Blend, true);
 
             
             if (lineSettings != null) {                
@@ -105,20 +104,20 @@ namespace Fenrivia.Graphics3D.Professional.Display {
                 // so the whole set shows in the picked colour, even where other geometry would
                 // hide it.
                 if (highlight && objectName == 0) {                
-                    Aer.SetClientStateEnabled(Aer.ClientArrayKind.ColorArray, false);
-                    Aer.SetClientStateEnabled(Aer.ClientArrayKind.TextureCoordArray, false);
-                    Aer.SetCapabilityEnabled(Aer.Capability.DepthTest, false);
-                    Aer.SetColorWithAlpha(viewer.Container.PickedIndicator,viewer.Container.PickedIndicator.A);
+                    GLRender.SetClientStateEnabled(GLRender.ClientArrayKind.ColorArray, false);
+                    GLRender.SetClientStateEnabled(GLRender.ClientArrayKind.TextureCoordArray, false);
+                    GLRender.SetCapabilityEnabled(GLRender.Capability.DepthTest, false);
+                    GLRender.SetColorWithAlpha(viewer.Container.PickedIndicator,viewer.Container.PickedIndicator.A);
                 }
                 if (batchAllVertices) {
-                    Aer.DrawArrays(Aer.PrimitiveMode.LineArrayMode, 0, VertexCount);
+                    GLRender.DrawArrays(GLRender.PrimitiveMode.LineArrayMode, 0, VertexCount);
                 } else {
                     // The objects lie back to back in the vertex array, so each one starts where
                     // the previous one ended.
                     int start = 0;
                     for (int localObj = 0; localObj < GetObjectCount(); localObj++) {
                         int size = GetObjectSize(localObj);
-                        Aer.DrawArrays(Aer.PrimitiveMode.LineArrayMode, start, size);
+                        GLRender.DrawArrays(GLRender.PrimitiveMode.LineArrayMode, start, size);
                         start += size;
                     }
                 }
@@ -126,62 +125,62 @@ namespace Fenrivia.Graphics3D.Professional.Display {
                 bool highlighted = false;
 
                 if (highlight && objectName == 0) {
-                    Aer.SetColorWithAlpha(viewer.Container.PickedIndicator, viewer.Container.PickedIndicator.A);
+                    GLRender.SetColorWithAlpha(viewer.Container.PickedIndicator, viewer.Container.PickedIndicator.A);
                     highlighted = true;
                 }
 
                 if (batchAllVertices) {
-                    Aer.BeginPrimitive(Aer.PrimitiveMode.LineArrayMode);
+                    GLRender.BeginPrimitive(GLRender.PrimitiveMode.LineArrayMode);
                     for (int localObj = 0; localObj < VertexCount; localObj++) {                        
                         DrawVertex(viewer, localObj, depthValue, highlighted);
                     }
-                    Aer.EndPrimitive();
+                    GLRender.EndPrimitive();
                 } else {
                     int start = 0;
                     for (int localObj = 0; localObj < GetObjectCount(); localObj++) {
                         int size = GetObjectSize(localObj);
-                        Aer.BeginPrimitive(Aer.PrimitiveMode.LineArrayMode);
+                        GLRender.BeginPrimitive(GLRender.PrimitiveMode.LineArrayMode);
                         for (int i = 0; i < size; i += 1) {
                             DrawVertex(viewer, i + start, depthValue, highlighted);
                         }
-                        Aer.EndPrimitive();
+                        GLRender.EndPrimitive();
                         start += size;
                     }
                 }
             }
 
-            Aer.SetCapabilityEnabled(Aer.Capability.PointSmooth, true);
+            GLRender.SetCapabilityEnabled(GLRender.Capability.PointSmooth, true);
                                                                              
             // The vertex markers are drawn inside PushAttributes and PopAttributes, so their point
             // settings do not leak into later objects.
             if (lineSettings.ShowVertex) {
                 if (objectName == 0) {
-                    Aer.SetClientStateEnabled(Aer.ClientArrayKind.ColorArray, false);
+                    GLRender.SetClientStateEnabled(GLRender.ClientArrayKind.ColorArray, false);
                 }
-                Aer.SetClientStateEnabled(Aer.ClientArrayKind.TextureCoordArray, false);
-                Aer.SetCapabilityEnabled(Aer.Capability.Blend, true);
+                GLRender.SetClientStateEnabled(GLRender.ClientArrayKind.TextureCoordArray, false);
+                GLRender.SetCapabilityEnabled(GLRender.Capability.Blend, true);
 
-                Aer.PushAttributes(Aer.AttributeMask.AllAttributes);
+                GLRender.PushAttributes(GLRender.AttributeMask.AllAttributes);
                 bool highlighted = false;
 
                 if (highlight && objectName == 0) {
 
-                    Aer.SetColorWithAlpha(viewer.Container.PickedIndicator, viewer.Container.PickedIndicator.A);
+                    GLRender.SetColorWithAlpha(viewer.Container.PickedIndicator, viewer.Container.PickedIndicator.A);
                     highlighted = true;
                 }
                 UInt32 pointer = lineSettings.VertexAttribute.Render(viewer, layer, depthValue, highlighted);
 
 
                 if (viewer.Container.IsContainer3D() && !UseImmediateMode) {
-                    Aer.DrawArrays(Aer.PrimitiveMode.PointArrayMode, 0, VertexCount);
+                    GLRender.DrawArrays(GLRender.PrimitiveMode.PointArrayMode, 0, VertexCount);
                 } else {
-                    Aer.BeginPrimitive(Aer.PrimitiveMode.PointArrayMode);
+                    GLRender.BeginPrimitive(GLRender.PrimitiveMode.PointArrayMode);
                     for (int localObj = 0; localObj < VertexCount; localObj++) {
                         DrawVertex(viewer, localObj, depthValue, false);
                     }
-                    Aer.EndPrimitive();
+                    GLRender.EndPrimitive();
                 }
-                Aer.PopAttributes();
+                GLRender.PopAttributes();
             }
             return depthValue;
         }
@@ -198,33 +197,33 @@ namespace Fenrivia.Graphics3D.Professional.Display {
 
             if (viewer.Container.IsContainer3D() && !UseImmediateMode) {
                 if (batchAllVertices) {
-                    Aer.DrawArrays(Aer.PrimitiveMode.LineArrayMode, 0, VertexCount);
+                    GLRender.DrawArrays(GLRender.PrimitiveMode.LineArrayMode, 0, VertexCount);
                 } else {
                     int start = 0;
                     for (int localObj = 0; localObj < GetObjectCount(); localObj++) {
                         int size = GetObjectSize(localObj);
-                        Aer.DrawArrays(Aer.PrimitiveMode.LineArrayMode, start, size);
+                        GLRender.DrawArrays(GLRender.PrimitiveMode.LineArrayMode, start, size);
                         start += size;
                     }
                 }
             } else {
                 if (batchAllVertices) {
-                    Aer.BeginPrimitive(Aer.PrimitiveMode.LineArrayMode);
+                    GLRender.BeginPrimitive(GLRender.PrimitiveMode.LineArrayMode);
                     for (int localObj = 0; localObj < VertexCount; localObj++) {
                         Vector3 VertexPos = GetVertexFloat(localObj).ToDouble();
-                        Aer.SubmitVertex3Ref(ref VertexPos);
+                        GLRender.SubmitVertex3Ref(ref VertexPos);
                     }
-                    Aer.EndPrimitive();
+                    GLRender.EndPrimitive();
                 } else {
                     int start = 0;
                     for (int localObj = 0; localObj < GetObjectCount(); localObj++) {
                         int size = GetObjectSize(localObj);
-                        Aer.BeginPrimitive(Aer.PrimitiveMode.LineArrayMode);
+                        GLRender.BeginPrimitive(GLRender.PrimitiveMode.LineArrayMode);
                         for (int i = 0; i < size; i += 1) {
                             Vector3 VertexPos = GetVertexFloat(start + i).ToDouble();
-                            Aer.SubmitVertex3Ref(ref VertexPos);
+                            GLRender.SubmitVertex3Ref(ref VertexPos);
                         }
-                        Aer.EndPrimitive();
+                        GLRender.EndPrimitive();
                         start += size;
                     }
                 }
@@ -234,14 +233,14 @@ namespace Fenrivia.Graphics3D.Professional.Display {
             if (lineSettings.ShowVertex) {
                 uint pointer = lineSettings.VertexAttribute.Render(viewer, 0, depthValueOld, false);
                 if (viewer.Container.IsContainer3D() && !UseImmediateMode) {
-                    Aer.DrawArrays(Aer.PrimitiveMode.PointArrayMode, 0, VertexCount);
+                    GLRender.DrawArrays(GLRender.PrimitiveMode.PointArrayMode, 0, VertexCount);
                 } else {
-                    Aer.BeginPrimitive(Aer.PrimitiveMode.PointArrayMode);
+                    GLRender.BeginPrimitive(GLRender.PrimitiveMode.PointArrayMode);
                     for (int localObj = 0; localObj < VertexCount; localObj++) {
                         Vector3 VertexPos = GetVertex(localObj);
-                        Aer.SubmitVertex3Ref(ref VertexPos);
+                        GLRender.SubmitVertex3Ref(ref VertexPos);
                     }
-                    Aer.EndPrimitive();
+                    GLRender.EndPrimitive();
                 }
             }
             return depthValueOld;
@@ -260,8 +259,8 @@ namespace Fenrivia.Graphics3D.Professional.Display {
 
             Vector3 pos = Vector3.NotValid;
 
-            Vector3 NearObj = Aer.ProjectPointWithDepth(viewer, win, viewer.GetNearPlane());
-            Vector3 FarObj = Aer.ProjectPointWithDepth(viewer, win, viewer.GetFarPlane());
+            Vector3 NearObj = GLRender.ProjectPointWithDepth(viewer, win, viewer.GetNearPlane());
+            Vector3 FarObj = GLRender.ProjectPointWithDepth(viewer, win, viewer.GetFarPlane());
             Vector3 delta = FarObj - NearObj;
             // Ray from the near plane to the far plane through the mouse position, in world
             // coordinates.

@@ -11,9 +11,8 @@ using Graphics3D.OpenGL;
 namespace Fenrivia.Graphics3D.Professional.Display {
     using Base;
     using Interfaces;
-    using Aer = global::Graphics3D.OpenGL.GLRender;
+    using GLRender = global::Graphics3D.OpenGL.GLRender;
     using GlApi = global::Graphics3D.OpenGL.GlApi;
-    using Container = global::Graphics3D.OpenGL.GLRender;
     /// <summary>
     /// A 2D overlay panel placed and sized in percentages of the viewer, drawn in its own viewport
     /// with a pixel-based orthographic projection.
@@ -65,11 +64,11 @@ namespace Fenrivia.Graphics3D.Professional.Display {
             GlApi.LoadIdentity();
         }
         internal Vector2 ToLocalPoint(Viewport viewer, Point win) {
-            Vector2 pos = Aer.ScreenToViewportPoint(viewer, win);
+            Vector2 pos = GLRender.ScreenToViewportPoint(viewer, win);
             return pos;
         }
         internal Vector2 GetViewOffset() {
-            int[] vp = Aer.GetViewportRect();
+            int[] vp = GLRender.GetViewportRect();
             // Offset of the panel from the current viewport's origin, in pixels.
             return new Vector2(viewRect.Left - vp[0], viewRect.Bottom - vp[1]);
         }
@@ -100,7 +99,7 @@ namespace Fenrivia.Graphics3D.Professional.Display {
             double ZPos = placement.Layer;
             
 
-            Aer.SetCapabilityEnabled(Aer.Capability.Lighting, false);
+            GLRender.SetCapabilityEnabled(GLRender.Capability.Lighting, false);
 
             // Percent to pixels. Example: Position.X 25 on an 800 pixel viewer at X 0 gives Left
             // 200.
@@ -114,15 +113,15 @@ namespace Fenrivia.Graphics3D.Professional.Display {
                                     
             // 2. Render De Object
             if (depthValue > 0) {
-                Aer.SetColorPacked(objectName);
-                Aer.BeginPrimitive(Aer.PrimitiveMode.QuadsMode);
+                GLRender.SetColorPacked(objectName);
+                GLRender.BeginPrimitive(GLRender.PrimitiveMode.QuadsMode);
 
-                Aer.SubmitVertexXYZ(0, 0, ZPos);
-                Aer.SubmitVertexXYZ(0, viewRect.Height, ZPos);
-                Aer.SubmitVertexXYZ(viewRect.Width, viewRect.Height, ZPos);
-                Aer.SubmitVertexXYZ(viewRect.Width, 0, ZPos);
+                GLRender.SubmitVertexXYZ(0, 0, ZPos);
+                GLRender.SubmitVertexXYZ(0, viewRect.Height, ZPos);
+                GLRender.SubmitVertexXYZ(viewRect.Width, viewRect.Height, ZPos);
+                GLRender.SubmitVertexXYZ(viewRect.Width, 0, ZPos);
                 
-                Aer.EndPrimitive();
+                GLRender.EndPrimitive();
                 depthValue++;
             }
             return depthValue;

@@ -11,8 +11,7 @@ using Graphics3D.OpenGL;
 namespace Fenrivia.Graphics3D.Professional.Display {  
     using Base;
     using Interfaces;
-    using Aer = global::Graphics3D.OpenGL.GLRender;
-    using Container = global::Graphics3D.OpenGL.GLRender;
+    using GLRender = global::Graphics3D.OpenGL.GLRender;
     /// <summary>
     /// A line set whose vertices carry scalar values, coloured through a contour scale applied as a
     /// 1D texture.
@@ -196,7 +195,7 @@ namespace Fenrivia.Graphics3D.Professional.Display {
             // The contour texture is bound only in colour passes; pick passes use flat name
             // colours.
             if (objectName == 0)
-                Aer.BindTexture(1, activeContour.GlListValue);
+                GLRender.BindTexture(1, activeContour.GlListValue);
 
             return base.DrawSelf(viewer, layer, objectName, highlight);
         }
