@@ -1,6 +1,6 @@
 #region Usings
 
-using Ann = Support.StringValueAttribute;
+using Support;
 
 #endregion
 
@@ -22,25 +22,25 @@ namespace netDxf.Header
         /// <summary>
         /// Identifies an autoCAD 12 file (AC1009).
         /// </summary>
-        [Ann("AC1009")]
+        [StringValue("AC1009")]
         AutoCad12 = 0,
 
         /// <summary>
         /// Identifies an autoCAD 2000 file (AC1015).
         /// </summary>
-        [Ann("AC1015")]
+        [StringValue("AC1015")]
         AutoCad2000 = 1,
 
         /// <summary>
         /// Identifies an autoCAD 2004 file (AC1018).
         /// </summary>
-        [Ann("AC1018")]
+        [StringValue("AC1018")]
         AutoCad2004 = 2,
 
         /// <summary>
         /// Identifies an autoCAD 2007 file (AC1021).
         /// </summary>
-        [Ann("AC1021")]
+        [StringValue("AC1021")]
         AutoCad2007 = 3,
     }
 }
