@@ -232,19 +232,7 @@ namespace Graphics3D.OpenGL
         /// </summary>
         public static void ColorPointer(int size, int type, int stride, Array pointer)
         {
-            GCHandle hnd = GCHandle.Alloc(pointer, GCHandleType.Pinned);
-            try
-            {
-                ColorPointer(size, type, stride, hnd.AddrOfPinnedObject());
-            }
-            catch
-            {
-                hnd.Free();
-                throw;
-            }
-            if (colorPointerArrayPin.IsAllocated)
-                colorPointerArrayPin.Free();
-            colorPointerArrayPin = hnd;
+            SetPinnedPointer(ref colorPointerArrayPin, pointer, address => ColorPointer(size, type, stride, address));
         }
 
         public static void ColorPointer(int size, int type, int stride, IntPtr pointer)
@@ -514,19 +502,7 @@ namespace Graphics3D.OpenGL
         /// </summary>
         public static void NormalPointer(int type, int stride, Array pointer)
         {
-            GCHandle hnd = GCHandle.Alloc(pointer, GCHandleType.Pinned);
-            try
-            {
-                NormalPointer(type, stride, hnd.AddrOfPinnedObject());
-            }
-            catch
-            {
-                hnd.Free();
-                throw;
-            }
-            if (normalPointerArrayPin.IsAllocated)
-                normalPointerArrayPin.Free();
-            normalPointerArrayPin = hnd;
+            SetPinnedPointer(ref normalPointerArrayPin, pointer, address => NormalPointer(type, stride, address));
         }
 
         public static void NormalPointer(int type, int stride, IntPtr pointer)
@@ -613,19 +589,7 @@ namespace Graphics3D.OpenGL
         private static GCHandle texCoordPointerArrayPin;
         public static void TexCoordPointer(int size, int type, int stride, Array pointer)
         {
-            GCHandle hnd = GCHandle.Alloc(pointer, GCHandleType.Pinned);
-            try
-            {
-                TexCoordPointer(size, type, stride, hnd.AddrOfPinnedObject());
-            }
-            catch
-            {
-                hnd.Free();
-                throw;
-            }
-            if (texCoordPointerArrayPin.IsAllocated)
-                texCoordPointerArrayPin.Free();
-            texCoordPointerArrayPin = hnd;
+            SetPinnedPointer(ref texCoordPointerArrayPin, pointer, address => TexCoordPointer(size, type, stride, address));
         }
 
         public static void TexCoordPointer(int size, int type, int stride, IntPtr pointer)

@@ -16,21 +16,28 @@ using Support;
         {
           // Pinning only works for arrays whose elements are blittable primitives or structs.
           // Arrays of reference types make Alloc throw before any driver call is made.
+          SetPinnedPointer(ref vertexPointerArrayPin, data, address => VertexPointer(size, type, stride, address));
+        }
+        /// <summary>
+        /// Pins data and hands its address to setPointer. The pin is released when setPointer
+        /// throws; otherwise it is kept in pin until the next array is set there, since the driver
+        /// reads the array at draw time.
+        /// </summary>
+        private static void SetPinnedPointer(ref GCHandle pin, System.Array data, Action<IntPtr> setPointer)
+        {
           GCHandle hnd = GCHandle.Alloc(data, GCHandleType.Pinned);
-          try 
+          try
           {
-            VertexPointer(size, type, stride, hnd.AddrOfPinnedObject());
+            setPointer(hnd.AddrOfPinnedObject());
           }
           catch
           {
-            // The pin is released when the driver call throws; otherwise it is kept until the
-            // next array is set here, since the driver reads the array at draw time.
             hnd.Free();
             throw;
           }
-          if (vertexPointerArrayPin.IsAllocated)
-            vertexPointerArrayPin.Free();
-          vertexPointerArrayPin = hnd;
+          if (pin.IsAllocated)
+            pin.Free();
+          pin = hnd;
         }
         /// <summary>
         /// The caller owns the memory behind pointer. It must hold data laid out as size, itype and
