@@ -979,6 +979,18 @@ namespace Fenrivia.Graphics3D.Professional.Display
         }
 
         /// <summary>
+        /// The world width of a line's quad. The measured box is widened by 2 px and shortened by
+        /// 1 px. The quad's width follows the bitmap's aspect ratio at the label's world height. For
+        /// example, height 1 with a 40x10 box gives width 4.
+        /// </summary>
+        private static double QuadWidth(TextMeasure measure, string text, float height)
+        {
+            RectangleF bounds = measure.GetTextSize(text);
+            bounds.Size = bounds.Size + new Size(2, -1);
+            return ((double)height / (double)(bounds.Height) * (double)(bounds.Width));
+        }
+
+        /// <summary>
         /// Renders each line into a GDI+ bitmap and draws it as a textured quad in world units. The
         /// pass is skipped on null text or an off-range pixel height. A texture and a bitmap are
         /// created and disposed per line and per call.
@@ -1051,9 +1063,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             float lineWidth = 0f;
             for (int line = 0; line < lineCount; line++)
             {
-                RectangleF lineBounds = measure.GetTextSize(lines[line]);
-                lineBounds.Size = lineBounds.Size + new Size(2, -1);
-                lineWidth = (float)((double)height / (double)(lineBounds.Height) * (double)(lineBounds.Width));
+                lineWidth = (float)QuadWidth(measure, lines[line], height);
                 maxWidth = Math.Max(maxWidth, lineWidth);
             }
             GlApi.PushMatrix();
@@ -1092,12 +1102,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             for (int line = 0; line < lineCount; line++)
             {
                 text = lines[line];
-                RectangleF bounds = measure.GetTextSize(text);
-                // The measured box is widened by 2 px and shortened by 1 px. The quad's width
-                // follows the bitmap's aspect ratio at the label's world height. For example,
-                // height 1 with a 40x10 box gives width 4.
-                bounds.Size = bounds.Size + new Size(2, -1);
-                double quadWidth = ((double)height / (double)(bounds.Height) * (double)(bounds.Width));
+                double quadWidth = QuadWidth(measure, text, height);
                 Vector3 corner0 = Vector3.Zero;
                 Vector3 corner1 = new Vector3(quadWidth, 0, 0);
                 Vector3 corner2 = new Vector3(quadWidth, height, 0);
@@ -1243,9 +1248,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             float lineWidth = 0f;
             for (int line = 0; line < lineCount; line++)
             {
-                RectangleF lineBounds = measure.GetTextSize(lines[line]);
-                lineBounds.Size = lineBounds.Size + new Size(2, -1);
-                lineWidth = (float)((double)height / (double)(lineBounds.Height) * (double)(lineBounds.Width));
+                lineWidth = (float)QuadWidth(measure, lines[line], height);
                 maxWidth = Math.Max(maxWidth, lineWidth);
             }
             GlApi.PushMatrix();
@@ -1284,9 +1287,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             for (int line = 0; line < lineCount; line++)
             {
                 text = lines[line];
-                RectangleF bounds = measure.GetTextSize(text);
-                bounds.Size = bounds.Size + new Size(2, -1);
-                double quadWidth = ((double)height / (double)(bounds.Height) * (double)(bounds.Width));
+                double quadWidth = QuadWidth(measure, text, height);
                 Vector3 corner0 = Vector3.Zero;
                 Vector3 corner1 = new Vector3(quadWidth, 0, 0);
                 Vector3 corner2 = new Vector3(quadWidth, height, 0);
