@@ -185,9 +185,8 @@ namespace Fenrivia.Graphics3D.Shaders
 		   {
 		   int[] compiled=new int[Support.Graphics3DManifestLoader.GetInt32(56909)];
 		   int pLength=Support.Graphics3DManifestLoader.GetInt32(56913);
-		   System.Text.StringBuilder cInfo=null;
 		   GlApi.GetShaderiv(handle,Support.Graphics3DManifestLoader.GetInt32(56917),compiled);
-		   if(compiled[Support.Graphics3DManifestLoader.GetInt32(56921)]>Support.Graphics3DManifestLoader.GetInt32(56925)) GlApi.GetShaderInfoLog(handle,compiled[Support.Graphics3DManifestLoader.GetInt32(56929)],ref pLength,cInfo=new System.Text.StringBuilder(compiled[Support.Graphics3DManifestLoader.GetInt32(56929)]));
+		   if(compiled[Support.Graphics3DManifestLoader.GetInt32(56921)]>Support.Graphics3DManifestLoader.GetInt32(56925)) { int logSize=compiled[Support.Graphics3DManifestLoader.GetInt32(56929)]; GlApi.GetShaderInfoLog(handle,logSize,ref pLength,new System.Text.StringBuilder(logSize)); }
 		   }
 		    /// <summary>
 		    /// Get the ID handle of the shader, or 0 if the shader was not created.
