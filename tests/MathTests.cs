@@ -123,6 +123,21 @@ public class CommandParseTests
         Assert.True(p.IsKeyWord("Color"));
     }
 
+    // An integer list runs to the last argument or stops before the first other one, which is
+    // left for the next read.
+    [Fact]
+    public void ReadsIntegerLists()
+    {
+        int[] v;
+        Assert.True(new CommandParse("1 -2 3").ToIntArray(out v));
+        Assert.Equal(new[] { 1, -2, 3 }, v);
+
+        var p = new CommandParse("4 5 color");
+        Assert.True(p.ToIntArray(out v));
+        Assert.Equal(new[] { 4, 5 }, v);
+        Assert.True(p.IsKeyWord("Color"));
+    }
+
     [Fact]
     public void BadArgumentsThrowCommandError()
     {
@@ -131,6 +146,7 @@ public class CommandParseTests
         int i;
         Color c;
         Assert.Throws<CommandErrorException>(() => new CommandParse("1 x 3").ToVector3(out v));
+        Assert.Throws<CommandErrorException>(() => new CommandParse("1 x 3").ToVector3Array(out va));
         Assert.Throws<CommandErrorException>(() => new CommandParse("@1,x,3").ToVector3Array(out va, '@'));
         Assert.Contains("@1,x,3", Assert.Throws<CommandErrorException>(() => new CommandParse("@1,x,3 @4,5,6").ToVector3Array(out va, '@')).Message);
         Assert.Throws<CommandErrorException>(() => new CommandParse("abc").ToInt(out i));

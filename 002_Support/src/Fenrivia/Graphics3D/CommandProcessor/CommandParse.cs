@@ -262,9 +262,6 @@ namespace Fenrivia.Graphics3D.CommandProcessor
                 done = ParseDouble(this.GetNextArgument(), out z);
                 error += done ? 0 : 1;
                 ret.Add(new Vector3(x, y, z));
-                // The error count is reset for each group, so a failed group is still added and
-                // the check below always passes.
-                error = 0;
             }
 
             if (error == 0)
@@ -368,24 +365,19 @@ namespace Fenrivia.Graphics3D.CommandProcessor
             try
             {
                 bool done = true;
-                int error = 0;
-                // The loop ends at the first argument that is not an integer, including the empty
-                // string past the end, and that argument has already been consumed.
-                while (done)
+                // The loop ends at the last argument or before the first one that is not an
+                // integer, which is left for the next read.
+                while (done && (argumentIndex < Arguments.Length))
                 {
                     done = ParseInt(this.GetNextArgument(), out x);
-                    error += done ? 0 : 1;
-                    ret.Add(x);
-                    error = 0;
+                    if (done) ret.Add(x);
+                    else argumentIndex--;
                 }
 
-                if (!done && (error == 0))
+                if (ret.Count > 0)
                 {
-                    if (ret.Count > 0)
-                    {
-                        v = ret.ToArray();
-                        return true;
-                    }
+                    v = ret.ToArray();
+                    return true;
                 }
             }
 
