@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Linq;
+using Fenrivia.Graphics3D;
 using Fenrivia.Graphics3D.Base;
 using Fenrivia.Graphics3D.Entities;
 using Fenrivia.Graphics3D.Professional.Display;
@@ -77,6 +78,30 @@ public class EntityEditTests
         mesh.UpdateView(null);
         Assert.Equal(Rgb(Color.Yellow, Color.Yellow, Color.Yellow, Color.Green, Color.Green, Color.Green, Color.Green),
             DisplayColors(mesh.display));
+
+        // An empty polygon adds no face, and no colour that would shift the later faces' colours.
+        polygons = TwoPolygons();
+        polygons.AddPolygon(new Vector3[0], Color.Blue);
+        polygons.AddPolygon(new[] { new Vector3(0, 0, 1), new Vector3(1, 0, 1), new Vector3(1, 1, 1) }, Color.White);
+        Assert.Equal(3, polygons.nObject);
+        Assert.Equal(Color.White, polygons.GetColor(2));
+    }
+
+    // A face given the id AddTexture returns is drawn by that texture's display, the first
+    // texture included; id 0 keeps a face in the plain display.
+    [Fact]
+    public void TexturedFacesGoToTheirTexture()
+    {
+        var mesh = new TriMeshWithMultiTexture();
+        foreach (var v in new[] { new Vector3(0, 0, 0), new Vector3(1, 0, 0), new Vector3(0, 1, 0), new Vector3(1, 1, 0) })
+            mesh.AddVertex(v);
+        mesh.AddTriangle(0, 1, 2, Color.Red);
+        mesh.AddTriangle(1, 3, 2, Color.Red);
+        mesh.SetFaceTextureID(1, mesh.AddTexture(new Texture()));
+        mesh.ShowTexture = true;
+        mesh.UpdateView(null);
+        Assert.Equal(1, mesh.TexturedPolygons[0].nObject);
+        Assert.Equal(1, mesh.display.nObject);
     }
 
     // The copy equals the original; moving it (Translate, then

@@ -50,8 +50,7 @@ namespace Fenrivia.Graphics3D.Entities
             {
                 this.AddVertex(v);
             }
-            // Exactly one colour is added per call, keeping ObjectColors in step with ObjectEnds
-            // as long as at least one vertex was supplied.
+            // At most one colour is added per call, keeping ObjectColors in step with ObjectEnds.
             this.MarkObject(color);
         }
         /// <summary>
@@ -59,14 +58,14 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         public void MarkObject(Color color)
         {
-            // Unlike CloseObject, an empty polygon does not throw. The colour is still appended
-            // without an end entry, which puts ObjectColors out of step with ObjectEnds.
+            // Unlike CloseObject, an empty polygon does not throw; it adds neither an end entry
+            // nor a colour, so ObjectColors stays in step with ObjectEnds.
             if (this.PendingVertexCount > 0)
             {
                 this.ObjectEnds.Add(this.VertexData.Count);
+                this.ObjectColors.Add(color);
             }
             this.PendingVertexCount = 0;
-            this.ObjectColors.Add(color);
         }
         /// <summary>
         /// Gets the color of specified the local object
@@ -115,9 +114,12 @@ namespace Fenrivia.Graphics3D.Entities
                 DistComparer comparer = new DistComparer(false);
                 items.Sort(comparer);
                 
-                // Assumes at least one polygon exists; with none, items[0] throws.
-                Dist nearestObj = items[0];
-                this.DistanceToScreen = nearestObj.Distance;
+                // With no polygons there is no nearest one, and the distance is left as it was.
+                if (items.Count > 0)
+                {
+                    Dist nearestObj = items[0];
+                    this.DistanceToScreen = nearestObj.Distance;
+                }
 
                 foreach (Dist item in items)
                 {

@@ -31,7 +31,7 @@ namespace Fenrivia.Graphics3D.Entities
         internal PolygonAttribute PolygonStyle;
         /// <summary>
         /// One entry per face, kept in step by AddTriangle and RebuildTextureCoords; 0 sends the
-        /// face to the plain display, any other value k sends it to TexturedPolygons[k].
+        /// face to the plain display, any other value k sends it to TexturedPolygons[k - 1].
         /// </summary>
         internal DArray<int> FaceTextureIds;
         internal List<Texture> Textures;
@@ -97,8 +97,9 @@ namespace Fenrivia.Graphics3D.Entities
 
         public virtual void SetFaceTextureID(int face, int textureID)
         {
-            // Any id other than 0 must be a valid index into Textures by the time the view is
-            // drawn, or UpdateView will index past TexturedPolygons.
+            // Any id other than 0 must be a valid index into Textures plus one (1 for the first
+            // texture) by the time the view is drawn, or UpdateView will index past
+            // TexturedPolygons.
             FaceTextureIds.Value[face] = textureID;
         }
         /// <summary>
@@ -141,14 +142,14 @@ namespace Fenrivia.Graphics3D.Entities
         /// macro function to add a texture to cells
         /// </summary>
         /// <param name="texture">the added texture</param>
-        /// <returns>The index of added texture in this array</returns>
+        /// <returns>The id of the added texture: its index in this array plus one</returns>
         public int AddTexture(Texture texture)
         {
-            // The returned index is the value SetFaceTextureID expects, but index 0 never gets
-            // textured faces, because id 0 means the plain display.
+            // The returned id is the value SetFaceTextureID expects; it is one past the index,
+            // because id 0 means the plain display.
             Textures.Add(texture);
 
-            return Textures.Count - 1;
+            return Textures.Count;
         }
         /// <summary>
         /// Get the texture indicated by the index from Textures
@@ -323,21 +324,22 @@ namespace Fenrivia.Graphics3D.Entities
                 }
                 else
                 {
-                    TexturedPolygons[textureId].AddVertex(getAllPoints.Array[vIndexTable.Array[pointIndex]], myNorm[allNormIndex[face, 0]],
+                    TexturedPolygons[textureId - 1].AddVertex(getAllPoints.Array[vIndexTable.Array[pointIndex]], myNorm[allNormIndex[face, 0]],
                         myTxt.Array[vIndexTable.Array[pointIndex]].X,
                         myTxt.Array[vIndexTable.Array[pointIndex]].Y);
                     pointIndex++;
-                    TexturedPolygons[textureId].AddVertex(getAllPoints.Array[vIndexTable.Array[pointIndex]], myNorm[allNormIndex[face, 1]],
+                    TexturedPolygons[textureId - 1].AddVertex(getAllPoints.Array[vIndexTable.Array[pointIndex]], myNorm[allNormIndex[face, 1]],
                         myTxt.Array[vIndexTable.Array[pointIndex]].X,
                         myTxt.Array[vIndexTable.Array[pointIndex]].Y);
                     pointIndex++;
-                    TexturedPolygons[textureId].AddVertex(getAllPoints.Array[vIndexTable.Array[pointIndex]], myNorm[allNormIndex[face, 2]],
+                    TexturedPolygons[textureId - 1].AddVertex(getAllPoints.Array[vIndexTable.Array[pointIndex]], myNorm[allNormIndex[face, 2]],
                         myTxt.Array[vIndexTable.Array[pointIndex]].X,
                         myTxt.Array[vIndexTable.Array[pointIndex]].Y);
                     pointIndex++;
-                    int glu = TexturedPolygons[textureId].MarkObject();
-                    // The slot is shifted by one because slot 0 belongs to the plain display.
-                    FacePolygonIndices[textureId + 1].Add(face);
+                    int glu = TexturedPolygons[textureId - 1].MarkObject();
+                    // The id is the slot, one past its texture, because slot 0 belongs to the plain
+                    // display.
+                    FacePolygonIndices[textureId].Add(face);
                 }
                 papaObjectTable.Add(face);
             }
