@@ -43,7 +43,37 @@ public class ContourTests
             Assert.Equal(Rgb(rainbow.GetColor(1f / 3)), Rgb(contour.GetColor(16)));
             contour.SetColorRamp(1);
             Assert.Equal(Rgb(new ColorRampGray().GetColor(1f / 3)), Rgb(contour.GetColor(16)));
+
+            // A registered ramp, saved and restored into a new contour, is still the one chosen.
+            var ramp = new ColorRamp();
+            ramp.AddStop(0, Color.Black);
+            ramp.AddStop(1, Color.Lime);
+            contour.RegisterColorRamp(ramp);
+            contour.SetColorRamp(2);
+            var ms = new System.IO.MemoryStream();
+            contour.Save(new System.IO.BinaryWriter(ms));
+            ms.Position = 0;
+            var back = new Contour();
+            back.Restore(new System.IO.BinaryReader(ms));
+            Assert.Equal(3, back.m_ColorRamps.Count);
+            Assert.Equal(Rgb(ramp.GetColor(1f / 3)), Rgb(back.GetColor(16)));
+            back.Dispose();
             contour.Dispose();
+        }
+    }
+
+    // A 3D grid keeps the values it is filled with: a sample fills its own cell and, with no
+    // other samples, the cells around it.
+    [Fact]
+    public void Grid3dFillsCellsFromSamples()
+    {
+        using (new GlWindow())
+        {
+            var grid = new Fenrivia.Graphics3D.Professional.Display.DisplayGrid3d();
+            grid.Create(1, new Vector3(0, 0, 0), new Vector3(1, 0, 0), 2, new Vector3(0, 1, 0), 2, new Vector3(0, 0, 1), 2, 1);
+            grid.Fill(0, new[] { new Vector3(0.5, 0.5, 0.5) }, new double[] { 7 });
+            Assert.Equal(7, grid.Cells[1, 1, 1].GetValue(0), 4);
+            Assert.Equal(7, grid.Cells[2, 2, 2].GetValue(0), 4);
         }
     }
 

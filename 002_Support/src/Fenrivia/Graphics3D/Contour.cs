@@ -361,7 +361,9 @@ namespace Fenrivia.Graphics3D
 			MaximumAutoFlag = br.ReadBoolean();
 			MinimumAutoFlag = br.ReadBoolean();
 
-			// Restored ramps are appended after the ramps the constructor already registered.
+			// Save writes every ramp, the constructor's defaults included, so the restored ramps
+			// replace the registered ones and RampIndex keeps pointing at the saved ramp.
+			m_ColorRamps.Clear();
 			int colorCount = br.ReadInt32();
 			for (int i = 0; i < colorCount; ++i)
 			{

@@ -117,9 +117,9 @@ namespace Fenrivia.Graphics3D.Entities
             // No duplicate check, so adding the same child twice lists it twice and it gets drawn
             // twice.
             Children.Add(child);
-            // The cast assumes every container is also an IEntity. A class that derives only from
-            // EntityBase would throw here.
-            child.Parent = (IEntity)this;
+            // A container that is not an IEntity (a display holding displays, as DisplayGrid3d
+            // and DisplayVoxet do) gives its children no parent entity.
+            child.Parent = this as IEntity;
             return;
         }
 

@@ -204,6 +204,8 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			PlanePositions[0] = PlaneSpacing[0];
 			PlanePositions[1] = PlaneSpacing[1];
 			PlanePositions[2] = PlaneSpacing[2];
+
+			IsInitialized = true;
 		}
 
 		/// <summary>
@@ -975,8 +977,9 @@ namespace Fenrivia.Graphics3D.Professional.Display
 
 		public override void InteractiveStart(Viewport viewer, MouseEventArgs e, uint localPick)
 		{
-			// The picked child's index selects the drag axis. With no pick, or with no action set,
-			// the drag is not started and the offsets are not saved.
+			// The picked child's index (0, 1, 2 for the U, V, W planes) selects the drag axis one
+			// past AlongNone. With no pick, or with no action set, the drag is not started and the
+			// offsets are not saved.
 			DragAxis = PlaneAxis.AlongNone;
 			DragStartPoint = new System.Drawing.Point(e.X, e.Y);
 
@@ -984,7 +987,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			Int32 blablabla;
 			if (GetPickedChildObject((int)localPick, out childPicks, out blablabla) != null)
 			{
-				DragAxis = (PlaneAxis)blablabla;
+				DragAxis = (PlaneAxis)(blablabla + 1);
 			}
 			else
 			{
@@ -1016,9 +1019,9 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			{
 				return;
 			}
-			// The DragAxis value indexes the plane arrays. The switch and the rebuild below follow
-			// that same value.
-			int p = (int)DragAxis;
+			// The DragAxis value less one indexes the plane arrays. The switch and the rebuild
+			// below follow that same value.
+			int p = (int)DragAxis - 1;
 
 			DragCurrentPoint = new System.Drawing.Point(e.X, e.Y);
             
@@ -1049,7 +1052,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             double zmax = CountW*CellSpacing+ext;
             switch (DragAxis)
             {
-                case PlaneAxis.AlongNone:
+                case PlaneAxis.AlongU:
                     if (v >= xmax)
                     {
 						PlaneOffsets[p] = xmax-PlaneSpacing[p]-DragStartOffsets[p];
@@ -1059,7 +1062,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 						PlaneOffsets[p] = ext-PlaneSpacing[p]-DragStartOffsets[p];
                     }
                     break;
-                case PlaneAxis.AlongU:
+                case PlaneAxis.AlongV:
 
                     if (v >= ymax)
                     {
@@ -1071,7 +1074,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
                     }
                     break;
 
-                case PlaneAxis.AlongV:
+                case PlaneAxis.AlongW:
                     if (v >= zmax)
                     {
 						PlaneOffsets[p] = zmax-PlaneSpacing[p]-DragStartOffsets[p];
@@ -1089,15 +1092,15 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			PlanePositions[p] = PlaneSpacing[p] + PlaneOffsets[p];
 
 			// Regenerates the geometry
-			if (DragAxis == PlaneAxis.AlongNone)
+			if (DragAxis == PlaneAxis.AlongU)
 			{
 				BuildPlaneU(PlanePositions[p], ValueIndex);
 			}
-			if (DragAxis == PlaneAxis.AlongU)
+			if (DragAxis == PlaneAxis.AlongV)
 			{
 				BuildPlaneV(PlanePositions[p], ValueIndex);
 			}
-			if (DragAxis == PlaneAxis.AlongV)
+			if (DragAxis == PlaneAxis.AlongW)
 			{
 				BuildPlaneW(PlanePositions[p], ValueIndex);
 			}
