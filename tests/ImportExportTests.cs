@@ -276,6 +276,16 @@ public class ImportExportTests : IDisposable
         var reader = new BinaryReader(ms);
         Assert.Equal(triangle.Vertices, Assert.IsType<Triangle>(GBinaryReader.ReadObject(reader)).Vertices);
         Assert.Equal(2, Assert.IsType<ArcSet>(GBinaryReader.ReadObject(reader)).Count);
+
+        // An entity saved with a clip box is read back into a new entity with a clip of its own.
+        // (Restore is called directly: through ReadObject a failure would open a message box.)
+        triangle.Clip = new ClipBox();
+        ms = new MemoryStream();
+        triangle.Save(new BinaryWriter(ms));
+        ms.Position = 0;
+        var restored = new Triangle();
+        restored.Restore(new BinaryReader(ms));
+        Assert.IsType<ClipBox>(restored.Clip);
     }
 
     // Frames written by VideoExporter make an uncompressed AVI whose header counts them;

@@ -511,10 +511,12 @@ namespace Fenrivia.Graphics3D.Entities
             this.Visible = br.ReadBoolean();
             this.ClipEnabled = br.ReadBoolean();
             // The marker is read only when ClipEnabled was saved as true, which keeps the stream
-            // aligned with Save. The clip data is restored into the existing ClipArea object, so
-            // that object must already be assigned before Restore runs.
+            // aligned with Save. The clip data is restored into the existing ClipArea object, or
+            // into a new clip box when this instance has none yet.
             if (this.ClipEnabled && br.ReadInt32() != -1)
             {
+                if (this.ClipArea == null)
+                    this.ClipArea = new ClipBox();
                 this.ClipArea.Restore(br);
             }
             this.SilhouetteShown = br.ReadBoolean();
