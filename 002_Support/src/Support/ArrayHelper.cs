@@ -95,7 +95,8 @@ namespace Support
 			}
 			else
 			{
-				int length2 = pt.GetLength(Graphics3DManifestLoader.hyd(96489));
+				// A null array has no rows and no columns, as oldLen above has no rows.
+				int length2 = pt != null ? pt.GetLength(Graphics3DManifestLoader.hyd(96489)) : Graphics3DManifestLoader.hyd(96481);
 				T0[,] tmp = new T0[n, length2];
 				if (pt != null)
 				{

@@ -1108,18 +1108,19 @@ namespace Support
     internal delegate void DeleteNurbsD(nint nobj);
     
     /// <summary>
-    /// The string return is marshalled from native memory.
+    /// The return points to a static string owned by the library: read it with
+    /// Marshal.PtrToStringAnsi and never free it.
     /// </summary>
-    internal delegate string GetErrorString(int errCode);
+    internal delegate nint GetErrorString(int errCode);
     
-    internal delegate string GetErrorStringAlt(int errCode);
+    internal delegate nint GetErrorStringAlt(int errCode);
     
     /// <summary>
     /// value is by ref and receives the property value.
     /// </summary>
     internal delegate void GetNurbsProperty(nint nobj, int property, ref float value);
     
-    internal delegate string GetStringByName(int name);
+    internal delegate nint GetStringByName(int name);
     
     /// <summary>
     /// which selects the property and value receives it by ref.

@@ -303,9 +303,10 @@ namespace Support
   internal delegate void TargetFloatPoints(int target, float[] points);
   internal delegate void TargetPointerPoints(int target, IntPtr points);
   /// <summary>
-  /// Maps an enum value to a returned string.
+  /// Maps an enum value to a pointer to a static string owned by the library; read it with
+  /// Marshal.PtrToStringAnsi and never free it.
   /// </summary>
-  internal delegate string NameToString(int name);
+  internal delegate IntPtr NameToString(int name);
   internal delegate void ParamFloats(int pname, float[] rfparam);
   internal delegate void ParamPointer(int pname, IntPtr rfparam);
   internal delegate void ParamInts(int pname, int[] riparam);

@@ -1535,13 +1535,14 @@ namespace Support
             IntPtr nobj);
 
         /// <summary>
-        /// Returns text for an error code. The string return is marshaled from a native char
-        /// pointer. An unknown code may give a null pointer, which arrives as a null string.
+        /// Returns text for an error code as a pointer to a static string owned by the library.
+        /// Read it with Marshal.PtrToStringAnsi and never free it; an unknown code may give
+        /// IntPtr.Zero.
         /// </summary>
-        public delegate string ErrorCodeStringCb193(
+        public delegate IntPtr ErrorCodeStringCb193(
             int errCode);
 
-        public delegate string ErrorCodeStringCb194(
+        public delegate IntPtr ErrorCodeStringCb194(
             int errCode);
 
         /// <summary>
@@ -1553,7 +1554,7 @@ namespace Support
             int property,
             ref float value);
 
-        public delegate string NameStringCb196(
+        public delegate IntPtr NameStringCb196(
             int name);
 
         /// <summary>

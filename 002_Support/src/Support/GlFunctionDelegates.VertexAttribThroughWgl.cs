@@ -505,8 +505,10 @@ namespace Support
         public delegate IntPtr GetCurrentDisplayCallback358();
         public delegate IntPtr GetCurrentDeviceCallback359();
         public delegate int GetAttributeCallback360(IntPtr hDC, int iAttribute, ref int piValue);
-        public delegate string GetExtensionStringCallback361(IntPtr hdc);
-        public delegate string GetExtensionsStringCallback362();
+        // Both return a pointer to a driver-owned string: read it with Marshal.PtrToStringAnsi and
+        // never free it.
+        public delegate IntPtr GetExtensionStringCallback361(IntPtr hdc);
+        public delegate IntPtr GetExtensionsStringCallback362();
         public delegate int GetUsageCallback363(ref float pUsage);
         /// <summary>
         /// Each of the three arrays must hold at least iEntries values. The marshaler passes only

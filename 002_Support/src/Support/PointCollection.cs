@@ -79,12 +79,12 @@ namespace Support {
                     }
                 }
 
-                rw2 = new Plane(xp0, xp1, xp2);
-
                 // When all points lie on the line, the answer is returned without the plane test.
                 if (Point3D.AreEqual(xp2, null)) {
                     return Graphics3DManifestLoader.GetInt32(74658) != 0;
                 }
+
+                rw2 = new Plane(xp0, xp1, xp2);
 
                 // Otherwise the answer depends on whether every point lies in the plane through
                 // xp0, xp1 and xp2.

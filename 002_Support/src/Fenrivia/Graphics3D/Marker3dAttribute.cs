@@ -188,24 +188,24 @@ namespace Fenrivia.Graphics3D
 		} // end of DrawPolygonFace()
 
 		/// <summary>
-		/// Three cubes, each scaled flat along two axes, make up the cross arms; the push/pop keeps
-		/// each scale from affecting the next arm.
+		/// Three cubes, each scaled thin along two axes and kept full length along the third, make
+		/// up the cross arms; the push/pop keeps each scale from affecting the next arm.
 		/// </summary>
 		internal void DrawCross( Viewport viewer )
 		{
             GLRender.PushMatrixState();
-			GLRender.ScaleBy( new Vector3( 0.0, 0.0, -0.002 ) );
+			GLRender.ScaleBy( new Vector3( 0.2, 0.2, 1.0 ) );
 
             this.DrawCube(viewer);
             GLRender.PopMatrixState();
 
             GLRender.PushMatrixState();
-			GLRender.ScaleBy( new Vector3( 0.0, -0.002,  0.0 ) );
+			GLRender.ScaleBy( new Vector3( 0.2, 1.0,  0.2 ) );
 			this.DrawCube( viewer );
             GLRender.PopMatrixState();
 
             GLRender.PushMatrixState();
-            GLRender.ScaleBy( new Vector3( -0.002, 0.0, 0.0 ) );
+            GLRender.ScaleBy( new Vector3( 1.0, 0.2, 0.2 ) );
 			this.DrawCube( viewer );
             GLRender.PopMatrixState();
 

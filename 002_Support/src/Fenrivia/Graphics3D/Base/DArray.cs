@@ -156,7 +156,7 @@ namespace Fenrivia.Graphics3D.Base
             items = ReturnArray;
             
             // After trimming, capacity is zero, so a later growth from an empty array allocates
-            // zero slots.
+            // just the slots needed.
             capacity = 0;
         }
 
