@@ -1199,14 +1199,48 @@ namespace PolygonsExample
                         data.Save(ofd.FileName, System.Drawing.Imaging.ImageFormat.Gif);
                         break;
                     case 5:
-                        data.Save(ofd.FileName, System.Drawing.Imaging.ImageFormat.Wmf);
-                        break;
                     case 6:
-                        data.Save(ofd.FileName, System.Drawing.Imaging.ImageFormat.Emf);
+                        // GDI+ has no metafile encoder and Save would write a PNG under these
+                        // names, so the image is recorded into a metafile instead.
+                        SaveAsMetafile(data, ofd.FileName, ofd.FilterIndex == 5);
                         break;
                 }
                 Cursor = Cursors.Arrow;
             }
+        }
+
+        [System.Runtime.InteropServices.DllImport("gdiplus.dll")]
+        private static extern uint GdipEmfToWmfBits(IntPtr hEmf, uint bufferSize, byte[] buffer, int mappingMode, int flags);
+
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteEnhMetaFile(IntPtr hEmf);
+
+        /// <summary>
+        /// Draws the image into an enhanced metafile recorded against this form's device context.
+        /// A Windows metafile is converted from it with the placeable header (flag 4) in the
+        /// anisotropic mapping mode (8).
+        /// </summary>
+        private void SaveAsMetafile(Bitmap image, string fileName, bool windowsMetafile)
+        {
+            System.Drawing.Imaging.Metafile metafile;
+            using (Graphics g = CreateGraphics())
+            {
+                IntPtr hdc = g.GetHdc();
+                metafile = windowsMetafile ? new System.Drawing.Imaging.Metafile(hdc, System.Drawing.Imaging.EmfType.EmfOnly)
+                    : new System.Drawing.Imaging.Metafile(fileName, hdc, System.Drawing.Imaging.EmfType.EmfOnly);
+                g.ReleaseHdc(hdc);
+            }
+            using (Graphics mg = Graphics.FromImage(metafile))
+                mg.DrawImage(image, 0, 0, image.Width, image.Height);
+            if (windowsMetafile)
+            {
+                IntPtr emf = metafile.GetHenhmetafile();
+                byte[] bits = new byte[GdipEmfToWmfBits(emf, 0, null, 8, 4)];
+                GdipEmfToWmfBits(emf, (uint)bits.Length, bits, 8, 4);
+                DeleteEnhMetaFile(emf);
+                File.WriteAllBytes(fileName, bits);
+            }
+            metafile.Dispose();
         }
 
         private void button12_Click(object sender, EventArgs e)
