@@ -55,10 +55,10 @@ namespace Support {
         public delegate void GenerateVertexArraysArray(int n, int[] arrays);
         public delegate void GenerateVertexArraysPointer(int n, IntPtr arrays);
         public delegate int GenerateVertexShaders(int range);
-        public delegate void GetActiveAttrib(int program, int index, int bufSize, ref int length, ref int size, ref int ritype, string name);
-        public delegate void GetActiveAttribObject(int programObj, int index, int maxLength, ref int length, ref int size, ref int ritype, string name);
-        public delegate void GetActiveUniform(int program, int index, int bufSize, ref int length, ref int size, ref int ritype, string name);
-        public delegate void GetActiveUniformObject(int programObj, int index, int maxLength, ref int length, ref int size, ref int ritype, string name);
+        public delegate void GetActiveAttrib(int program, int index, int bufSize, ref int length, ref int size, ref int ritype, System.Text.StringBuilder name);
+        public delegate void GetActiveAttribObject(int programObj, int index, int maxLength, ref int length, ref int size, ref int ritype, System.Text.StringBuilder name);
+        public delegate void GetActiveUniform(int program, int index, int bufSize, ref int length, ref int size, ref int ritype, System.Text.StringBuilder name);
+        public delegate void GetActiveUniformObject(int programObj, int index, int maxLength, ref int length, ref int size, ref int ritype, System.Text.StringBuilder name);
         public delegate void GetArrayObjectFloats(int array, int pname, float[] rfparams);
         public delegate void GetArrayObjectFloatsPointer(int array, int pname, IntPtr rfparams);
         public delegate void GetArrayObjectInts(int array, int pname, int[] riparams);
