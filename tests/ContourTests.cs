@@ -57,6 +57,12 @@ public class ContourTests
             back.Restore(new System.IO.BinaryReader(ms));
             Assert.Equal(3, back.m_ColorRamps.Count);
             Assert.Equal(Rgb(ramp.GetColor(1f / 3)), Rgb(back.GetColor(16)));
+            // So is it in a copy.
+            var copy = new Contour();
+            copy.Copy(contour);
+            Assert.Equal(3, copy.m_ColorRamps.Count);
+            Assert.Equal(Rgb(ramp.GetColor(1f / 3)), Rgb(copy.GetColor(16)));
+            copy.Dispose();
             back.Dispose();
             contour.Dispose();
         }

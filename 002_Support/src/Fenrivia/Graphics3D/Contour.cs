@@ -271,8 +271,9 @@ namespace Fenrivia.Graphics3D
 			MaximumAutoFlag = data.MaximumAutoFlag;
 			MinimumAutoFlag = data.MinimumAutoFlag;
 
-			// Cloned ramps are appended after the ramps already in this list; they do not replace
-			// them.
+			// Cloned ramps replace the ramps already in this list, so RampIndex points at the same
+			// ramp as in the source.
+			m_ColorRamps.Clear();
 			for (int i = 0; i < data.m_ColorRamps.Count; ++i)
 			{
 				ColorRamp ramp = data.m_ColorRamps[i];
@@ -760,9 +761,9 @@ namespace Fenrivia.Graphics3D
 			float bottomY = legend.CurrentY;
 			// Colour swatch edges sit at the vertical midpoints of the label lines.
 			float offsetY = (startUY + bottomY) / 2;
-			// The first swatch, above the first label's midpoint, uses index 0, the below-range
+			// The first swatch, above the first label's midpoint, uses index -1, the below-range
 			// colour.
-			Color currentColor = ColorForIndex(0);
+			Color currentColor = ColorForIndex(-1);
 
 			GlApi.Color3ub(currentColor.R, currentColor.G, currentColor.B);
 			GlApi.Begin(GlQuads);
