@@ -598,11 +598,11 @@ namespace Fenrivia.Graphics3D
                         {
                             if (textureMarker != Graphics3DManifestLoader.hyd(128125))
                             {
-                                textureable.SetTexture(textures[textureMarker]);
+                                textureable.SetTexture(j, textures[textureMarker]);
                             }
                             else
                             {
-                                textures.Add(textureable.GetTexture());
+                                textures.Add(textureable.GetTexture(j));
                             }
                         }
                     }
