@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 using Fenrivia.Graphics3D.Base;
 using Fenrivia.Graphics3D.Entities;
 using Fenrivia.Graphics3D.Interfaces;
@@ -179,6 +181,40 @@ public class ImportExportTests : IDisposable
         Assert.Equal(2, second.nFace);
         Assert.Equal(new[] { new Vector3(0, 0, 1), new Vector3(1, 0, 1), new Vector3(0, 1, 1) }, second.GetVertices(0));
         Assert.Equal(new[] { new Vector3(0, 1, 1), new Vector3(1, 0, 1), new Vector3(0, 0, 1) }, second.GetVertices(1));
+    }
+
+    // A material line after a face starts a mesh of that material whose faces still use the
+    // vertices read before it; a material ends at the next one or at the end of the library;
+    // numbers read the same in a culture with a decimal comma; a quad or a texture coordinate
+    // may use the mesh's first entry.
+    [Fact]
+    public void ObjMaterialSwitchKeepsEarlierVertices()
+    {
+        WriteFile("two.mtl", "newmtl red\nKa 1 0 0\nnewmtl green\nKa 0 1 0\n");
+        string path = WriteFile("two.obj", string.Join("\n",
+            "mtllib two.mtl",
+            "v 0 0 0", "v 1 0 0", "v 1 1 0", "v 0.5 0.5 1",
+            "usemtl red",
+            "f 2 3 4 1",
+            "usemtl green",
+            "f 1 2 4", ""));
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        IEntity[] read;
+        try { read = OBJImporter.Read(path); }
+        finally { Thread.CurrentThread.CurrentCulture = culture; }
+
+        Assert.Equal(2, read.Length);
+        var red = (PolyfaceMeshWithSingleColor)read[0];
+        var green = (PolyfaceMeshWithSingleColor)read[1];
+        Assert.Equal(Color.Red.ToArgb(), red.Color.ToArgb());
+        Assert.Equal(new[] { new Vector3(1, 0, 0), new Vector3(1, 1, 0), new Vector3(0.5, 0.5, 1), new Vector3(0, 0, 0) }, red.GetVertices(0));
+        Assert.Equal(Color.Lime.ToArgb(), green.Color.ToArgb());
+        Assert.Equal(new[] { new Vector3(0, 0, 0), new Vector3(1, 0, 0), new Vector3(0.5, 0.5, 1) }, green.GetVertices(0));
+
+        var mesh = new PolyfaceMeshWithTexture();
+        OBJImporter.AddFace(mesh, "f 2/1 3/2 4/3", 0, 0);
+        Assert.Equal(new[] { 0, 1, 2 }, mesh.tcIndices.Array[0]);
     }
 
     static byte[] Chunk(ushort id, params byte[][] parts)

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Generic;
+using System.Globalization;
 using Fenrivia.Graphics3D.Entities;
 using Fenrivia.Graphics3D.Interfaces;
 using Support;
@@ -118,29 +119,7 @@ namespace Fenrivia.Graphics3D.IO
                                 vPoly.Name = line.Substring(Pos + 1);
                             }
 
-                            //次がマテリアルの時
                             vVal = TR.Peek();
-                            // Only a material line directly after the group line is applied. A
-                            // material is applied at most once per mesh, because newMtl stays set
-                            // until a new mesh is started.
-                            if ((char)vVal == 'u')
-                            {
-                                string mtlstr = TR.ReadLine();
-                                string[] mtlstrs = mtlstr.Split(new char[] { ' ' });
-
-                                if (mtlstrs.Length > 1 && newMtl == false)
-                                {
-                                    string mtlName = mtlstrs[1];
-                                    foreach (MaterialData inOutMtl in mtlList)
-                                    {
-                                        if (inOutMtl.Name == mtlName)
-                                        {
-                                            ApplyMaterial(vPoly, inOutMtl);
-                                            newMtl = true;
-                                        }
-                                    }
-                                }
-                            }
 
                             //次が頂点の時
                             if ((char)vVal == 'v')
@@ -171,20 +150,43 @@ namespace Fenrivia.Graphics3D.IO
                             vVal = TR.Peek();
 
                             // A material line straight after a face starts a new mesh, even when
-                            // the current mesh has no faces.
+                            // the current mesh has no faces. Its faces may still use the vertices
+                            // and texture coordinates read before, so the new mesh starts with
+                            // those of the mesh before it and the offsets stay as they are.
                             if ((char)vVal == 'u')
                             {
                                 vRet.Add(new PolyfaceMeshWithTexture());
                                 vPoly = (PolyfaceMeshWithTexture)vRet[vRet.Count - 1];
                                 newMtl = false;
 
-                                vVertQty += ((PolyfaceMeshWithTexture)vRet[vRet.Count - 2]).nVertex;
-                                vTextQty += ((PolyfaceMeshWithTexture)vRet[vRet.Count - 2]).nTextCoord;
+                                PolyfaceMeshWithTexture before = (PolyfaceMeshWithTexture)vRet[vRet.Count - 2];
+                                for (int i = 0; i < before.nVertex; i++)
+                                    vPoly.AddVertex(before.vertexArray.Array[i]);
+                                for (int i = 0; i < before.nTextCoord; i++)
+                                    vPoly.AddVertTexCoord(before.textureCoord.Array[i].X, before.textureCoord.Array[i].Y);
                             }
                             break;
 
                         case 'u':
-                            line = TR.ReadLine();
+                            // A material line applies to the current mesh, whether it follows a
+                            // group line or starts a new mesh after a face. A material is applied
+                            // at most once per mesh, because newMtl stays set until a new mesh is
+                            // started.
+                            string mtlstr = TR.ReadLine();
+                            string[] mtlstrs = mtlstr.Split(new char[] { ' ' });
+
+                            if (mtlstrs.Length > 1 && newMtl == false)
+                            {
+                                string mtlName = mtlstrs[1];
+                                foreach (MaterialData inOutMtl in mtlList)
+                                {
+                                    if (inOutMtl.Name == mtlName)
+                                    {
+                                        ApplyMaterial(vPoly, inOutMtl);
+                                        newMtl = true;
+                                    }
+                                }
+                            }
                             break;
 
                         case 'v':
@@ -323,7 +325,8 @@ namespace Fenrivia.Graphics3D.IO
             v1 = vertIdx - 1 - vVertQty;
             // A texture index of zero means no texture coordinate was given. The later corners
             // read theirs only when the first corner had one.
-            if (texIdx != 0)
+            bool hasTexture = texIdx != 0;
+            if (hasTexture)
             {
                 t1 = texIdx - 1 - vTextQty;
             }
@@ -337,7 +340,7 @@ namespace Fenrivia.Graphics3D.IO
             texIdx = 0;
             ParseFaceIndices(work[2], ref vertIdx, ref texIdx, ref normIdx);
             v2 = vertIdx - 1 - vVertQty;
-            if (t1 != 0)
+            if (hasTexture)
             {
                 t2 = texIdx - 1 - vTextQty;
             }
@@ -347,7 +350,7 @@ namespace Fenrivia.Graphics3D.IO
             {
                 ParseFaceIndices(work[3], ref vertIdx, ref texIdx, ref normIdx);
                 v3 = vertIdx - 1 - vVertQty;
-                if (t1 != 0)
+                if (hasTexture)
                 {
                     t3 = texIdx - 1 - vTextQty;
                 }
@@ -358,7 +361,7 @@ namespace Fenrivia.Graphics3D.IO
             {
                 ParseFaceIndices(work[4], ref vertIdx, ref texIdx, ref normIdx);
                 v4 = vertIdx - 1 - vVertQty;
-                if (t1 != 0)
+                if (hasTexture)
                 {
                     t4 = texIdx - 1 - vTextQty;
                 }
@@ -371,7 +374,7 @@ namespace Fenrivia.Graphics3D.IO
                 v1 = a.nVertex + v1 + 1;
                 v2 = a.nVertex + v2 + 1;
                 v3 = a.nVertex + v3 + 1;
-                if (v4 != 0)
+                if (work.Length > 4)
                 {
                     v4 = a.nVertex + v4 + 1;
                 }
@@ -382,19 +385,18 @@ namespace Fenrivia.Graphics3D.IO
                 t1 = a.nTextCoord + t1 + 1;
                 t2 = a.nTextCoord + t2 + 1;
                 t3 = a.nTextCoord + t3 + 1;
-                if (t4 != 0)
+                if (work.Length > 4)
                 {
                     t4 = a.nTextCoord + t4 + 1;
                 }
             }
 
-            // A fourth corner is shown by v4 being nonzero, so a quad whose fourth local index is
-            // 0 is stored as a triangle. Corners after the fourth are ignored.
-            if (v4 != 0)
+            // A fourth corner makes a quad. Corners after the fourth are ignored.
+            if (work.Length > 4)
             {
                 a.AddPolyface(new int[] { v1, v2, v3, v4 });
                 int quadFace = a.nFace - 1;
-                if (t1 != 0)
+                if (hasTexture)
                 {
                     a.SetTexture2dCoord(quadFace, new int[] { t1, t2, t3, t4 });
                 }
@@ -403,7 +405,7 @@ namespace Fenrivia.Graphics3D.IO
             {
                 a.AddPolyface(new int[] { v1, v2, v3 });
                 int triFace = a.nFace - 1;
-                if (t1 != 0)
+                if (hasTexture)
                 {
                     a.SetTexture2dCoord(triFace, new int[] { t1, t2, t3 });
                 }
@@ -504,9 +506,12 @@ namespace Fenrivia.Graphics3D.IO
                 switch (ch)
                 {
                     case 'n':
-                        // A material is added to the list only when the next line matched by no
-                        // other case is read, so the last material of a file that ends without
-                        // such a line is never added.
+                        // A material is added to the list when the next line matched by no other
+                        // case is read, when the next material starts, or at the end of the file.
+                        if (ret == true)
+                        {
+                            mtlList.Add(valMtl);
+                        }
                         ret = true;
 
                         string Mtldata = tr.ReadLine();
@@ -521,7 +526,7 @@ namespace Fenrivia.Graphics3D.IO
                         string[] work;
                         string NsData = tr.ReadLine();
                         work = NsData.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                        valMtl.Opacity = float.Parse(work[1]);
+                        valMtl.Opacity = float.Parse(work[1], CultureInfo.InvariantCulture);
                         // The Ns value is divided by 128, so for example 64 gives 0.5. It is
                         // stored in Opacity.
                         valMtl.Opacity = valMtl.Opacity / 128.0f;
@@ -612,6 +617,10 @@ namespace Fenrivia.Graphics3D.IO
                         break;
                 }
             }
+            if (ret == true)
+            {
+                mtlList.Add(valMtl);
+            }
             tr.Close();
         }
 
@@ -626,9 +635,9 @@ namespace Fenrivia.Graphics3D.IO
             String wk = fileData;
             work = wk.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             // Exactly three numbers are read; the fourth slot keeps its default value of 1 or 0.
-            value[0] = float.Parse(work[1]);
-            value[1] = float.Parse(work[2]);
-            value[2] = float.Parse(work[3]);
+            value[0] = float.Parse(work[1], CultureInfo.InvariantCulture);
+            value[1] = float.Parse(work[2], CultureInfo.InvariantCulture);
+            value[2] = float.Parse(work[3], CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -642,9 +651,9 @@ namespace Fenrivia.Graphics3D.IO
                                         StringSplitOptions.RemoveEmptyEntries);
 
             // A vertex line needs at least three coordinates; any extra values are ignored.
-            float _x = float.Parse(work[1]);
-            float _y = float.Parse(work[2]);
-            float _z = float.Parse(work[3]);
+            float _x = float.Parse(work[1], CultureInfo.InvariantCulture);
+            float _y = float.Parse(work[2], CultureInfo.InvariantCulture);
+            float _z = float.Parse(work[3], CultureInfo.InvariantCulture);
 
             a.AddVertex(new Fenrivia.Graphics3D.Base.Vector3(_x, _y, _z));
         }
@@ -658,8 +667,8 @@ namespace Fenrivia.Graphics3D.IO
         {
             string[] vs = value.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
-            float _x = float.Parse(vs[1]);
-            float _y = float.Parse(vs[2]);
+            float _x = float.Parse(vs[1], CultureInfo.InvariantCulture);
+            float _y = float.Parse(vs[2], CultureInfo.InvariantCulture);
 
             int ret = a.AddVertTexCoord(_x, _y);
         }
