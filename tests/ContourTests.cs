@@ -80,6 +80,19 @@ public class ContourTests
             grid.Fill(0, new[] { new Vector3(0.5, 0.5, 0.5) }, new double[] { 7 });
             Assert.Equal(7, grid.Cells[1, 1, 1].GetValue(0), 4);
             Assert.Equal(7, grid.Cells[2, 2, 2].GetValue(0), 4);
+            // A sample outside the grid is skipped with its value.
+            grid.Fill(new[] { new Vector3(5, 5, 5), new Vector3(0.5, 0.5, 0.5) }, new double[] { 99, 7 });
+            Assert.Equal(7, grid.Cells[1, 1, 1].GetValue(0), 4);
+
+            // The planes take a new polygon style; a copy of the grid takes its own contour's
+            // settings.
+            var style = new PolygonAttribute();
+            grid.PolygonAttribute = style;
+            Assert.Same(style, grid.PlaneUPolygons.PolygonAttribute);
+            grid.GetContour().Intervals = 3;
+            var copy = new Fenrivia.Graphics3D.Professional.Display.DisplayGrid3d();
+            copy.Copy(grid);
+            Assert.Equal(3, copy.GetContour().Intervals);
         }
     }
 

@@ -36,7 +36,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
 		internal DisplayPolygonsWithContour PlaneVPolygons = new DisplayPolygonsWithContour();
 		internal DisplayPolygonsWithContour PlaneWPolygons = new DisplayPolygonsWithContour();
 		internal Contour ActiveContour = new Contour();
-		internal bool ContourAttached = false;
+		internal bool ContourAttached = true;
 		internal PolygonAttribute PolygonStyle = new PolygonAttribute();
 		internal LineAttribute LineStyle = new LineAttribute();
 		/// <summary>
@@ -331,6 +331,10 @@ namespace Fenrivia.Graphics3D.Professional.Display
 						i++;
 					}
 					Cells[ni, nj, nk].AddSampleCount(1);
+				}
+				else
+				{
+					i += dim;
 				}
 			}
 
@@ -1371,6 +1375,9 @@ namespace Fenrivia.Graphics3D.Professional.Display
 			set
 			{
 				PolygonStyle = value;
+				PlaneUPolygons.PolygonAttribute = PolygonStyle;
+				PlaneVPolygons.PolygonAttribute = PolygonStyle;
+				PlaneWPolygons.PolygonAttribute = PolygonStyle;
 			}
 
 			get

@@ -1535,7 +1535,13 @@ namespace Fenrivia.Graphics3D.Professional.Display
 		public PolygonAttribute PolygonAttribute
 		{
 			get { return polygonStyle;  }
-			set { polygonStyle = value; }
+			set
+			{
+				polygonStyle = value;
+				PlaneUPolygons.PolygonAttribute	= polygonStyle;
+				PlaneVPolygons.PolygonAttribute	= polygonStyle;
+				PlaneWPolygons.PolygonAttribute	= polygonStyle;
+			}
 		}
 		#endregion 
 	}
