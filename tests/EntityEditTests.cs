@@ -85,6 +85,15 @@ public class EntityEditTests
         polygons.AddPolygon(new[] { new Vector3(0, 0, 1), new Vector3(1, 0, 1), new Vector3(1, 1, 1) }, Color.White);
         Assert.Equal(3, polygons.nObject);
         Assert.Equal(Color.White, polygons.GetColor(2));
+
+        // Recolouring after the upload marks the buffers for a new one.
+        var lines = new DisplayLines();
+        lines.AddVertex(new Vector3(0, 0, 0));
+        lines.AddVertex(new Vector3(1, 0, 0));
+        lines.MarkObject(Color.Red);
+        lines.UploadBuffers(null, 0);
+        lines.SetColor(Color.Blue, 2);
+        Assert.False(lines.BufferValid);
     }
 
     // A face given the id AddTexture returns is drawn by that texture's display, the first

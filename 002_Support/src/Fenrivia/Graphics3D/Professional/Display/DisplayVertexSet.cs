@@ -635,6 +635,7 @@ namespace Fenrivia.Graphics3D.Professional.Display
             // size.
             for (int i = VertexCount - num; i < VertexCount; i ++) ColorData.Array[i] = rgb;
             ColorsDirty = true;
+            BufferValid = false;
         }
 
         internal  void SetAlpha( byte a)
