@@ -236,6 +236,20 @@ public class GeometryTests
         Assert.False(Geometry3D.TestPointInPolygon(new[] { V(0, 0), V(3, 3) }, V(1, 1)));
     }
 
+    // The entities' growable array: a batch inserted into a full list fits, and reversing
+    // leaves the spare slots out.
+    [Fact]
+    public void DArrayInsertsBatchAndReversesOnlyItsItems()
+    {
+        var a = new DArray<int>(2);
+        a.Add(1);
+        a.Add(2);
+        a.Insert(1, new[] { 3, 4, 5, 6 });
+        a.Add(7);
+        a.ReverseItems();
+        Assert.Equal(new[] { 7, 2, 6, 5, 4, 3, 1 }, System.Linq.Enumerable.Take(a.Array, a.Count));
+    }
+
     [Fact]
     public void MatrixPivotRotationInverseAndGlOrder()
     {

@@ -113,8 +113,8 @@ namespace Fenrivia.Graphics3D.Base
             if (index > usedCount)
                 throw new ArgumentOutOfRangeException("Index is larger than list length");
 
-            // SetSize grows by at most one step of 1.5 times or to capacity, so a large batch may
-            // still not fit after this call.
+            // SetSize grows by half again, or further when the batch needs more, so the whole
+            // batch fits after this call.
             this.SetSize(usedCount + elements.Length, ref this.items);
 
             if(index == usedCount)
@@ -316,8 +316,8 @@ namespace Fenrivia.Graphics3D.Base
         /// </summary>
         internal void ReverseItems()
         {
-            // This reverses the whole backing array, including unused slots beyond Count.
-            System.Array.Reverse(items);
+            // Only the slots below Count are reversed; unused slots beyond it stay where they are.
+            System.Array.Reverse(items, 0, usedCount);
         }
         #endregion
 
