@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.Globalization;
+using System.Threading;
 using Fenrivia.Graphics3D.Algorithm.Kriging;
 using Fenrivia.Graphics3D.Base;
 using Fenrivia.Graphics3D.CommandProcessor;
@@ -103,6 +105,15 @@ public class CommandParseTests
         Assert.True(new CommandParse("co").IsKeyWord("ColorTable"));
         Assert.False(new CommandParse("c").IsKeyWord("ColorTable"));
         Assert.False(new CommandParse("colors").IsKeyWord("Color"));
+        Assert.False(new CommandParse("xco").IsKeyWord("ColorTable"));
+        Assert.False(new CommandParse("coX").IsKeyWord("ColorTable"));
+        Assert.True(new CommandParse("colort").IsKeyWord("ColorTable"));
+
+        // A keyword tried after the last argument leaves the position at the end.
+        var p = new CommandParse("color");
+        Assert.True(p.IsKeyWord("Color"));
+        Assert.False(p.IsKeyWord("Line"));
+        Assert.Equal("", p.GetNextArgument());
 
         int jump;
         Assert.True(new CommandParse("col").IsKeyWord("Line|Color|Point", out jump));
@@ -121,6 +132,21 @@ public class CommandParseTests
         Assert.True(p.ToVector3Array(out v, '@'));
         Assert.Equal(new[] { new Vector3(1, 2, 3), new Vector3(-4, 5, 6) }, v);
         Assert.True(p.IsKeyWord("Color"));
+        p = new CommandParse("@1,2,3");
+        Assert.True(p.ToVector3Array(out v, '@'));
+        Assert.Equal("", p.GetNextArgument());
+
+        // Numbers use a dot in any culture.
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Assert.True(new CommandParse("1.5 2 3").ToVector3Array(out v));
+            Assert.Equal(new Vector3(1.5, 2, 3), v[0]);
+            Assert.True(new CommandParse("@1.5,2,3").ToVector3Array(out v, '@'));
+            Assert.Equal(new Vector3(1.5, 2, 3), v[0]);
+        }
+        finally { Thread.CurrentThread.CurrentCulture = culture; }
     }
 
     // An integer list runs to the last argument or stops before the first other one, which is
@@ -151,6 +177,12 @@ public class CommandParseTests
         Assert.Contains("@1,x,3", Assert.Throws<CommandErrorException>(() => new CommandParse("@1,x,3 @4,5,6").ToVector3Array(out va, '@')).Message);
         Assert.Throws<CommandErrorException>(() => new CommandParse("abc").ToInt(out i));
         Assert.Throws<CommandErrorException>(() => new CommandParse("255 1.5 0").ToColor(out c));
+        // An incomplete group, a lone sign or dot, and no argument at all.
+        Assert.Throws<CommandErrorException>(() => new CommandParse("1 2 3 4").ToVector3Array(out va));
+        Assert.Throws<CommandErrorException>(() => new CommandParse("1 . 3").ToVector3Array(out va));
+        Assert.Throws<CommandErrorException>(() => new CommandParse("255 - 0").ToColor(out c));
+        Assert.Throws<CommandErrorException>(() => new CommandParse("").ToVector3(out v));
+        Assert.Throws<CommandErrorException>(() => new CommandParse("").ToInt(out i));
     }
 }
 

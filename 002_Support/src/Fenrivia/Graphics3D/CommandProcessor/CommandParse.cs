@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Fenrivia.Graphics3D.Base;
 using System.Drawing;
 
@@ -45,13 +46,13 @@ namespace Fenrivia.Graphics3D.CommandProcessor
         public bool IsKeyWord(string s)
         {
             // On a mismatch the index steps back so the same argument can be tried against another
-            // keyword.
+            // keyword; past the end nothing was read, so it stays.
             string arg = GetNextArgument();
 
             if (IsItKeyWord(s, arg))
                 return true;
 
-            else
+            else if (arg != "")
                 argumentIndex--;
 
             return false;
@@ -63,15 +64,16 @@ namespace Fenrivia.Graphics3D.CommandProcessor
         public virtual int Peek()
         {
             int ret = 0;
-            // Past the end GetNextArgument returns "" without advancing, yet the index still steps
-            // back here, so peeking at the end lowers it.
+            // Past the end GetNextArgument returns "" without advancing, so the index steps back
+            // only when an argument was read.
             string s = this.GetNextArgument();
 
             // Zero means no more arguments and ends the loops in ToStringArray and ToVector3Array.
             if (s != "")
+            {
                 ret = s.ToCharArray(0, 1)[0];
-
-            argumentIndex--;
+                argumentIndex--;
+            }
 
             return ret;
         }
@@ -84,12 +86,14 @@ namespace Fenrivia.Graphics3D.CommandProcessor
             // The leading uppercase letters of the keyword form its shortest accepted
             // abbreviation; an argument longer than the keyword never matches.
             if (arg.Length > keyword.Length) return false;
-            // For "ColorTable" the uppercase prefix length is 1, so the argument must contain
-            // "co", ignoring case.
+            // For "ColorTable" the uppercase prefix length is 1, so the argument must start with
+            // "co", ignoring case, and each letter after that must be the keyword's.
             int argLength = CountUpperCase(keyword);
             int loopCount = argLength;
-            for (; loopCount < keyword.Length; loopCount++)
-                if (!arg.ToLower().Contains(keyword.Substring(0, argLength + 1).ToLower()))
+            if (!arg.ToLower().StartsWith(keyword.Substring(0, Math.Min(argLength + 1, keyword.Length)).ToLower()))
+                return false;
+            for (; loopCount < arg.Length; loopCount++)
+                if (char.ToLower(arg[loopCount]) != char.ToLower(keyword[loopCount]))
                     return false;
             return true;
         }
@@ -155,13 +159,13 @@ namespace Fenrivia.Graphics3D.CommandProcessor
             int ok = argumentIndex;
             try
             {
-                ret.X = Convert.ToDouble(this.GetNextArgument());
-                ret.Y = Convert.ToDouble(this.GetNextArgument());
-                ret.Z = Convert.ToDouble(this.GetNextArgument());
+                ret.X = Convert.ToDouble(this.GetNextArgument(), CultureInfo.InvariantCulture);
+                ret.Y = Convert.ToDouble(this.GetNextArgument(), CultureInfo.InvariantCulture);
+                ret.Z = Convert.ToDouble(this.GetNextArgument(), CultureInfo.InvariantCulture);
             }
             catch
             {
-                throw new CommandErrorException("Cannot parse " + Arguments[ok] + " as vector3 at arg " + argumentIndex);
+                throw new CommandErrorException("Cannot parse " + ArgumentAt(ok) + " as vector3 at arg " + argumentIndex);
             }
             return true;
         }
@@ -182,7 +186,7 @@ namespace Fenrivia.Graphics3D.CommandProcessor
             }
             catch
             {
-                throw new CommandErrorException("Cannot parse " + Arguments[ok] + " at arg " + argumentIndex);
+                throw new CommandErrorException("Cannot parse " + ArgumentAt(ok) + " at arg " + argumentIndex);
             }
             return true;
         }
@@ -201,9 +205,9 @@ namespace Fenrivia.Graphics3D.CommandProcessor
 
             // Each channel must be a plain signed integer; Color.FromArgb throws if a value is
             // outside 0 to 255.
-            if(!ParseInt(this.GetNextArgument(), out red)) throw new CommandErrorException("Cannot parse " + Arguments[ok] + " at arg " + argumentIndex);
-            if(!ParseInt(this.GetNextArgument(), out green)) throw new CommandErrorException("Cannot parse " + Arguments[ok] + " at arg " + argumentIndex);
-            if(!ParseInt(this.GetNextArgument(), out blue)) throw new CommandErrorException("Cannot parse " + Arguments[ok] + " at arg " + argumentIndex);
+            if(!ParseInt(this.GetNextArgument(), out red)) throw new CommandErrorException("Cannot parse " + ArgumentAt(ok) + " at arg " + argumentIndex);
+            if(!ParseInt(this.GetNextArgument(), out green)) throw new CommandErrorException("Cannot parse " + ArgumentAt(ok) + " at arg " + argumentIndex);
+            if(!ParseInt(this.GetNextArgument(), out blue)) throw new CommandErrorException("Cannot parse " + ArgumentAt(ok) + " at arg " + argumentIndex);
 
             ret = Color.FromArgb(255, red, green, blue);
            
@@ -230,7 +234,7 @@ namespace Fenrivia.Graphics3D.CommandProcessor
             }
             catch
             {
-                throw new CommandErrorException("Cannot parse " + Arguments[ok] + " at arg " + argumentIndex);
+                throw new CommandErrorException("Cannot parse " + ArgumentAt(ok) + " at arg " + argumentIndex);
             }
             return true;
         }
@@ -273,7 +277,7 @@ namespace Fenrivia.Graphics3D.CommandProcessor
                 }
             }
 
-            throw new CommandErrorException("Cannot parse " + Arguments[ok] + " at arg " + argumentIndex);
+            throw new CommandErrorException("Cannot parse " + ArgumentAt(ok) + " at arg " + argumentIndex);
         }
 
         /// <summary>
@@ -325,9 +329,9 @@ namespace Fenrivia.Graphics3D.CommandProcessor
                     try
                     {
 
-                        double x = Convert.ToDouble(values[0]);
-                        double y = Convert.ToDouble(values[1]);
-                        double z = Convert.ToDouble(values[2]);
+                        double x = Convert.ToDouble(values[0], CultureInfo.InvariantCulture);
+                        double y = Convert.ToDouble(values[1], CultureInfo.InvariantCulture);
+                        double z = Convert.ToDouble(values[2], CultureInfo.InvariantCulture);
 
                         ret.Add(new Vector3(x, y, z));
                     }
@@ -381,7 +385,7 @@ namespace Fenrivia.Graphics3D.CommandProcessor
                 }
             }
 
-            catch { throw new CommandErrorException("Cannot parse " + Arguments[ok] + " at arg " + argumentIndex); }
+            catch { throw new CommandErrorException("Cannot parse " + ArgumentAt(ok) + " at arg " + argumentIndex); }
 
             return true;
         }
@@ -391,8 +395,8 @@ namespace Fenrivia.Graphics3D.CommandProcessor
         #region Internal Methods
 
         /// <summary>
-        /// Only digits, at most one dot and a leading sign are accepted; the empty string passes
-        /// the check and reaches Convert.
+        /// Only digits, at most one dot and a leading sign are accepted, and they must make a
+        /// number: an empty string, a lone sign or a lone dot gives false.
         /// </summary>
         internal bool ParseDouble(string s, out double ret)
         {
@@ -419,13 +423,12 @@ namespace Fenrivia.Graphics3D.CommandProcessor
                 }
                 counter++;
             }
-            ret = Convert.ToDouble(s);
-            return true;
+            return double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out ret);
         }
 
         /// <summary>
         /// A sign is allowed only as the first character; anything else that is not a digit rejects
-        /// the argument.
+        /// the argument, and so do an empty string and a lone sign.
         /// </summary>
         internal bool ParseInt(string s, out int ret)
         {
@@ -440,8 +443,15 @@ namespace Fenrivia.Graphics3D.CommandProcessor
 
                 counter++;
             }
-            ret = Convert.ToInt32(s);
-            return true;
+            return int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out ret);
+        }
+
+        /// <summary>
+        /// The argument at index, for an error message; past the last argument an empty string
+        /// </summary>
+        internal string ArgumentAt(int index)
+        {
+            return index < Arguments.Length ? Arguments[index] : "";
         }
 
         public string GetNextArgument()
