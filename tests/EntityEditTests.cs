@@ -156,6 +156,12 @@ public class EntityEditTests
         Assert.All(ellipse.Vertices, v => Assert.Equal(0, v.Z, 9));
         var centre = new Vector3(1, 2, 3);
         Assert.All(new ArcSet.Arc(centre, 1, 0, 90, Color.Red).Tessellate(0.1), p => Assert.Equal(1, (p - centre).Mag(), 6));
+        // A rotation baked into an ellipse stays when it is tessellated again.
+        var arc = new Ellipse(new Vector3(1, 0, 0), 2, 1, 0, 90, Color.Red);
+        arc.Rotate(new Vector3(0, 0, 1), System.Math.PI / 2);
+        arc.ValidateTransformation();
+        arc.UpdateView(null);
+        Assert.Equal(0, (arc.Vertices[0] - new Vector3(0, 3, 0)).Mag(), 9);
 
         var polygon = new Polygon { Vertices = new[] { new Vector3(0, 0, 0), new Vector3(1, 0, 0), new Vector3(0, 1, 0) } };
         polygon.UpdateView(null);

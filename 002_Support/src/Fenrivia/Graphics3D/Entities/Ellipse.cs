@@ -200,8 +200,8 @@ namespace Fenrivia.Graphics3D.Entities
         /// </summary>
         public override void ValidateTransformation()
         {
-            // Bakes the pending transform into the vertices and the centre; the next Tessellate
-            // rebuilds Vertices from the centre, radii and Orientation.
+            // Bakes the pending transform into the vertices, the centre and Orientation; the next
+            // Tessellate rebuilds Vertices from the centre, radii and Orientation.
             Matrix4 matrix = this.GetTransformationMatrix();
 
             for (int i = 0; i < Vertices.Length; ++i)
@@ -210,6 +210,18 @@ namespace Fenrivia.Graphics3D.Entities
             }
 
             this.m_center = matrix.TransformCoordinate(m_center);
+            // The rotation and scale act after the old Orientation, on its axes and its offset;
+            // the translation is in the centre already.
+            Transformer3 linear = new Transformer3(new double[] {
+                matrix.M11, matrix.M12, matrix.M13, 0, matrix.M21, matrix.M22, matrix.M23, 0,
+                matrix.M31, matrix.M32, matrix.M33, 0, 0, 0, 0, 1 });
+            if (Orientation != null)
+            {
+                Vector3 offset = linear.Transform(Orientation.Transform(Vector3.Zero));
+                linear.Add(Orientation);
+                linear.TranslationVector = new double[] { offset.X, offset.Y, offset.Z };
+            }
+            this.Orientation = linear;
             base.ValidateTransformation();
         }
         internal override Vector3[] GetGeometryPoints()
