@@ -86,11 +86,11 @@ namespace Fenrivia.Graphics3D.CommandProcessor
             // The leading uppercase letters of the keyword form its shortest accepted
             // abbreviation; an argument longer than the keyword never matches.
             if (arg.Length > keyword.Length) return false;
-            // For "ColorTable" the uppercase prefix length is 1, so the argument must start with
-            // "co", ignoring case, and each letter after that must be the keyword's.
+            // For "ColorTable" the uppercase prefix length is 1, so the argument must have at least
+            // two letters, and each must be the keyword's at that place, ignoring case.
             int argLength = CountUpperCase(keyword);
-            int loopCount = argLength;
-            if (!arg.ToLower().StartsWith(keyword.Substring(0, Math.Min(argLength + 1, keyword.Length)).ToLower()))
+            int loopCount = 0;
+            if (arg.Length < Math.Min(argLength + 1, keyword.Length))
                 return false;
             for (; loopCount < arg.Length; loopCount++)
                 if (char.ToLower(arg[loopCount]) != char.ToLower(keyword[loopCount]))
